@@ -1,0 +1,8 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public class DLCCtr : Controller<DLCCtr>
+{
+    public DLCView view;
+}

@@ -1,0 +1,4 @@
+public class ResUpdatePopUpCtr : Controller<ResUpdatePopUpCtr>
+{
+    public ResUpdatePopUpView view;
+}

@@ -1,0 +1,7 @@
+using Message;
+using UnityEngine;
+
+public class RankModel
+{
+    public ResRank rankInfo;
+}

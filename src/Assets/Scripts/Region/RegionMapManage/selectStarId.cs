@@ -1,0 +1,7 @@
+using System;
+[Serializable]
+public class selectStarId
+{
+
+    public int starId;
+}

@@ -1,0 +1,6 @@
+using Message;
+
+public class AwakHeroModel
+{
+	public Message.Hero awakHeroInfo;
+}

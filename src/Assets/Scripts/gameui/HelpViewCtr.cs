@@ -1,0 +1,6 @@
+using Message;
+
+public class HelpViewCtr : Controller<HelpViewCtr>
+{
+	public HelpView view;
+}

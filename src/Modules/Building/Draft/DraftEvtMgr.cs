@@ -1,0 +1,7 @@
+using UnityEngine;
+using CrossThreadQueue;
+
+public class DraftEvtMgr : Controller<DraftEvtMgr>
+{
+    public DraftEvtMgr() { }
+}

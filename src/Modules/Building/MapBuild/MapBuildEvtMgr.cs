@@ -1,0 +1,8 @@
+public class MapBuildEvtMgr : Controller<MapBuildEvtMgr>
+{
+    public MapBuildEvtMgr() { }
+
+    public void addById(int id)
+    {
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+
+public class WorldMapCtr : Controller<WorldMapCtr>
+{
+    public WorldMapView view; 
+}

@@ -1,0 +1,361 @@
+namespace Data.Beans
+{
+	public class t_buildingBean
+	{
+		private int m_t_id;
+		private string m_name;
+		private int m_level;
+		private int m_levelCap;
+		private int m_time;
+		private int m_titanium;
+		private int m_crystal;
+		private int m_H2;
+		private int m_water;
+		private int m_buffMax;
+		private int m_maxvalue1;
+		private string m_maxDesc;
+		private string m_desc;
+		private int m_buff1;
+		private int m_value1;
+		private string m_functionDesc1;
+		private int m_buff2;
+		private int m_value2;
+		private string m_functionDesc2;
+		private int m_rollX_UI;
+		private int m_rollY_UI;
+		private int m_rollZ_UI;
+		
+		public t_buildingBean()
+		{
+		}
+		
+		public int t_id{
+			get { return m_t_id; }
+			set { m_t_id = value; }
+		}
+		
+		public string name{
+			get
+			{
+				int cnID;
+				if (int.TryParse(m_name, out cnID))
+				{
+					string tmpName = BeanFactory.getLanguageContent(cnID);
+					if (tmpName == string.Empty)
+					{
+						return m_name;
+					}
+					else
+					{
+						return tmpName;
+					}
+				}
+				else
+				{
+					return m_name;
+				}
+			}
+			set { m_name = value; }
+		}
+		
+		public int level{
+			get { return m_level; }
+			set { m_level = value; }
+		}
+		
+		public int levelCap{
+			get { return m_levelCap; }
+			set { m_levelCap = value; }
+		}
+		
+		public string InitialGrade{
+			get;
+			set;
+		}
+		
+		public string LandGrade{
+			get;
+			set;
+		}
+		
+		public string unlockCondition{
+			get;
+			set;
+		}
+		
+		public int time{
+			get { return m_time; }
+			set { m_time = value; }
+		}
+		
+		public int titanium{
+			get { return m_titanium; }
+			set { m_titanium = value; }
+		}
+		
+		public int crystal{
+			get { return m_crystal; }
+			set { m_crystal = value; }
+		}
+		
+		public int H2{
+			get { return m_H2; }
+			set { m_H2 = value; }
+		}
+		
+		public int water{
+			get { return m_water; }
+			set { m_water = value; }
+		}
+		
+		public int buffMax{
+			get { return m_buffMax; }
+			set { m_buffMax = value; }
+		}
+		
+		public int maxvalue1{
+			get { return m_maxvalue1; }
+			set { m_maxvalue1 = value; }
+		}
+		
+		public string maxDesc{
+			get
+			{
+				int cnID;
+				if (int.TryParse(m_maxDesc, out cnID))
+				{
+					string tmpName = BeanFactory.getLanguageContent(cnID);
+					if (tmpName == string.Empty)
+					{
+						return m_maxDesc;
+					}
+					else
+					{
+						return tmpName;
+					}
+				}
+				else
+				{
+					return m_maxDesc;
+				}
+			}
+			set { m_maxDesc = value; }
+		}
+		
+		public string desc{
+			get
+			{
+				int cnID;
+				if (int.TryParse(m_desc, out cnID))
+				{
+					string tmpName = BeanFactory.getLanguageContent(cnID);
+					if (tmpName == string.Empty)
+					{
+						return m_desc;
+					}
+					else
+					{
+						return tmpName;
+					}
+				}
+				else
+				{
+					return m_desc;
+				}
+			}
+			set { m_desc = value; }
+		}
+		
+		public int buff1{
+			get { return m_buff1; }
+			set { m_buff1 = value; }
+		}
+		
+		public int value1{
+			get { return m_value1; }
+			set { m_value1 = value; }
+		}
+		
+		public string functionDesc1{
+			get
+			{
+				int cnID;
+				if (int.TryParse(m_functionDesc1, out cnID))
+				{
+					string tmpName = BeanFactory.getLanguageContent(cnID);
+					if (tmpName == string.Empty)
+					{
+						return m_functionDesc1;
+					}
+					else
+					{
+						return tmpName;
+					}
+				}
+				else
+				{
+					return m_functionDesc1;
+				}
+			}
+			set { m_functionDesc1 = value; }
+		}
+		
+		public string numberDesc11{
+			get;
+			set;
+		}
+		
+		public string numberDesc12{
+			get;
+			set;
+		}
+		
+		public int buff2{
+			get { return m_buff2; }
+			set { m_buff2 = value; }
+		}
+		
+		public int value2{
+			get { return m_value2; }
+			set { m_value2 = value; }
+		}
+		
+		public string functionDesc2{
+			get
+			{
+				int cnID;
+				if (int.TryParse(m_functionDesc2, out cnID))
+				{
+					string tmpName = BeanFactory.getLanguageContent(cnID);
+					if (tmpName == string.Empty)
+					{
+						return m_functionDesc2;
+					}
+					else
+					{
+						return tmpName;
+					}
+				}
+				else
+				{
+					return m_functionDesc2;
+				}
+			}
+			set { m_functionDesc2 = value; }
+		}
+		
+		public string numberDesc21{
+			get;
+			set;
+		}
+		
+		public string numberDesc22{
+			get;
+			set;
+		}
+		
+		public string coordinate{
+			get;
+			set;
+		}
+		
+		public string pic{
+			get;
+			set;
+		}
+		
+		public string model{
+			get;
+			set;
+		}
+		
+		public string scaleX_UI{
+			get;
+			set;
+		}
+		
+		public string scaleY_UI{
+			get;
+			set;
+		}
+		
+		public string scaleZ_UI{
+			get;
+			set;
+		}
+		
+		public string offsetX_UI{
+			get;
+			set;
+		}
+		
+		public string offsetY_UI{
+			get;
+			set;
+		}
+		
+		public string offsetZ_UI{
+			get;
+			set;
+		}
+		
+		public int rollX_UI{
+			get { return m_rollX_UI; }
+			set { m_rollX_UI = value; }
+		}
+		
+		public int rollY_UI{
+			get { return m_rollY_UI; }
+			set { m_rollY_UI = value; }
+		}
+		
+		public int rollZ_UI{
+			get { return m_rollZ_UI; }
+			set { m_rollZ_UI = value; }
+		}
+		public void LoadData(DataInputStream dis)
+		{
+			if (dis != null)
+			{
+				m_t_id = dis.ReadInt();
+				name = dis.ReadUTF();
+				m_level = dis.ReadInt();
+				m_levelCap = dis.ReadInt();
+				InitialGrade = dis.ReadUTF();
+				LandGrade = dis.ReadUTF();
+				unlockCondition = dis.ReadUTF();
+				m_time = dis.ReadInt();
+				m_titanium = dis.ReadInt();
+				m_crystal = dis.ReadInt();
+				m_H2 = dis.ReadInt();
+				m_water = dis.ReadInt();
+				m_buffMax = dis.ReadInt();
+				m_maxvalue1 = dis.ReadInt();
+				maxDesc = dis.ReadUTF();
+				desc = dis.ReadUTF();
+				m_buff1 = dis.ReadInt();
+				m_value1 = dis.ReadInt();
+				functionDesc1 = dis.ReadUTF();
+				numberDesc11 = dis.ReadUTF();
+				numberDesc12 = dis.ReadUTF();
+				m_buff2 = dis.ReadInt();
+				m_value2 = dis.ReadInt();
+				functionDesc2 = dis.ReadUTF();
+				numberDesc21 = dis.ReadUTF();
+				numberDesc22 = dis.ReadUTF();
+				coordinate = dis.ReadUTF();
+				pic = dis.ReadUTF();
+				model = dis.ReadUTF();
+				scaleX_UI = dis.ReadUTF();
+				scaleY_UI = dis.ReadUTF();
+				scaleZ_UI = dis.ReadUTF();
+				offsetX_UI = dis.ReadUTF();
+				offsetY_UI = dis.ReadUTF();
+				offsetZ_UI = dis.ReadUTF();
+				m_rollX_UI = dis.ReadInt();
+				m_rollY_UI = dis.ReadInt();
+				m_rollZ_UI = dis.ReadInt();
+			}
+		}
+	}
+}

@@ -1,0 +1,4 @@
+public interface FactoryObj
+{
+    void recycle();
+}

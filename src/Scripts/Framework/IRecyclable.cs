@@ -1,0 +1,6 @@
+public interface IRecyclable
+{
+    void onSpawn();
+
+    void onRecycle();
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public interface IRootObject
+{
+    GameObject RootObject { get; set; }
+}

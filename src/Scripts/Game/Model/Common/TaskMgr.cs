@@ -1,0 +1,16 @@
+using UnityEngine;
+using Message;
+
+public class TaskMgr : MonoBehaviour
+{
+	
+	void Start ()
+	{
+	
+	}
+	
+	void Update ()
+	{
+	
+	}
+}

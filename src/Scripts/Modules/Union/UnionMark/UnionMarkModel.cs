@@ -1,0 +1,9 @@
+using DG.Tweening;
+using Message;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class UnionMarkModel
+{
+
+}

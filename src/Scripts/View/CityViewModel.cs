@@ -1,0 +1,5 @@
+using System.Collections.Generic;
+public class CityViewModel
+{
+    public List<CityTroopItem> curStarCities;
+}

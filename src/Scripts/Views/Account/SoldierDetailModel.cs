@@ -1,0 +1,12 @@
+using Message;
+using UnityEngine;
+
+public class SoldierDetailModel
+{
+    public int soldierCid;
+
+    public SoldierDetailModel()
+    {
+
+    }
+}

@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class EffectAnimation : MonoBehaviour 
+{
+
+	public Event_VInt mCallBackInt;
+
+	
+	
+	public Event_VString mCallBackString;
+
+
+	void ChangeATKpropertie(int _index)
+	{
+		if (mCallBackInt != null)
+		{
+			mCallBackInt(_index);
+		}
+	}
+
+
+	void AnimationEventCall(string _p1)
+	{
+
+		if (mCallBackString != null)
+		{
+			mCallBackString(_p1);
+
+		}
+	}
+}

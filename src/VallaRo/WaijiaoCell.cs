@@ -1,0 +1,43 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Data.Beans;
+
+public class WaijiaoCellComponet:ComponentEx
+{
+	public Text ui_UnionName;
+    public Text ui_UnderLine;
+    public Text ui_UnionLvel;
+    public Text ui_UnionMember;
+    public Text ui_StarName;
+    public Text ui_Shengwang;
+    public Text ui_RelationTxt;
+	public WaijiaoCellComponet()
+	{
+	}
+    Message.RelationshipInfo _info;
+    public void DoStart(GameObject go, Message.RelationshipInfo data)
+    {
+        AutoSetGoProperty<WaijiaoCellComponet>(this, go);
+        _info = data;
+        ui_UnionName.text = data.unionName;
+        ui_UnionLvel.text = "" + data.level;
+        ui_UnionMember.text = data.member.value + "/" + data.member.limit;
+        ui_Shengwang.text = "" + data.shengwang;
+        ui_RelationTxt.text = ToolsEx.getRelationStr(data.type);
+        t_starDesBean starBean = BeanFactory.getStarDesBean(data.starId);
+        if (starBean != null)
+        {
+            ui_StarName.text = starBean.name;
+        }
+
+        ToolsEx.CreateTxtLink(ui_UnionName, ui_UnderLine, onUnionNameClick);
+    }
+
+    public void onUnionNameClick()
+    {
+        if (_info != null && _info.unionId > 0)
+        {
+            UnionWaijiaoCtr.instance.openOtherUnionmain(_info.unionId);
+        }
+    }
+}

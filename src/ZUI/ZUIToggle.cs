@@ -1,0 +1,17 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Events;
+using UnityEngine.Serialization;
+using UnityEngine.EventSystems;
+
+
+[AddComponentMenu("MyTools/ZUI/OverSystem/ZUIToggle", 8)]
+public class ZUIToggle : Toggle
+{
+    public ZUIToggle() { }
+
+	public override void OnPointerClick(PointerEventData eventData)
+	{
+		base.OnPointerClick(eventData);
+	}
+}

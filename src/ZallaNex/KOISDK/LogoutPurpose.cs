@@ -1,0 +1,6 @@
+public enum LogoutPurpose
+{
+    Normal = 0,
+    CallForCheckToken = 1,
+    CallForNullToken = 2,
+}

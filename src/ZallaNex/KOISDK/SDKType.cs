@@ -1,0 +1,5 @@
+public enum SDKType
+{
+    KOI = 1,
+    UC = 2,
+}
