@@ -143,7 +143,7 @@ public class SDKHandler : BaseBehaviour
         {
             Logger.err("SDK注销成功");
             QuickSDKMgr.Singleton.hideToolbar();
-            if (QuickSDKMgr.Singleton.Purpose == QuickSDKMgr.SDKLoginPurpose.Login && Main.Singleton.CurrentState > GameState.VersionChecking)
+            if (QuickSDKMgr.Singleton.Purpose == LogoutPurpose.Normal && Main.Singleton.CurrentState > GameState.VersionChecking)
             {
                 Logger.dbg("跳转到登陆界面!!!!");
                 QuickSDKMgr.Singleton.onSDKLogout();

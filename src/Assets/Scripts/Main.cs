@@ -202,7 +202,7 @@ public class Main : SingletonBehaviour<Main>
 	private void initializeSingleton()
 	{
 		Debug.LogError("initializeSingleton");
-        GameObjectExt.getOrAddComponent<CrossThreadQueue>();
+        GameObjectExt.getOrAddComponent<CrossThreadQueue.CrossThreadQueue>();
 		GameObjectExt.getOrAddComponent<CoroutineManager>();
 		GameObjectExt.getOrAddComponent<MonoObjectPool>();
 		GameObjectExt.getOrAddComponent<AudioManager>();

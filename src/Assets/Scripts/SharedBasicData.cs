@@ -948,7 +948,7 @@ public class UState_Move_RingFollow : UStateExeBase
             return;
         }
         mState = 1;
-        mRole.mUnitAction.SetTargetFllow(mNowFollowObj.transform);
+        mRole.mUnitAction.SetTargetFllow(mNowFollowObj.transform, null);
         mRole.mAnimator.PlayAnimationFade(AnimStateEnum.run);
     }
     public override void Update()
@@ -976,7 +976,7 @@ public class UState_Move_RingFollow : UStateExeBase
                 }
                 mState = 1;
                 mRole.SetMoveSpeed(mRole.mRoleData.moveSpeed * (1 + dis / 15));
-                mRole.mUnitAction.SetTargetFllow(mNowFollowObj.transform);
+                mRole.mUnitAction.SetTargetFllow(mNowFollowObj.transform, null);
                 mRole.mAnimator.PlayAnimationFade(AnimStateEnum.run);
             }
         }

@@ -25,4 +25,5 @@ public enum HeroStatusType
     collect = 9,
     yanXi = 10,
     drawFight = 11,
+    Free = wait,
 }

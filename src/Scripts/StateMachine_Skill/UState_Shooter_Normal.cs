@@ -108,7 +108,7 @@ public class UState_Shooter_Normal : UStateExeBase
 		{
 			nexatk = 0;
 		}
-		float attrange = mRole.mSkillPlayer.GetNormalHitSkill(nexatk).upgrade_data.rRange;
+		float attrange = (float)mRole.mSkillPlayer.GetNormalHitSkill(nexatk).upgrade_data.rRange;
 		bool _hasTarget = false;
 		if (!mTarget.isNull() && !mTarget.IsUnitDead() && mField.getFovTarget_HasTarget(mTarget.GetTransform(),attrange))
 		{

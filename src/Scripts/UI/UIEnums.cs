@@ -7,13 +7,6 @@ public enum PivotType
     BottomRight = 4,
 }
 
-public enum PopupType
-{
-    SingleBtn = 0,
-    DoubleBtn = 1,
-    Custom = 2,
-}
-
 public enum InputMode
 {
     PinchOnly = 0,

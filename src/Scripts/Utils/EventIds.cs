@@ -469,4 +469,25 @@ public enum  EventId
     onRewardCountNotice         =  101367,      // 有新的活动奖励
     announceDownSuc             =  101368,      // 公告下载成功
     newAnnounceNotcie           =  101369,      // 公告更新通知
+
+    // 数据层/通知层使用的名字, 与上面界面监听的事件是同一个
+    onUpdateHero                = onUpdateHeroList,
+    onTaskListUpdate            = onUpdateTaskList,
+    onBuyResNumUpdate           = onUpdateBuyResNum,
+    onCityBuffUpdate            = onUpdateCityBuff,
+    onSoldierUpdate             = onUpdateSoldier,
+    onUpdateLand                = onUpdateLandAndForces,
+    onUnionMarkUpdate           = onUnionMarkChanged,
+    onUnionRelationUpdate       = onUnionRelationChanged,
+    onChangeRelationShipNotice  = onUnionRelationChanged,
+    onOccupyUnionUpdate         = occupyUnionNotice,
+    onUnionInviteMeUpdate       = onUnionInviteMeNotice,
+    onApplyUserInfoUpdate       = onUserApplyUniomNotice,
+    onSkillStudy                = onSkillUpdate,
+    onMailAdded                 = NewMailRefresh,
+    onMailStatusChange          = MailRefreshView,
+    onResourceUpdate            = onUpdateRes,
+    onCityBuildEventUpdate      = onBuildingUpgrade,
+    onCitiesRecruitUpdate       = onRecruitSoldier,
+    onRoleBuffUpdate            =  101370,      // 角色buff更新
 }

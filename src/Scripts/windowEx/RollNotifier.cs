@@ -124,7 +124,7 @@ public class RollNotifier : BaseWindowBehavior
 	public static RollNotifier Singleton {
 		get {
 			if (instance == null) {
-				WindowManager.Singleton.open ("RollNotifier", Layout: UILayout.Center, Layer: UILayer.Notice);
+				WindowManager.Singleton.open ("RollNotifier", layout: UILayout.Center, layer: UILayer.Notice);
 			}
 			return instance;
 		}

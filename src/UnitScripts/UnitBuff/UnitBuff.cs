@@ -106,7 +106,7 @@ public class UnitBuff
 						if (mc.mEffect != null)
 						{
 							EffectMono mEft = mc.mEffect.GetComponent<EffectMono>();
-							mEft.SetLive(mb.mAtkData.bufftime);
+							mEft.SetLive((float)mb.mAtkData.bufftime);
 							
 						}
 						continue;
@@ -135,7 +135,7 @@ public class UnitBuff
 					GraphTools.ResetTransformParent(mObj.transform,mc.mRootPos.transform);
 					
 					EffectMono mEft = mObj.GetComponent<EffectMono>();
-					mEft.SetLive(mb.mAtkData.bufftime);
+					mEft.SetLive((float)mb.mAtkData.bufftime);
 					
 					mc.mEffect = mObj;
 				}

@@ -94,6 +94,10 @@ public class BaseWindowBehavior : BaseBehaviour
     {
 
     }
+    public virtual void refreshView(object obj)
+    {
+
+    }
     public void closeWindow()
     {
         if (mOwner != null && mOwner.IsOpen)

@@ -182,7 +182,7 @@ public class ArmyConfigView : UIView<ArmyConfigView>
 
     void dropOneHero()
     {
-        SingletonEx<ArmyConfigCtr>.instance.heroConfig(_dropHeroStr);
+        SingletonEx<ArmyConfigCtr>.instance.heroConfig(_dropHeroStr, false);
     }
 
     public void display()

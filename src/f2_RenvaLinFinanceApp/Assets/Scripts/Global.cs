@@ -142,7 +142,8 @@ public enum SplashType
     SDKBuildIn_First,
     SDKBuildIn,
     Need,
-    NoNeed
+    NoNeed,
+    QuickSDK
 }
 public enum StateExitEnum
 {
@@ -668,7 +669,8 @@ public enum mapTileType
     res2 = 13,
     res1 = 14,
     res10 = 15,
-    barrier = 16
+    barrier = 16,
+    cityZjd = zhucheng
 };
 public delegate void resUpdateCallBack();		        // 创建资源加载完成后的回调
 

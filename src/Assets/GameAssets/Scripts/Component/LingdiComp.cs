@@ -63,8 +63,8 @@ public class LingdiComp : ComponentEx {
 		int baseDurability = 0; //根据建筑来确定
 		int totalDurability = 0;
 		if (ln.t_id == 120000 || ln.t_id == 130000) {  //显示星际主城的耐久度
-			City city = manager.DataMgr.instance.getStarCity (mapTileInfo.starId, mapTileInfo.coord);
-			CityBuff cityBuf = manager.DataMgr.instance.getCityBuff (city.uId);
+			City city = DataMgr.instance.getStarCity (mapTileInfo.starId, mapTileInfo.coord);
+			CityBuff cityBuf = DataMgr.instance.getCityBuff (city.uId);
 			baseDurability = cityBuf.centerDurability;
 			t_guardBean guardBean = BeanFactory.getGuardBean(city.elementType);
 			int addDurability = 0;
@@ -75,8 +75,8 @@ public class LingdiComp : ComponentEx {
 
 
 		}else if((ln.t_id > 120000 && ln.t_id <= 120008) || (ln.t_id > 130000 && ln.t_id <= 130008)) {
-			City city = manager.DataMgr.instance.getStarCityByCoord(mapTileInfo.starId, mapTileInfo.coord);
-			CityBuff cityBuf = manager.DataMgr.instance.getCityBuff(city.uId);
+			City city = DataMgr.instance.getStarCityByCoord(mapTileInfo.starId, mapTileInfo.coord);
+			CityBuff cityBuf = DataMgr.instance.getCityBuff(city.uId);
 
 			baseDurability = cityBuf.cityDurability;
 			t_guardBean guardBean = BeanFactory.getGuardBean(city.elementType);

@@ -131,12 +131,12 @@ public class UnitEffect
                 break;
             case 1:
                 {
-                    effectmono.SetEffectFollow(uiHitIdPos, _effectData.flySpeed);
+                    effectmono.SetEffectFollow(uiHitIdPos, (float)_effectData.flySpeed);
                 }
                 break;
             case 2:
                 {
-                    effectmono.SetEffectFollow(uiHitIdPos, _effectData.flySpeed);
+                    effectmono.SetEffectFollow(uiHitIdPos, (float)_effectData.flySpeed);
                 }
                 break;
             case 3:

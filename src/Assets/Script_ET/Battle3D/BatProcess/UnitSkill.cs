@@ -178,7 +178,7 @@ public class UnitSkill
     }
     public void SetSkillCD(SkillData _container)
     {
-        _container.SetCD(_container.upgrade_data.cd);
+        _container.SetCD((float)_container.upgrade_data.cd);
         CommonCD();
 
         EP_Unit _parm = new EP_Unit();

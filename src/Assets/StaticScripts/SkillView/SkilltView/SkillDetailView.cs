@@ -222,7 +222,7 @@ public class SkillDetailView : ComponentEx {
         var scrollView = ui_studySoldierListView;
         float sP = scrollView.GetOffset();
         scrollView.ReListChildern();
-        scrollView.Reposition(bF: false, bAnim: true);
+        scrollView.Reposition(false, true);
         scrollView.GotoOffset(sP);
         scrollView.gameObject.getComponent<ScrollRect>().vertical = false;
         scrollView.GetComponent<RectTransform>().sizeDelta = scrollView.ContentView.GetComponent<RectTransform>().sizeDelta;
@@ -341,7 +341,7 @@ public class SkillDetailView : ComponentEx {
         var scrollView = ui_heroStudyList;
         float sP = scrollView.GetOffset();
         scrollView.ReListChildern();
-        scrollView.Reposition(bF: false, bAnim: true);
+        scrollView.Reposition(false, true);
         scrollView.GotoOffset(sP);
         scrollView.gameObject.getComponent<ScrollRect>().vertical = false;
         scrollView.GetComponent<RectTransform>().sizeDelta = scrollView.ContentView.GetComponent<RectTransform>().sizeDelta;
@@ -383,7 +383,7 @@ public class SkillDetailView : ComponentEx {
         var scrollView = ui_soldierTypeList;
         float sP = scrollView.GetOffset();
         scrollView.ReListChildern();
-        scrollView.Reposition(bF: false, bAnim: true);
+        scrollView.Reposition(false, true);
         scrollView.GotoOffset(sP);
         scrollView.gameObject.getComponent<ScrollRect>().vertical = false;
         scrollView.GetComponent<RectTransform>().sizeDelta = scrollView.ContentView.GetComponent<RectTransform>().sizeDelta;

@@ -42,7 +42,7 @@ public class EffectSystem : EffectSys
             eft.mCallBack = callback;
         }
        
-        eft.SetLive(effectData.liveTime);//每个特效有一个默认的生命周期...
+        eft.SetLive((float)effectData.liveTime);//每个特效有一个默认的生命周期...
         eft.transform.parent = mEffectRoot.transform;
         eft.transform.position = _bornPos;
         eft.mData = effectData;

@@ -10,7 +10,7 @@ public class InputfieldComp : ComponentEx
     public int limitLength = -1;//限制长度
     public Text textContent;
 
-    public void DoStart(GameObject go, Text placeHolder)
+    public void DoStart(GameObject go, Text placeHolder = null)
     {
         this.AutoSetGoProperty(this, go);
         PlaceholderEx = placeHolder;

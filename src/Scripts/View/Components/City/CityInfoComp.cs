@@ -1,3 +1,5 @@
+using Data.Beans;
+using Message;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Events;

@@ -72,7 +72,7 @@ public class USContinue_Buff_Attribute : UStateContinueBuffBase
             UBuffContainer temp = mBuffList[i];
             int type = temp.mAtkData.bufftype; //增减buff 绝对值 or  百分比
 
-            float valueChange = temp.mAtkData.buffValue1;
+            float valueChange = (float)temp.mAtkData.buffValue1;
             if (type == 1)
             {
                 valueChange = GetPercentValue(temp.mBuffEnum, valueChange);

@@ -293,7 +293,7 @@ public class CellMove : CellBase
             case MovePatternEnum.MoveContinueBack:
                 if (not_back)
                 {
-                    Vector3 front_pos = new Vector3(mAidata.targetposX, mAidata.targetposY, mAidata.targetposZ);
+                    Vector3 front_pos = new Vector3((float)mAidata.targetposX, (float)mAidata.targetposY, (float)mAidata.targetposZ);
                 }
                 not_back = !not_back;
 

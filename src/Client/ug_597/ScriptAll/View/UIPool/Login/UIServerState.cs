@@ -94,7 +94,7 @@ public class UIServerState : ComponentEx
                 }
                 LoginServerListView.LastState = this;
                 Select();
-                TipNotifier.Singleton.AddNotify(BeanFactory.getLanguageContent((short)StrFixedLanguage.lang_20148), 2, true);
+                TipNotifier.Singleton.AddNotify(BeanFactory.getLanguageContent(int.Parse(StrFixedLanguage.lang_20148)), 2, true);
                 return;
             }
             if (mServer.ServerStatus == stateFull)
@@ -155,7 +155,7 @@ public class UIServerState : ComponentEx
             case stateEasy:
                 break;
             case stateNew:
-                ui_StateText.text = BeanFactory.getLanguageContent((short)StrFixedLanguage.lang_5985);
+                ui_StateText.text = BeanFactory.getLanguageContent(int.Parse(StrFixedLanguage.lang_5985));
                 break;
         }
     }

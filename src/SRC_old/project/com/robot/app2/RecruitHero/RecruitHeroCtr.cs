@@ -168,8 +168,8 @@ public class RecruitHeroCtr : Controller<RecruitHeroCtr>
         if (!obj1.isUnLock && obj2.isUnLock)
             return 1;
 
-        Data.Beans.t_recruitBean bean1 = Data.Beans.BeanFactory.getRecruitBeanById(obj1.bagCId);
-        Data.Beans.t_recruitBean bean2 = Data.Beans.BeanFactory.getRecruitBeanById(obj2.bagCId);
+        Data.Beans.t_recruitBean bean1 = BeanFactory.getRecruitBeanById(obj1.bagCId);
+        Data.Beans.t_recruitBean bean2 = BeanFactory.getRecruitBeanById(obj2.bagCId);
 
         if (bean1 == null && bean2 == null)
             return 0;

@@ -37,7 +37,7 @@ public class CellPlayerPVPAutoFight : CellBase
         if (us != null)
         {
             SkillData sd = us.GetNormalHitSkill(0);
-            mReleseRange = sd.upgrade_data.rRange;
+            mReleseRange = (float)sd.upgrade_data.rRange;
             mReleseRange *= 0.5f;
         }
 

@@ -49,6 +49,7 @@ public class LoginMainCtr : Controller<LoginMainCtr>
         addMsgReceiver<ResQueue>(resQueue);
         addMsgReceiver<ResForceQuitGame>(resForceQuitGame);
         addMsgReceiver<ResPrompt>(resPrompt);
+        GlobalED.addListener(EventId.Net_Connected, onNetConnected);
     }
 
     #region 登录流程
@@ -72,6 +73,17 @@ public class LoginMainCtr : Controller<LoginMainCtr>
         Debug.LogError("连接一次");
         this.UserName = name;
         ConnectManager.Singleton.connectToServer(ServerList.CurrentServer.ServerUrl, ServerList.CurrentServer.Port);
+    }
+
+    /// <summary>
+    /// 连上服务器: 首次连接发登录, 断线重连发重连 (数据: 是否为重连)
+    /// </summary>
+    private void onNetConnected(BaseEvent evt)
+    {
+        if ((bool)evt.Data)
+            reqReconnect();
+        else
+            reqLogin(ActivationCode);
     }
 
     /// <summary>

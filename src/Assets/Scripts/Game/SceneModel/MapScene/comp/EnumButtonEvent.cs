@@ -1,0 +1,23 @@
+/// <summary>
+/// 地块上事件/状态图标的按钮 id (t_battleButton 表的行 id, BeanFactory.getTileMenuButton(id).pic 是图标名).
+/// 原表没有随代码提供, 这些值是本项目定的: 表数据要用同样的 id.
+/// </summary>
+public enum EnumButtonEvent
+{
+	TILE_SHOW_FIGHTDRAW = 101,
+	TILE_SHOW_COLLECT_EVENT = 102,
+	SHOW_YANXI = 103,
+	TILE_SHOW_CREATE = 104,
+	TILE_SHOW_DISMANTLE = 105,
+	TILE_SHOW_ABANDON = 106,
+	TILE_SHOW_SHOU = 107,
+	TILE_SHOW_SHOU_SELF = 108,
+	TILE_SHOW_SHOU_SAMEIDIOMS = 109,
+	TILE_SHOW_SHOU_OTHER = 110,
+	TILE_SHOW_ZHANPING = 111,
+	TILE_SHOW_ZHANPING_SELF = 112,
+	TILE_SHOW_ZHANPING_SAMEIDIOMS = 113,
+	TILE_SHOW_ZHANPING_OTHER = 114,
+	TILE_SHOW_ZHUFANG_CANGCHU = 115,
+	TILE_SHOW_ZHUFANG_YANXI = 116,
+}

@@ -1,0 +1,20 @@
+namespace Message
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"ResMallInfo")]
+	public partial class ResMallInfo : global::ProtoBuf.IExtensible
+	{
+		[global::ProtoBuf.ProtoContract(Name=@"MsgID")]
+		public enum MsgID
+		{
+			[global::ProtoBuf.ProtoEnum(Name=@"eMsgID", Value=113101)]
+			eMsgID = 113101
+		}
+		[global::ProtoBuf.ProtoMember(1, Name=@"gifts", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<MallItemInfo> gifts { get; } = new global::System.Collections.Generic.List<MallItemInfo>();
+		[global::ProtoBuf.ProtoMember(2, Name=@"merchandises", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<MallItemInfo> merchandises { get; } = new global::System.Collections.Generic.List<MallItemInfo>();
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

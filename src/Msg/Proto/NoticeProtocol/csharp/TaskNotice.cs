@@ -1,0 +1,20 @@
+namespace Message
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"TaskNotice")]
+	public partial class TaskNotice : global::ProtoBuf.IExtensible
+	{
+		[global::ProtoBuf.ProtoContract(Name=@"MsgID")]
+		public enum MsgID
+		{
+			[global::ProtoBuf.ProtoEnum(Name=@"eMsgID", Value=300437)]
+			eMsgID = 300437
+		}
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		public DataHandleType type { get; set; }
+		[global::ProtoBuf.ProtoMember(2, Name=@"TaskList", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<TaskInfo> TaskList { get; } = new global::System.Collections.Generic.List<TaskInfo>();
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

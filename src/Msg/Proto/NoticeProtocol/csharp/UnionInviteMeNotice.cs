@@ -1,0 +1,20 @@
+namespace Message
+{
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"UnionInviteMeNotice")]
+	public partial class UnionInviteMeNotice : global::ProtoBuf.IExtensible
+	{
+		[global::ProtoBuf.ProtoContract(Name=@"MsgID")]
+		public enum MsgID
+		{
+			[global::ProtoBuf.ProtoEnum(Name=@"eMsgID", Value=300439)]
+			eMsgID = 300439
+		}
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		public DataHandleType type { get; set; }
+		[global::ProtoBuf.ProtoMember(2, Name=@"unionList", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public global::System.Collections.Generic.List<InviteUnionItemInfo> unionList { get; } = new global::System.Collections.Generic.List<InviteUnionItemInfo>();
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

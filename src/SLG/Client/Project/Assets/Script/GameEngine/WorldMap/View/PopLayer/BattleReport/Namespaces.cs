@@ -1,0 +1,4 @@
+// Namespace that BattleReportInfoComponent imports (`using SLG.GameEngine;`) without using any member.
+namespace SLG.GameEngine
+{
+}
