@@ -66,7 +66,7 @@ public class UIPanelServerList : BaseWindow
         ServerList currentServerList = SingletonEx<CommonCtr>.instance.Model.getServerList();
         if (currentServerList == null)
         {
-            ui_TextVersion.text = BeanFactory.getLanguageContent((short)StrFixedLanguage.lang_20141);
+            ui_TextVersion.text = BeanFactory.getLanguageContent(int.Parse(StrFixedLanguage.lang_20141));
         }
         else
         {
@@ -356,10 +356,10 @@ public class UIPanelServerList : BaseWindow
             }
             if (leftCount == 2 && rightCount == 1)
             {
-                ThreeLinePopup.GetInstance().Show(BeanFactory.getLanguageContent((short)StrFixedLanguage.lang_20142),
-                    BeanFactory.getLanguageContent((short)StrFixedLanguage.lang_20143),
-                    string.Empty, BeanFactory.getLanguageContent((short)StrFixedLanguage.lang_20143),
-                    onJiHuo, BeanFactory.getLanguageContent((short)StrFixedLanguage.lang_20143));
+                ThreeLinePopup.GetInstance().Show(BeanFactory.getLanguageContent(int.Parse(StrFixedLanguage.lang_20142)),
+                    BeanFactory.getLanguageContent(int.Parse(StrFixedLanguage.lang_20143)),
+                    string.Empty, BeanFactory.getLanguageContent(int.Parse(StrFixedLanguage.lang_20143)),
+                    onJiHuo, BeanFactory.getLanguageContent(int.Parse(StrFixedLanguage.lang_20143)));
                 ThreeLinePopup.GetInstance().SetMaxLen(1000);
                 showed = true;
             }
@@ -384,7 +384,7 @@ public class UIPanelServerList : BaseWindow
             delayCall(1f, ()=> {
                 ThreeLinePopup.GetInstance().Show("whoami", "@examplestudio",
                     "@evdato", "copy right @2014~2025",
-                    onJiHuo, BeanFactory.getLanguageContent((short)StrFixedLanguage.lang_20143));
+                    onJiHuo, BeanFactory.getLanguageContent(int.Parse(StrFixedLanguage.lang_20143)));
             });
         }
         else if (str.Contains("sw@"))
@@ -415,7 +415,7 @@ public class UIPanelServerList : BaseWindow
         }
         else if (str == currentServerList.Back)
         {
-            TipNotifier.Singleton.AddNotify(BeanFactory.getLanguageContent((short)StrFixedLanguage.lang_20144), Color.red, 2f, true);
+            TipNotifier.Singleton.AddNotify(BeanFactory.getLanguageContent(int.Parse(StrFixedLanguage.lang_20144)), Color.red, 2f, true);
             List<ServerGroupListEntry> list = new List<ServerGroupListEntry>();
             foreach (var item in currentServerList.GroupServer)
             {

@@ -17,9 +17,9 @@ public class UIRoleData : BaseBehaviour
     private GameObject showObj = null;
 
     [HideInInspector]
-    public string RoleName = BeanFactory.getLanguageContent((short)StrFixedLanguage.lang_20145);
+    public string RoleName = BeanFactory.getLanguageContent(int.Parse(StrFixedLanguage.lang_20145));
     [HideInInspector]
-    public string RoleDescribtion = BeanFactory.getLanguageContent((short)StrFixedLanguage.lang_20146);
+    public string RoleDescribtion = BeanFactory.getLanguageContent(int.Parse(StrFixedLanguage.lang_20146));
     [HideInInspector]
     public int RoleOpreaDifficulty = 5;
     [HideInInspector]
