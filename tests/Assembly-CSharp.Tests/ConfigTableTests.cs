@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Runtime.CompilerServices;
 using Data.Containers;
 using Xunit;
 
@@ -10,14 +11,20 @@ namespace GameTests
 	[Collection("Engine")]
 	public class ConfigTableTests
 	{
-		private static string RepoDir()
+		/// <summary>The repository: above the test's output folder, or (when built elsewhere with --artifacts-path) above this source file.</summary>
+		internal static string RepoDir([CallerFilePath] string sourceFile = "")
 		{
-			string dir = AppContext.BaseDirectory;
-			while (!Directory.Exists(Path.Combine(dir, "src", "GameData")))
+			foreach (string start in new[] { AppContext.BaseDirectory, sourceFile })
 			{
-				dir = Path.GetDirectoryName(dir);
+				for (string dir = start; !string.IsNullOrEmpty(dir); dir = Path.GetDirectoryName(dir))
+				{
+					if (Directory.Exists(Path.Combine(dir, "src", "GameData")))
+					{
+						return dir;
+					}
+				}
 			}
-			return dir;
+			throw new DirectoryNotFoundException("src/GameData not found above " + AppContext.BaseDirectory);
 		}
 
 		[Fact]
@@ -56,7 +63,8 @@ namespace GameTests
 			Assert.Equal("提示", tip.chinese);
 			Assert.Equal("Notice", tip.english);
 			Assert.Equal("", tip.chinese1);
-			Assert.Single(GameDataManager.Instance.t_languageContainer.getList());
+			int textRows = Array.FindAll(File.ReadAllLines(Path.Combine(RepoDir(), "src", "GameData", "Tables", "t_languageBean.txt")), l => l.Length > 0 && !l.StartsWith("#")).Length - 1;
+			Assert.Equal(textRows, GameDataManager.Instance.t_languageContainer.getList().Count);
 			Directory.Delete(data, true);
 		}
 	}

@@ -153,7 +153,7 @@ public class ServerUrlEntry
         return list.ToArray();
     }
 
-    /// <summary>随机取一个本轮未试过的地址并记为已试; 没有时返回 null</summary>
+    /// <summary>随机取一个本轮未试过的地址并记为已试 (都试过时从全部地址中取); 没有地址时返回 null</summary>
     public static string getRandomOneUrl(ServerUrlEntry[] entries)
     {
         if (entries == null)
@@ -161,6 +161,10 @@ public class ServerUrlEntry
             return null;
         }
         ServerUrlEntry[] left = Array.FindAll(entries, e => !e.Tried && !string.IsNullOrEmpty(e.Url));
+        if (left.Length == 0)
+        {
+            left = Array.FindAll(entries, e => !string.IsNullOrEmpty(e.Url));
+        }
         if (left.Length == 0)
         {
             return null;

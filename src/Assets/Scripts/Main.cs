@@ -220,6 +220,7 @@ public class Main : SingletonBehaviour<Main>
 	private void initializeGameState()
 	{
 		mStateMachine = new StateMatchine<Main>(this);
+		mStateMachine.registerState(new GameMainState());
 	}
 
 	public void changeState(EnumGameState gameState, object obj = null)

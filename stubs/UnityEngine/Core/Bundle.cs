@@ -9,6 +9,8 @@
 //     Child: Image, Button           one line a GameObject, indented by 2 spaces a level: name, then a colon and the component type names
 //       Label: Text = "Start"        (resolved by simple or full type name over all loaded assemblies: UnityEngine types and the game's own
 //                                    MonoBehaviours); `= "..."` sets the text of a Text/InputField on that node (\" and \n escapes).
+//   A name written as !NAME is a GameObject saved inactive (activeSelf false), e.g. a template that the code clones.
+//   An InputField's textComponent and placeholder are its children named Text and Placeholder (as Unity's default InputField).
 //   Every GameObject gets a Transform; a RectTransform when a UI component or RectTransform is listed or its parent has one.
 //   Prefabs are templates: not in the scene, no messages until instantiated. The first entry is the bundle's mainAsset.
 using System;
@@ -97,9 +99,15 @@ namespace UnityEngine
             var types = new List<Type>();
             foreach (var cn in comps) { var t = Engine.ResolveType(cn); if (t == null) Debug.LogWarning("Bundle: unknown component type " + cn); else types.Add(t); }
             bool rect = (parent != null && parent.m_transform is RectTransform) || types.Exists(t => t == typeof(RectTransform) || Engine.IsUIType(t));
-            var go = new GameObject(n, rect);
+            bool inactive = n.StartsWith("!"); if (inactive) n = n.Substring(1);
+            var go = new GameObject(n, rect) { m_active = !inactive };
             if (parent != null) { go.m_transform.m_parent = parent.m_transform; parent.m_transform.m_children.Add(go.m_transform); }
             foreach (var t in types) if (!typeof(Transform).IsAssignableFrom(t)) go.AddComponent(t);
+            if (parent != null && parent.GetComponent<UI.InputField>() is UI.InputField field)
+            {
+                if (n == "Text" && field.textComponent == null) field.textComponent = go.GetComponent<UI.Text>();
+                if (n == "Placeholder" && field.placeholder == null) field.placeholder = go.GetComponent<UI.Graphic>();
+            }
             if (text != null)
             {
                 var target = go.comps.FirstOrDefault(x => x.GetType().Name == "InputField") ?? go.comps.FirstOrDefault(x => x.GetType().GetProperty("text")?.CanWrite == true);

@@ -48,6 +48,7 @@ public class BaseWindow
     public BaseWindow(string name ,string path)
     {
         Name = name;
+        PrefabPath = path;
     }
     public BaseWindow(string name)
     {
@@ -150,6 +151,7 @@ public class BaseWindow
 	
 	protected virtual void onShow()
 	{
+		if (mWinPrefab == null) mWinPrefab = (GameObject)UnityEngine.Object.Instantiate(Resources.Load(PrefabPath ?? Name));
 		mWinPrefab.transform.SetParent(mParentTrans, false);
 		mWinPrefab.transform.SetSiblingIndex(mParentTrans.childCount - 1);
         PlayOpenMusic();

@@ -265,7 +265,7 @@ public class DLCView : UIView<DLCView>
                 Singleton<SceneManagerEx>.instance.ReplaceScene(StrFixedScene.Scene_LoginMainFinal, typeof(SceneNormal));
             }
             SingletonTemplate<GuideMgr>.Singleton.reset();
-        });
+        }, 1, string.Empty);
     }
 
 }
