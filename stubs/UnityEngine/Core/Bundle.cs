@@ -11,6 +11,10 @@
 //                                    MonoBehaviours); `= "..."` sets the text of a Text/InputField on that node (\" and \n escapes).
 //   A name written as !NAME is a GameObject saved inactive (activeSelf false), e.g. a template that the code clones.
 //   An InputField's textComponent and placeholder are its children named Text and Placeholder (as Unity's default InputField).
+//   @Comp.field = VALUE              (a line under a node, indented as its children) sets a serialized field of the node's component Comp,
+//                                    as a prefab stores it: VALUE is a node path from the prefab root (a/b/c, or a bare name found at any
+//                                    depth) giving that node's GameObject or component of the field's type; for a list or array field,
+//                                    paths separated by commas; for a Sprite field, the sprite's name; else a number, true/false or text.
 //   Every GameObject gets a Transform; a RectTransform when a UI component or RectTransform is listed or its parent has one.
 //   Prefabs are templates: not in the scene, no messages until instantiated. The first entry is the bundle's mainAsset.
 using System;
@@ -47,6 +51,7 @@ namespace UnityEngine
         internal void Parse(string text)
         {
             var stack = new List<GameObject>();
+            var fields = new List<(GameObject root, GameObject go, string spec)>();
             var lines = text.Replace("\r", "").Split('\n');
             GameObject.creatingTemplate = true;
             try
@@ -68,6 +73,11 @@ namespace UnityEngine
                         var go = Node(body.Substring(7), null);
                         entries.Add((go.name, go, typeof(GameObject))); stack.Clear(); stack.Add(go);
                     }
+                    else if (stack.Count > 0 && body.StartsWith("@"))
+                    {
+                        int level = Math.Max(1, Math.Min(indent / 2, stack.Count));
+                        fields.Add((stack[0], stack[level - 1], body.Substring(1)));
+                    }
                     else if (stack.Count > 0)
                     {
                         int level = Math.Max(1, Math.Min(indent / 2, stack.Count));
@@ -78,6 +88,47 @@ namespace UnityEngine
                 }
             }
             finally { GameObject.creatingTemplate = false; }
+            foreach (var (root, go, spec) in fields) SetField(root, go, spec);
+        }
+        static void SetField(GameObject root, GameObject go, string spec)
+        {
+            int eq = spec.IndexOf('='), dot = spec.IndexOf('.');
+            if (eq < 0 || dot < 0 || dot > eq) { Debug.LogWarning("Bundle: bad field line @" + spec); return; }
+            string compName = spec.Substring(0, dot).Trim(), fieldName = spec.Substring(dot + 1, eq - dot - 1).Trim(), value = spec.Substring(eq + 1).Trim();
+            var comp = go.comps.FirstOrDefault(x => x.GetType().Name == compName || x.GetType().FullName == compName);
+            var f = comp?.GetType().GetField(fieldName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
+            for (var bt = comp?.GetType(); f == null && bt != null; bt = bt.BaseType)
+                f = bt.GetField(fieldName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly);
+            if (f == null) { Debug.LogWarning("Bundle: no field " + compName + "." + fieldName + " on " + go.name); return; }
+            var ft = f.FieldType;
+            Type elem = ft.IsArray ? ft.GetElementType() : ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) ? ft.GetGenericArguments()[0] : null;
+            if (elem != null)
+            {
+                var items = value.Split(',').Select(x => x.Trim()).Where(x => x.Length > 0).Select(x => FieldValue(root, x, elem)).ToList();
+                var list = (System.Collections.IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(elem));
+                foreach (var it in items) list.Add(it);
+                if (ft.IsArray) { var arr = Array.CreateInstance(elem, list.Count); list.CopyTo(arr, 0); f.SetValue(comp, arr); }
+                else f.SetValue(comp, list);
+            }
+            else f.SetValue(comp, FieldValue(root, value, ft));
+        }
+        static object FieldValue(GameObject root, string v, Type t)
+        {
+            if (t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t))
+            {
+                var node = root.transform.Find(v) ?? FindDeep(root.transform, v);
+                if (node == null) { Debug.LogWarning("Bundle: no node " + v + " under " + root.name); return null; }
+                return t == typeof(GameObject) ? node.gameObject : (object)node.GetComponent(t);
+            }
+            if (typeof(Object).IsAssignableFrom(t)) return Placeholder(v, t, new Dictionary<(string, Type), Object>());
+            if (t.IsEnum) return Enum.Parse(t, v);
+            if (t == typeof(string)) return v.Trim('"');
+            return Convert.ChangeType(v, t, System.Globalization.CultureInfo.InvariantCulture);
+        }
+        static Transform FindDeep(Transform t, string n)
+        {
+            foreach (Transform c in t) { if (c.name == n) return c; var d = FindDeep(c, n); if (d != null) return d; }
+            return null;
         }
         static (string name, string[] comps, string text) Split(string s)
         {
