@@ -135,6 +135,7 @@ public class SceneManagerEx : Singleton<SceneManagerEx>
 				return;	// 加载完成前已关闭
 			}
 			mLoaded.Add(scene);
+Debug.Log("DBG loaded " + sceneName + " top=" + (GetCurrentScene() == scene));
 			if (!onStack || GetCurrentScene() == scene)
 			{
 				scene.OnEnter();

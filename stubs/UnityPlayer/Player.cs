@@ -138,7 +138,7 @@ namespace UnityPlayer
 				case "frames": Frames(parts.Length > 1 ? int.Parse(parts[1]) : 1); break;
 				case "screen": Out.Write(ScreenText()); break;
 				case "click": if (parts.Length > 1) Click(line.Trim().Substring(6).Trim()); break;
-				case "type": if (parts.Length > 2) Type(parts[1], parts[2]); break;
+				case "type": if (parts.Length > 1) Type(parts[1], parts.Length > 2 ? parts[2] : ""); break;
 				case "quit": return false;
 				default: Out.WriteLine("commands: frames N | screen | click NAME | type NAME TEXT | quit"); break;
 			}

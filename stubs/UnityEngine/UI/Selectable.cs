@@ -10,7 +10,9 @@ namespace UnityEngine.UI
     public partial class Selectable : UIBehaviour, IPointerDownHandler, IPointerUpHandler, IDeselectHandler
     {
         [SerializeField] bool m_Interactable = true;
-        public Graphic targetGraphic { get; set; }
+        Graphic m_TargetGraphic;
+        /// As the editor sets it when a Selectable is added: the Graphic on the same object unless set otherwise.
+        public Graphic targetGraphic { get => m_TargetGraphic ? m_TargetGraphic : (m_TargetGraphic = GetComponent<Graphic>()); set => m_TargetGraphic = value; }
         public Image image { get => targetGraphic as Image; set => targetGraphic = value; }
         public virtual bool interactable { get => m_Interactable; set => m_Interactable = value; }
         // Interactable when it is and no enabled CanvasGroup above it says otherwise.

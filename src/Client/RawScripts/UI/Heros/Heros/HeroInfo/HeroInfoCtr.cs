@@ -40,6 +40,10 @@ public class HeroInfoCtr : Controller<HeroInfoCtr>
     //锁定/解锁武将, isLocked 为武将当前的锁定状态(Hero.protected)
     public void reqLockOrUnlockHero(long heroId, bool isLocked)
     {
-        // JOIN(J25): 发送 ReqLockOrUnlockHero { heroId = heroId, lock = !isLocked }; 结果由 HeroDataNotice 刷新武将 (界面监听 101335)
+        // 结果由 HeroDataNotice 刷新武将 (界面监听 101335)
+        Message.ReqLockOrUnlockHero req = new Message.ReqLockOrUnlockHero();
+        req.heroId = heroId;
+        req.@lock = !isLocked;
+        sendMessage(req);
     }
 }

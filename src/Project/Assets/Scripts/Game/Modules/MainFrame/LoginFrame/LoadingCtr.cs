@@ -10,4 +10,22 @@ public class LoadingCtr : Controller<LoadingCtr>
         NextScene = sceneName;
         IsPush = push;
     }
+
+    /// <summary>加载界面进入后调用: 打开(压入或替换成)下一个场景</summary>
+    public void OpenNextScene()
+    {
+        if (string.IsNullOrEmpty(NextScene))
+        {
+            return;
+        }
+        if (IsPush)
+        {
+            Singleton<SceneManagerEx>.instance.PushScene(NextScene, typeof(SceneNormal));
+        }
+        else
+        {
+            Singleton<SceneManagerEx>.instance.ReplaceScene(NextScene, typeof(SceneNormal));
+        }
+        NextScene = null;
+    }
 }

@@ -491,6 +491,8 @@ public class LoginMainView : UIView<LoginMainView>
                 }
             }
         }
+		if (token.isNullOrEmpty()) token = ui_InputFieldName.text; // 没有 SDK 时用输入的账号
+		if (token.isNullOrEmpty()) { CommonCtr.instance.view.AddNotify(BeanFactory.getLanguageContent(20303), 2f); return; }
 		if (ServerList.CurrentServer.ServerStatus == 0)
         {
 			if(CommonCtr.instance.Model.getServerList().TrustList.Contains(ui_InputFieldName.text))
