@@ -594,7 +594,7 @@ public class StrFixedLanguage {
 	public static string lang_4926 = "4926";
 	public static string lang_4927 = "4927";
 	public static string lang_4923 = "4923";
-	public static string lang_4961 = "开始游戏";
+	public static string lang_4961 = "4961";	// 开始游戏
 	public static string lang_20135 = "20135";
 	public static string lang_20136 = "20136";
 	public static string lang_4963 = "4963";

@@ -15,6 +15,7 @@ public static class StrFixedScene
 	public const string Scene_BuildingTree = "BuildingTree";
 	public const string Scene_BuyEnergy = "BuyEnergy";
 	public const string Scene_Chat = "Chat";
+	public const string Scene_Chronicle = "Chronicle";
 	public const string Scene_CityOverview = "CityOverview";
 	public const string Scene_Common = "Common";
 	public const string Scene_Common_Sec = "Common_Sec";
@@ -42,6 +43,7 @@ public static class StrFixedScene
 	public const string Scene_PersonalInfo = "PersonalInfo";
 	public const string Scene_PlaceSelect = "PlaceSelect";
 	public const string Scene_PowerDetail = "PowerDetail";
+	public const string Scene_Rank = "Rank";
 	public const string Scene_RecruitHero = "RecruitHero";
 	public const string Scene_RegionMap = "RegionMap";
 	public const string Scene_SatelliteMaps = "SatelliteMaps";

@@ -65,7 +65,7 @@ public class SceneManagerEx : Singleton<SceneManagerEx>
 			mStack.RemoveAt(mStack.Count - 1);
 			close(scene, true);
 		}
-		mStack.Add(open(sceneName, sceneType, true));
+		open(sceneName, sceneType, true);
 	}
 
 	public void PushScene(string sceneName, Type sceneType)
@@ -75,7 +75,7 @@ public class SceneManagerEx : Singleton<SceneManagerEx>
 		{
 			top.OnExit();
 		}
-		mStack.Add(open(sceneName, sceneType, true));
+		open(sceneName, sceneType, true);
 	}
 
 	public void ReplaceScene(string sceneName, Type sceneType)
@@ -86,7 +86,7 @@ public class SceneManagerEx : Singleton<SceneManagerEx>
 			mStack.RemoveAt(mStack.Count - 1);
 			close(top, true);
 		}
-		mStack.Add(open(sceneName, sceneType, true));
+		open(sceneName, sceneType, true);
 	}
 
 	public void PopScene()
@@ -128,6 +128,10 @@ public class SceneManagerEx : Singleton<SceneManagerEx>
 		UnityEngine.Object.DontDestroyOnLoad(root);
 		scene.SceneRoot = root;
 		scene.Init(sceneName, sceneType.Name);
+		if (onStack)
+		{
+			mStack.Add(scene);	// 先入栈: 资源可能同步加载完, 完成时要认得出自己在栈顶
+		}
 		scene.LoadAsync(delegate
 		{
 			if (scene.SceneRoot == null)
@@ -135,7 +139,6 @@ public class SceneManagerEx : Singleton<SceneManagerEx>
 				return;	// 加载完成前已关闭
 			}
 			mLoaded.Add(scene);
-Debug.Log("DBG loaded " + sceneName + " top=" + (GetCurrentScene() == scene));
 			if (!onStack || GetCurrentScene() == scene)
 			{
 				scene.OnEnter();

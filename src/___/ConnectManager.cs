@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// 主服务器连接的管理: 连接/重连/断开/注销/退出. 结果以全局事件通知:
-/// EventId.Net_Connected 连上, Net_ConnectFailed 连接失败或超时 (这两个的数据: 是否为重连), Net_Disconnect 连接意外断开
+/// EventId.Net_Connected 连上, Net_ConnectFailed 连接失败或超时 (这两个的数据: 是否为重连), Net_Disconnect 连接意外断开 (随即重连)
 /// </summary>
 public class ConnectManager : SingletonTemplate<ConnectManager>
 {
@@ -103,9 +103,13 @@ public class ConnectManager : SingletonTemplate<ConnectManager>
         GlobalED.dispatchEvent(EventId.Net_ConnectFailed, mReconnect);
     }
 
+    /// <summary>
+    /// 连接意外断开: 通知后用上次的地址重连 (连上后 LoginMainCtr 发 ReqReconnect)
+    /// </summary>
     private void onLost()
     {
         SingletonTemplate<NetworkManager>.Singleton.close();
         GlobalED.dispatchEvent(EventId.Net_Disconnect, null);
+        reconnect();
     }
 }

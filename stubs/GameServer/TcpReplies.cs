@@ -1,5 +1,7 @@
 // Stand-in for the game's server, TCP side: for each request frame it answers with the replies that a JSON file lists for
 // the request's class name (and sends the "connect" entry on connect); it computes nothing and records what it received.
+// Replies file: { "ReqX": [ { "ResY": {fields} }, ... ], "connect": [ ... ] } (// comments allowed); an item "drop" closes
+// the connection at that point (after the replies listed before it), as a server that drops the player would.
 // Frame (both ways): [4-byte big-endian length of what follows][4-byte big-endian message id][protobuf-net body].
 using System;
 using System.Collections.Generic;
@@ -23,9 +25,9 @@ namespace GameServer
 
 		public readonly int Port;
 		readonly TcpListener listener;
-		readonly Dictionary<int, Type> byId = new Dictionary<int, Type>();
-		readonly Dictionary<string, Type> byName = new Dictionary<string, Type>();
-		readonly Dictionary<Type, int> idOf = new Dictionary<Type, int>();
+		static Dictionary<int, Type> byId;
+		static Dictionary<string, Type> byName;
+		static Dictionary<Type, int> idOf;
 		readonly Dictionary<string, List<(Type type, JsonNode fields)>> replies = new Dictionary<string, List<(Type, JsonNode)>>();
 		readonly List<Request> received = new List<Request>();
 		readonly List<TcpClient> clients = new List<TcpClient>();
@@ -39,24 +41,19 @@ namespace GameServer
 
 		public TcpReplies(string repliesPath, int port)
 		{
-			foreach (Type t in GameTypes())
-			{
-				Type ids = t.GetNestedType("MsgID");
-				FieldInfo f = ids?.GetField("eMsgID");
-				if (t.Namespace != "Message" || f == null) continue;
-				int id = Convert.ToInt32(f.GetValue(null));
-				if (byId.TryGetValue(id, out Type other)) Console.WriteLine("tcp: message id " + id + " of " + t.Name + " is also " + other.Name + "'s");
-				else byId[id] = t;
-				byName[t.Name] = t;
-				idOf[t] = id;
-			}
-			JsonObject root = JsonNode.Parse(File.ReadAllText(repliesPath)).AsObject();
+			lock (json) if (byId == null) FindMessages();
+			JsonObject root = JsonNode.Parse(File.ReadAllText(repliesPath), null, new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true }).AsObject();
 			foreach (var entry in root)
 			{
 				if (entry.Key != "connect") TypeOf(entry.Key);
 				var list = new List<(Type, JsonNode)>();
 				foreach (JsonNode item in entry.Value.AsArray())
-					foreach (var reply in item.AsObject())
+					if (item is JsonValue v)
+					{
+						if (!v.TryGetValue(out string word) || word != "drop") throw new ArgumentException("replies file: " + item.ToJsonString() + " is neither a reply nor \"drop\"");
+						list.Add((null, null));
+					}
+					else foreach (var reply in item.AsObject())
 					{
 						Type t = TypeOf(reply.Key);
 						Build(t, reply.Value);      // fail now on fields that the class does not have
@@ -72,6 +69,24 @@ namespace GameServer
 
 		/// <summary>The requests received so far, in order.</summary>
 		public Request[] Requests { get { lock (received) return received.ToArray(); } }
+
+		static void FindMessages()
+		{
+			byId = new Dictionary<int, Type>();
+			byName = new Dictionary<string, Type>();
+			idOf = new Dictionary<Type, int>();
+			foreach (Type t in GameTypes())
+			{
+				Type ids = t.GetNestedType("MsgID");
+				FieldInfo f = ids?.GetField("eMsgID");
+				if (t.Namespace != "Message" || f == null) continue;
+				int id = Convert.ToInt32(f.GetValue(null));
+				if (byId.TryGetValue(id, out Type other)) Console.WriteLine("tcp: message id " + id + " of " + t.Name + " is also " + other.Name + "'s");
+				else byId[id] = t;
+				byName[t.Name] = t;
+				idOf[t] = id;
+			}
+		}
 
 		static Type[] GameTypes()
 		{
@@ -108,9 +123,9 @@ namespace GameServer
 			{
 				client.NoDelay = true;
 				NetworkStream stream = client.GetStream();
-				Answer(stream, "connect");
+				bool open = Answer(stream, "connect");
 				byte[] head = new byte[4];
-				while (Read(stream, head))
+				while (open && Read(stream, head))
 				{
 					byte[] body = new byte[ReadInt(head, 0)];
 					if (body.Length < 4 || !Read(stream, body)) break;
@@ -119,7 +134,7 @@ namespace GameServer
 					object msg = Serializer.NonGeneric.Deserialize(type, new MemoryStream(body, 4, body.Length - 4));
 					lock (received) received.Add(new Request(type.Name, msg));
 					Console.WriteLine("tcp <- " + type.Name);
-					Answer(stream, type.Name);
+					open = Answer(stream, type.Name);
 				}
 			}
 			catch (Exception e) when (e is IOException || e is ObjectDisposedException || e is SocketException) { }
@@ -130,11 +145,13 @@ namespace GameServer
 			}
 		}
 
-		void Answer(NetworkStream stream, string request)
+		/// <summary>Sends the replies listed for the request; false when the list says "drop".</summary>
+		bool Answer(NetworkStream stream, string request)
 		{
-			if (!replies.TryGetValue(request, out var list)) return;
+			if (!replies.TryGetValue(request, out var list)) return true;
 			foreach (var (type, fields) in list)
 			{
+				if (type == null) { Console.WriteLine("tcp -- drop"); return false; }
 				var body = new MemoryStream();
 				body.Write(new byte[8], 0, 8);
 				Serializer.NonGeneric.Serialize(body, Build(type, fields));
@@ -144,6 +161,7 @@ namespace GameServer
 				stream.Write(frame, 0, frame.Length);
 				Console.WriteLine("tcp -> " + type.Name);
 			}
+			return true;
 		}
 
 		static bool Read(Stream s, byte[] buf)

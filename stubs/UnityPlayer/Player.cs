@@ -1,6 +1,8 @@
 // Stand-in for the Unity player (the host program): it does what the startup scene and the player loop would do,
 // creating the start object with Main on it and running frames (1/30 s of game time each), and obeys text commands:
-// frames N | screen | click NAME | type NAME TEXT | quit. Tests drive the same class in-process.
+// frames N | screen | click NAME | drag FROM TO | slide NAME VALUE | type NAME TEXT | wait N TEXT (frames until the screen shows TEXT, at most N; prints
+// "wait: ok" or "wait: timeout") | echo TEXT (prints TEXT: a marker for programs that drive the player) | quit.
+// NAME#K is the K-th (from 1) active match of NAME in screen order. Tests drive the same class in-process.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -83,25 +85,28 @@ namespace UnityPlayer
 			for (int i = 0; i < t.childCount; i++) Print(t.GetChild(i), depth + 1, sb);
 		}
 
-		// The first active GameObject whose name, or path ending, is `name`.
+		// The first active GameObject whose name, or path ending, is `name`; `name#K` the K-th such (from 1).
 		public GameObject Find(string name)
 		{
+			int k = 1, hash = name.LastIndexOf('#');
+			if (hash > 0 && int.TryParse(name.Substring(hash + 1), out k)) name = name.Substring(0, hash);
+			else k = 1;
 			foreach (var root in Engine.Roots.ToList())
 			{
-				var found = Find(root.transform, name, "");
+				var found = Find(root.transform, name, "", ref k);
 				if (found != null) return found;
 			}
 			return null;
 		}
 
-		static GameObject Find(Transform t, string name, string parentPath)
+		static GameObject Find(Transform t, string name, string parentPath, ref int k)
 		{
 			if (!t.gameObject.activeSelf) return null;
 			string path = parentPath.Length == 0 ? t.name : parentPath + "/" + t.name;
-			if (t.name == name || path.EndsWith("/" + name)) return t.gameObject;
+			if ((t.name == name || path.EndsWith("/" + name)) && --k == 0) return t.gameObject;
 			for (int i = 0; i < t.childCount; i++)
 			{
-				var found = Find(t.GetChild(i), name, path);
+				var found = Find(t.GetChild(i), name, path, ref k);
 				if (found != null) return found;
 			}
 			return null;
@@ -115,6 +120,32 @@ namespace UnityPlayer
 			ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerDownHandler);
 			ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerUpHandler);
 			ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerClickHandler);
+			return true;
+		}
+
+		// Drags FROM onto TO as a pointer would: begin-drag and drag on FROM, drop on TO, end-drag on FROM.
+		public bool Drag(string from, string to)
+		{
+			var src = Find(from); var dst = Find(to);
+			if (src == null || dst == null) { Out.WriteLine("no active object " + (src == null ? from : to)); return false; }
+			var data = new PointerEventData(EventSystem.current) { position = Vector2.zero, pointerDrag = src, pointerPress = src };
+			ExecuteEvents.ExecuteHierarchy(src, data, ExecuteEvents.pointerDownHandler);
+			ExecuteEvents.ExecuteHierarchy(src, data, ExecuteEvents.beginDragHandler);
+			ExecuteEvents.ExecuteHierarchy(src, data, ExecuteEvents.dragHandler);
+			data.pointerEnter = dst;
+			ExecuteEvents.ExecuteHierarchy(dst, data, ExecuteEvents.dropHandler);
+			ExecuteEvents.ExecuteHierarchy(src, data, ExecuteEvents.endDragHandler);
+			ExecuteEvents.ExecuteHierarchy(src, data, ExecuteEvents.pointerUpHandler);
+			return true;
+		}
+
+		// Moves an active Slider to VALUE, as dragging its handle would.
+		public bool Slide(string name, float value)
+		{
+			var go = Find(name);
+			var slider = go != null ? go.GetComponent<Slider>() : null;
+			if (slider == null) { Out.WriteLine("no active slider " + name); return false; }
+			slider.value = value;
 			return true;
 		}
 
@@ -139,8 +170,12 @@ namespace UnityPlayer
 				case "screen": Out.Write(ScreenText()); break;
 				case "click": if (parts.Length > 1) Click(line.Trim().Substring(6).Trim()); break;
 				case "type": if (parts.Length > 1) Type(parts[1], parts.Length > 2 ? parts[2] : ""); break;
+				case "wait": if (parts.Length > 2) Out.WriteLine(FramesUntil(parts[2], int.Parse(parts[1])) ? "wait: ok" : "wait: timeout"); break;
+				case "drag": if (parts.Length > 2) Drag(parts[1], parts[2]); break;
+				case "slide": if (parts.Length > 2) Slide(parts[1], float.Parse(parts[2], System.Globalization.CultureInfo.InvariantCulture)); break;
+				case "echo": Out.WriteLine(line.Trim().Substring(4).Trim()); break;
 				case "quit": return false;
-				default: Out.WriteLine("commands: frames N | screen | click NAME | type NAME TEXT | quit"); break;
+				default: Out.WriteLine("commands: frames N | screen | click NAME | drag FROM TO | slide NAME VALUE | type NAME TEXT | wait N TEXT | echo TEXT | quit"); break;
 			}
 			return !Application.quitRequested;
 		}

@@ -242,6 +242,7 @@ public class RankView : UIView<RankView>
         int num = 0;
         while (num < this.ui_RankContent.childCount)
         {
+            if (this.ui_RankContent.GetChild(num) == this.ui_RankCell) { num++; continue; }
             UnityEngine.Object.DestroyImmediate(this.ui_RankContent.GetChild(num).gameObject);
         }
         if (this.ui_RankTag.CurrentIndex == 0)

@@ -155,7 +155,7 @@ public class ChatView : UIView<ChatView> {
 					canSend = false;
 				} else {
 					float remainTime = ToolsEx.getRemainTime (channelInfo.cdTime);
-					if (remainTime >= 0) {
+					if (remainTime > 0) {
 						//CD时间没过
 						SingletonEx<CommonCtr>.instance.view.AddNotify (BeanFactory.getLanguageContent (20191), 2f, true);
 						canSend = false;

@@ -32,9 +32,9 @@ public class ViewManager
 
 	public void InvokeViewCompleted(string name, GameObject go)
 	{
-		if (go == null)
+		if (go == null || go.transform.parent == null)
 		{
-			return;
+			return;	// 场景根物体 (顶层, 名字=场景名, 可能与界面类同名, 如 DecomposeSkillView) 不是窗口
 		}
 		Type type = findViewType(go.name);
 		if (type == null)

@@ -14,6 +14,7 @@ public class ReqCtr : Controller<ReqCtr>
         addMsgReceiver<ResRank>(resRank);
         addMsgReceiver<ResCheckChronicle>(resCheckChronicle);
         addMsgReceiver<ResResourceBonus>(resResourceBonus);
+        addMsgReceiver<ResShuhui>(resShuhui);
     }
 
     #region 武将 / 技能
@@ -92,6 +93,15 @@ public class ReqCtr : Controller<ReqCtr>
         sendMessage(req);
     }
 
+    /// <summary>赎回成功: 建筑界面收起赎回按钮和面板</summary>
+    void resShuhui(RMessage msg)
+    {
+        if (msg.deserialize<ResShuhui>().res == 0)
+        {
+            SingletonEx<BuildingInterfaceCtr>.instance.refreshShuhui();
+        }
+    }
+
     public void reqCheckChronicle()
     {
         sendMessage(new ReqCheckChronicle());
@@ -112,10 +122,19 @@ public class ReqCtr : Controller<ReqCtr>
         sendMessage(req);
     }
 
+    /// <summary>编年史数据到了: 界面开着就刷新, 否则打开 (界面按 Model.res 显示)</summary>
     void resCheckChronicle(RMessage msg)
     {
         SingletonEx<ChronicleCtr>.instance.Model.res = msg.deserialize<ResCheckChronicle>();
-        SingletonEx<ChronicleCtr>.instance.refreshView();
+        ChronicleView view = SingletonEx<ChronicleCtr>.instance.view;
+        if (view == null || view.RootObject == null)
+        {
+            Singleton<SceneManagerEx>.instance.PushScene(StrFixedScene.Scene_Chronicle, typeof(SceneNormal));
+        }
+        else
+        {
+            SingletonEx<ChronicleCtr>.instance.refreshView();
+        }
     }
     #endregion
 
@@ -125,9 +144,15 @@ public class ReqCtr : Controller<ReqCtr>
         sendMessage(new ReqRank());
     }
 
+    /// <summary>排行榜数据到了: 界面没开就打开 (界面按页签显示 Model.rankInfo)</summary>
     void resRank(RMessage msg)
     {
         SingletonEx<RankCtr>.instance.Model.rankInfo = msg.deserialize<ResRank>();
+        RankView view = SingletonEx<RankCtr>.instance.view;
+        if (view == null || view.RootObject == null)
+        {
+            Singleton<SceneManagerEx>.instance.PushScene(StrFixedScene.Scene_Rank, typeof(SceneNormal));
+        }
     }
 
     void resResourceBonus(RMessage msg)

@@ -562,6 +562,7 @@ public class MainInterfaceView : ComponentEx
         {
             OnDisplay();
         }
+        GameStoreCaller.openStore(null, 2);
     }
 
     /// <summary>添加闪电</summary>
@@ -879,6 +880,7 @@ public class MainInterfaceView : ComponentEx
         {
             OnDisplay();
         }
+        GameStoreCaller.openStore(null, 0);
     }
 
     /// <summary>显示当前队列</summary>

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.EventSystems;
 using System.Collections.Generic;
 using Data.Beans;
 using Message;
@@ -7,7 +8,7 @@ using Message;
 /// 大地图的一个地块 (挂在 ui_MapTile 的复制上, 由 MapNode 持有): 坐标、地形、服务器地块数据 (DataSd)、
 /// 点开菜单时取到的详细数据 (DataDetailSD), 以及它在地图上的 3D 模型、信息标签、事件、标记
 /// </summary>
-public class MapTile : MonoBehaviour
+public class MapTile : MonoBehaviour, IPointerClickHandler
 {
     /// <summary>3D 模型预设 (SceneConfigEx.scenePrefabs[6])</summary>
     public GameObject _prefab;
@@ -344,6 +345,15 @@ public class MapTile : MonoBehaviour
             {
                 MarchPathMgr.Singleton.handleDesFlag(evt.evtSD);
             }
+        }
+    }
+
+    /// <summary>点了地面层上的地块: 同点它的 3D 模型 (MapTile3D.onClickTile)</summary>
+    public void OnPointerClick(PointerEventData eventData)
+    {
+        if (tile3D != null)
+        {
+            tile3D.onClickTile();
         }
     }
 

@@ -6,7 +6,8 @@ namespace Priveza
 {
     /// <summary>
     /// 武将详情界面的一个技能栏 (技能位 1 首技能 2 第二技能 3 觉醒技能), 节点同 BaseSkillItem: skillImage / skillQualityImage / numText
-    /// 未开放的技能栏, 或武将未觉醒时的觉醒技能栏, 置灰显示
+    /// 未开放的技能栏, 或武将未觉醒时的觉醒技能栏, 置灰显示; 点击自己武将的技能栏: 有技能时打开技能详情 (升级/遗忘),
+    /// 开放的空技能栏打开学习技能列表
     /// </summary>
     public class HeroSkillInfoComp : ComponentEx
     {
@@ -45,6 +46,28 @@ namespace Priveza
                 }
             }
             go.setToGrayIncludeChilds<Image>(!isOpen || (skillPos == 3 && !canUseWakeSkill));
+            Button button = go.GetComponent<Button>();
+            if (button != null)
+            {
+                button.onClick.RemoveAllListeners();
+                button.onClick.AddListener(onClick);
+            }
+        }
+
+        private void onClick()
+        {
+            if (hero == null || !isOpen)
+            {
+                return;
+            }
+            if (skillModel != null && skillModel.skillConfig != null)
+            {
+                SingletonEx<CommonCtr>.instance.showSkillDetailWithUserHero(hero, skillPos);
+            }
+            else
+            {
+                SingletonEx<StudySkillListCtr>.instance.show(hero.uId, skillPos);
+            }
         }
 
         private static void setActive(Component c, bool active)

@@ -4,7 +4,6 @@ public class LoadingView : UIView<LoadingView>
     public override void origin_Start()
     {
         base.origin_Start();
-        UnityEngine.Debug.Log("DBG loading start");
         CoroutineManager.Singleton.delayedCall(0f, LoadingCtr.instance.OpenNextScene);
     }
 }

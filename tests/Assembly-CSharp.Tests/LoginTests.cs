@@ -1,0 +1,99 @@
+using System.Linq;
+using Message;
+using Xunit;
+
+namespace GameTests
+{
+	/// <summary>Issue 4's jobs from the start, with the server stand-in answering from Replies/*.json (J02, J03, J04, J06).</summary>
+	public class LoginTests
+	{
+		/// <summary>J02: an empty account gets the code's prompt and sends nothing; a typed account logs in to the main city, whose HUD
+		/// shows the name and resources of ResPlayerInfo.</summary>
+		[Fact]
+		public void J02_TypedAccountLogsInToTheMainCity()
+		{
+			using (var game = new GameSession("Replies/login.json"))
+			{
+				game.WaitFor("ButtonEnterGame");
+				game.Type("InputFieldName", "");
+				game.Click("ButtonEnterGame");
+				game.WaitFor("TextNotify \"请输入账号\"", 30);
+				Assert.Empty(game.Requests());
+
+				string city = game.LogIn("Tester");
+				Assert.Contains("<color=#e3fffe>Tester</color>", city);
+				Assert.Contains("<color=#e3fffe>1200</color>", city);
+				Assert.Contains("GoldNum \"50\"", city);
+				Assert.Equal("Tester", game.Requests<ReqLogin>().Single().SDKuid);
+			}
+		}
+
+		/// <summary>J03: the server list shows both servers of the served list; the one chosen is the one the game connects to.</summary>
+		[Fact]
+		public void J03_ChosenServerIsTheOneConnectedTo()
+		{
+			using (var game = new GameSession("Replies/login.json"))
+			{
+				game.WaitFor("TextServer \"星际一区\"");
+				game.Click("ImageServer");
+				string list = game.WaitFor("SeverName \"星际二区\"");
+				Assert.Contains("SeverName \"星际一区\"", list);
+				game.Click("serverItem(Clone)#2");
+				game.Click("ConfirmBtn");
+				game.WaitFor("TextServer \"星际二区\"");
+				game.LogIn("Tester");
+				Assert.Empty(game.Servers[0].Requests);
+				Assert.Equal(2, game.Servers[1].Requests.Select(r => r.Message).OfType<ReqLogin>().Single().ServerId);
+			}
+		}
+
+		/// <summary>J04: no character on the server: the place-select screen; a full star is refused, a free star and a name create the
+		/// character and the game goes on to the main city.</summary>
+		[Fact]
+		public void J04_NewPlayerPicksAStarAndANameAndEntersTheMainCity()
+		{
+			using (var game = new GameSession("Replies/login.json", "Replies/4-J04.json"))
+			{
+				game.WaitFor("ButtonEnterGame");
+				game.Type("InputFieldName", "Newbie");
+				game.Click("ButtonEnterGame");
+				game.WaitFor("StarName \"天璇\"");
+				game.Click("starMap2");
+				game.Click("NextBtn");
+				game.WaitFor("TextNotify \"该星球人口已满\"", 30);
+				game.Click("starMap1");
+				game.Click("NextBtn");
+				game.WaitFor("UserNamePanel", 30);
+				game.Type("NameInputField", "Nova");
+				game.Click("SureBtn");
+				game.WaitFor("MainInterfaceView");
+				ReqCreatePlayer created = game.Requests<ReqCreatePlayer>().Single();
+				Assert.Equal(1, created.starId);
+				Assert.Equal("Nova", created.userName);
+			}
+		}
+
+		/// <summary>J06: the server drops the connection during login; the game reconnects with the player's id and token, the server puts
+		/// it in the login queue, the queue notice shows and the player leaves the queue.</summary>
+		[Fact]
+		public void J06_DroppedConnectionIsReconnectedAndTheQueueCanBeLeft()
+		{
+			using (var game = new GameSession("Replies/login.json", "Replies/4-J06.json"))
+			{
+				game.WaitFor("ButtonEnterGame");
+				game.Type("InputFieldName", "Tester");
+				game.Click("ButtonEnterGame");
+				string queue = game.WaitFor("titleText \"取消排队\"");
+				Assert.Contains("contentText \"服务器爆满，正在排队…\"", queue);
+				ReqReconnect again = game.WaitForRequests<ReqReconnect>().Single();
+				Assert.Equal(1001, again.roleId);
+				Assert.Equal("tok1", again.token);
+
+				game.Frames(10);
+				game.Click("okButton#2");	// the notice's "leave the queue?" popup, in front of the notice
+				game.WaitFor("Text \"开始游戏\"", 30);
+				Assert.Single(game.WaitForRequests<ReqCancelQueue>());
+			}
+		}
+	}
+}

@@ -1,0 +1,220 @@
+using System;
+using System.Linq;
+using Message;
+using Xunit;
+
+namespace GameTests
+{
+	/// <summary>One logged-in game for issue 11's HUD jobs; each test starts and ends in the main city.</summary>
+	public sealed class CityGame : IDisposable
+	{
+		public readonly GameSession Game = new GameSession("Replies/login.json", "Replies/11-J42.json", "Replies/11-J43.json",
+			"Replies/11-J47.json", "Replies/11-J56.json");
+
+		public CityGame()
+		{
+			Game.LogIn("Tester");
+		}
+
+		public void Dispose()
+		{
+			Game.Dispose();
+		}
+	}
+
+	/// <summary>Issue 11's jobs opened from the main city HUD (J42, J43, J45, J46, J47, J56, J60), against Replies/11-*.json.</summary>
+	public class SystemJobsTests : IClassFixture<CityGame>
+	{
+		private readonly GameSession game;
+
+		public SystemJobsTests(CityGame city)
+		{
+			game = city.Game;
+		}
+
+		/// <summary>Closes the window with the button NAME and checks that the screen no longer shows VIEW.</summary>
+		private void Close(string button, string view)
+		{
+			game.Click(button);
+			game.Frames(30);
+			Assert.DoesNotContain(view, game.Screen());
+		}
+
+		/// <summary>J42: the tasks of TaskNotice, grown before strategic and done before open; a reward over the gold limit is refused;
+		/// an open union task goes to the union screen.</summary>
+		[Fact]
+		public void J42_TasksListGoAndRewardOverTheLimit()
+		{
+			game.Click("MissionButton");
+			string screen = game.WaitFor("TaskNameText \"黄金宝库\"");
+			int vault = screen.IndexOf("TaskCellNameText \"黄金宝库\""), union = screen.IndexOf("TaskCellNameText \"加入军团\""), land = screen.IndexOf("TaskCellNameText \"开疆拓土\"");
+			int strategic = screen.IndexOf("CellTitleText \"战略任务\"");
+			Assert.True(vault > 0 && union > vault && strategic > union && land > strategic, screen);
+			Assert.Contains("AwardNum \"200000\"", screen);
+			Assert.Contains("HandleText \"领取奖励\"", screen);
+
+			game.Click("HandleButton");
+			game.WaitFor("TextNotify \"黄金已达上限\"", 30);
+
+			game.Click("TaskCell(Clone)#2");
+			screen = game.WaitFor("TaskNameText \"加入军团\"", 30);
+			Assert.Contains("GoalText(Clone) \"加入一个军团 0/1\"", screen);
+			Assert.Contains("HandleText \"前往\"", screen);
+			game.Click("HandleButton");
+			game.WaitFor("JoinUnionMainView");
+			game.Frames(5);
+			Assert.DoesNotContain("TaskView", game.Screen());
+			Close("BackButton", "JoinUnionView");
+		}
+
+		/// <summary>J43: the activity window's gift code page: an empty code is not sent; typed ones are, and the server's refusal
+		/// is shown.</summary>
+		[Fact]
+		public void J43_GiftCodeIsSentOnlyWhenTyped()
+		{
+			game.Click("ActivityButton");
+			string screen = game.WaitFor("CDKTitle \"兑换码兑换\"");
+			Assert.Contains("TitleText \"活动\"", screen);
+			int sent = game.Requests<ReqUseCDKey>().Length;
+
+			game.Click("SDKSureBtn");
+			game.WaitFor("TextNotify \"请输入兑换码\"", 30);
+			Assert.Equal(sent, game.Requests<ReqUseCDKey>().Length);
+
+			game.Type("InputFieldSearch", "GIFT-2024");
+			game.Click("SDKSureBtn");
+			game.WaitFor("TextNotify \"兑换码无效或已使用\"", 150);	// after the first notice's two seconds
+			game.Type("InputFieldSearch", "VIP-888");
+			game.Click("SDKSureBtn");
+			game.Frames(5);
+			Assert.Equal(new[] { "GIFT-2024", "VIP-888" }, game.Requests<ReqUseCDKey>().Skip(sent).Select(r => r.cdkey));
+			Close("FrameCloseBtn", "ActivityView");
+		}
+
+		/// <summary>J45: the languages of t_language row 9; the current one can't be switched off; the chosen one is used by the next
+		/// window; music off and on again.</summary>
+		[Fact]
+		public void J45_SettingsLanguageAndMusic()
+		{
+			game.Click("SettingButton");
+			string screen = game.WaitFor("TitleTxt \"设置\"");
+			Assert.Contains("YYTog (on)", screen);
+			game.Click("btnLanguage");
+			screen = game.WaitFor("LanguageTogTxt \"English\"", 30);
+			Assert.Contains("LanguageTog (on)\n            LanguageTogTxt \"中文\"", screen.Replace("\r", ""));
+
+			game.Click("LanguageTog");	// the current language: stays on
+			game.Frames(3);
+			Assert.Contains("LanguageTog (on)\n            LanguageTogTxt \"中文\"", game.Screen().Replace("\r", ""));
+
+			game.Click("LanguageTog#2");
+			game.Frames(3);
+			Assert.Contains("LanguageTog (on)\n            LanguageTogTxt \"English\"", game.Screen().Replace("\r", ""));
+			game.Click("CloseForPlane1");
+			game.Click("YYTog");
+			game.Frames(3);
+			Assert.Contains("YYTog (off)", game.Screen());
+			game.Click("YYTog");
+			Close("CloseForPlane", "SettingView");
+
+			game.Click("HelpButton");	// any window: the help window has no text, the task window's title is English now
+			game.WaitFor("HelpView");
+			Close("btnClose", "HelpView");
+			game.Click("MissionButton");
+			game.WaitFor("TitleText \"Tasks\"");
+			Close("BackButton", "TaskView");
+
+			game.Click("SettingButton");	// back to Chinese for the other tests
+			game.WaitFor("TitleTxt \"Settings\"");
+			game.Click("btnLanguage");
+			game.WaitFor("LanguageTogTxt \"English\"", 30);
+			game.Click("LanguageTog");
+			game.Frames(3);
+			Close("CloseForPlane", "SettingView");
+		}
+
+		/// <summary>J46: the help window opens from the HUD and closes with either of its buttons.</summary>
+		[Fact]
+		public void J46_HelpOpensAndCloses()
+		{
+			game.Click("HelpButton");
+			game.WaitFor("HelpView");
+			Close("btnClose", "HelpView");
+			game.Click("HelpButton");
+			game.WaitFor("HelpView");
+			Close("CloseForPlane", "HelpView");
+		}
+
+		/// <summary>J47: the decree window shows t_anything 204/205 and the purchases left; a purchase is sent and its pushes shown;
+		/// with none left the code refuses before sending.</summary>
+		[Fact]
+		public void J47_BuyDecreesUntilNoneLeft()
+		{
+			game.Click("AddShandianButton");
+			string screen = game.WaitFor("TipText2 \"今日剩余购买次数：1\"");
+			Assert.Contains("contentText(Clone) \"政令每10分钟恢复1点\"", screen);
+			Assert.Contains("MoneyTxt1 \"50\"", screen);
+			Assert.Contains("MoneyNum \"120\"", screen);
+
+			game.Click("okButton");
+			screen = game.WaitFor("TipText2 \"今日剩余购买次数：0\"", 60);
+			Assert.Contains("MoneyNum \"70\"", screen);
+			Assert.Single(game.Requests<ReqBuyDecree>());
+
+			game.Click("okButton");
+			game.WaitFor("TextNotify \"今日购买次数已用完\"", 30);
+			Assert.Single(game.Requests<ReqBuyDecree>());
+			Close("FrameClose", "BuyEnergyView");
+		}
+
+		/// <summary>J56: the shield icon shows while ResPlayerInfo's deadline is ahead; its window counts down and lists t_anything 201.</summary>
+		[Fact]
+		public void J56_NewbieShieldShowsTimeLeft()
+		{
+			game.Click("NewbieBuffTip");
+			string screen = game.WaitFor("titleText \"新手保护\"");
+			Assert.Matches("TimeText \"保护剩余时间：71:5\\d:\\d\\d\"", screen);
+			Assert.Contains("TitleDesText \"保护效果\"", screen);
+			Assert.Contains("contentText(Clone) \"主动攻击其他玩家会解除保护\"", screen);
+			Close("okButton", "NewbieBuffView");
+		}
+
+		/// <summary>J60: the GM panel sends the typed command split into command and parameters; an empty one is not sent.</summary>
+		[Fact]
+		public void J60_GmCommandIsSent()
+		{
+			game.Click("GMSendButton");
+			game.Frames(3);
+			Assert.Empty(game.Requests<ReqGM>());
+			game.Type("GMInput", "AddItem 5 100");
+			game.Click("GMSendButton");
+			game.Frames(10);
+			ReqGM gm = game.Requests<ReqGM>().Single();
+			Assert.Equal("additem", gm.commandType);
+			Assert.Equal("5 100", gm.parameters);
+		}
+	}
+
+	/// <summary>J48, in a game of its own: opening the store pushes the connecting mask's scene (ConnectingService, not in the scene
+	/// list), which stays on the scene stack.</summary>
+	public class StoreTests
+	{
+		/// <summary>The HUD's recharge and add-gold buttons open the store, which first asks for the mall goods and the recharge packs.
+		/// (The store window is an old-system window that WindowManager can't show yet: it has no layer panels.)</summary>
+		[Fact]
+		public void J48_StoreAsksForGoodsAndPacks()
+		{
+			using (var game = new GameSession("Replies/login.json", "Replies/11-J48.json"))
+			{
+				game.LogIn("Tester");
+				game.Click("RechargeButton");
+				game.Frames(10);
+				Assert.Single(game.Requests<ReqMallInfo>());
+				Assert.Single(game.Requests<ReqPayItem>());
+				game.Click("AddMoneyButton");
+				game.Frames(10);
+				Assert.Equal(2, game.Requests<ReqPayItem>().Length);
+			}
+		}
+	}
+}
