@@ -120,6 +120,7 @@ namespace UnityPlayer
 			ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerDownHandler);
 			ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerUpHandler);
 			ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerClickHandler);
+			Engine.Press(go);
 			return true;
 		}
 

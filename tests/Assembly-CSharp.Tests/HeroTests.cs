@@ -56,7 +56,8 @@ namespace GameTests
 				game.Click("FreeBtn");
 				game.Frames(10);
 				game.Click("AutoFjTog");
-				game.Frames(5);
+				game.Click("bagBg");
+				game.Frames(3);
 				game.Click("OnceBtn");
 				Assert.Contains("FenjieTxt \"已分解\"", game.WaitFor("已分解", 30));
 				Assert.Equal(new[] { (1L, true), (2L, true) }, game.Requests<ReqRecruitHeroNew>().Take(2).Select(r => (r.bagUId, r.isOnce)));
@@ -66,28 +67,34 @@ namespace GameTests
 			}
 		}
 
-		/// <summary>J28: from a hero's details, decomposing its skill; the 5-star hero costs 100 coins (refused), the 4-star hero 30:
-		/// confirmed, ReqBreakHeroForSkill carries that hero.</summary>
+		/// <summary>J28: from a hero's details, decomposing its skill: the first hero's skill (t_skill base 102) is in the player's
+		/// pool already (refused, nothing sent); the second hero's is decomposed once confirmed, ReqBreakHeroForSkill carries that hero.</summary>
 		[Fact]
 		public void J28_DecomposeSendsTheChosenHero()
 		{
 			using (var game = LoggedIn("Replies/8-J28.json"))
 			{
-				foreach (string card in new[] { "HeroCardItem(Clone)", "HeroCardItem(Clone)#2" })
-				{
-					game.Click("HerosButton");
-					game.WaitFor("HeroCardItem(Clone)");
-					game.Click(card);
-					game.WaitFor("HeroInfoView");
-					game.Click("ChaijieSkill");
-					game.Frames(5);
-					game.Click("leftButton");
-					game.WaitFor("DecomposeSkillView", 30);
-					game.Click("decomposeButton");
-					game.Frames(15);
-				}
-				Assert.Contains("contentText \"是否拆解技能\"", game.Screen());
+				game.Click("HerosButton");
+				game.WaitFor("HeroCardItem(Clone)");
+				game.Click("HeroCardItem(Clone)");
+				game.WaitFor("HeroInfoView");
+				game.Click("ChaijieSkill");
+				game.Frames(5);
+				game.Click("leftButton");
+				Assert.Contains("TextNotify \"该技能已拆解过\"", game.Screen());
+				game.Frames(10);
+				game.Click("closeButton");
+				game.Frames(10);
+				game.Click("RightButton");
+				game.WaitFor("HeroName \"疾风\"", 30);
+				game.Click("ChaijieSkill");
+				game.Frames(5);
+				game.Click("leftButton");
+				game.WaitFor("DecomposeSkillView", 30);
+				game.Click("decomposeButton");
+				Assert.Contains("contentText \"是否拆解技能\"", game.WaitFor("是否拆解技能", 15));
 				Assert.Empty(game.Requests<ReqBreakHeroForSkill>());
+				game.Frames(10);
 				game.Click("okButton");
 				game.Frames(10);
 				Assert.Equal(2, game.Requests<ReqBreakHeroForSkill>().Single().heroId);

@@ -199,21 +199,40 @@ namespace GameTests
 	/// list), which stays on the scene stack.</summary>
 	public class StoreTests
 	{
-		/// <summary>The HUD's recharge and add-gold buttons open the store, which first asks for the mall goods and the recharge packs.
-		/// (The store window is an old-system window that WindowManager can't show yet: it has no layer panels.)</summary>
+		/// <summary>The HUD's recharge button opens the store (an old-system window on WindowManager's popup layer) once the recharge packs
+		/// and the mall goods have come; buying a pack orders its id, and as this host is no device the code's own path stops before the
+		/// billing SDK with its message; the close button takes the store away; the add-gold button opens it on the mall goods.</summary>
 		[Fact]
-		public void J48_StoreAsksForGoodsAndPacks()
+		public void J48_StoreShowsPacksAndGoods_BuyingOrdersTheChosenPack()
 		{
 			using (var game = new GameSession("Replies/login.json", "Replies/11-J48.json"))
 			{
 				game.LogIn("Tester");
 				game.Click("RechargeButton");
-				game.Frames(10);
+				string screen = game.WaitFor("PayCardCell(Clone)");
 				Assert.Single(game.Requests<ReqMallInfo>());
-				Assert.Single(game.Requests<ReqPayItem>());
+				Assert.Contains("KaTitle \"60钻石\"", screen);
+				Assert.Contains("KaTitle \"300钻石\"", screen);
+				Assert.Contains("CostValue \"30\"", screen);
+
+				game.Click("BtnBuy#2");
+				Assert.Equal(12, game.WaitForRequests<ReqRechargeToGame>().Single().goodsId);
+				for (int i = 0; i < 60 && !game.Log.Contains("请在真机上调用支付SDK"); i++)
+				{
+					game.Frames(1);
+				}
+				Assert.Contains("请在真机上调用支付SDK", game.Log);
+
+				game.Click("btnClose");
+				game.Frames(2);
+				Assert.DoesNotContain("GameStore", game.Screen());
+
 				game.Click("AddMoneyButton");
-				game.Frames(10);
+				screen = game.WaitFor("ItemCell(Clone)");
 				Assert.Equal(2, game.Requests<ReqPayItem>().Length);
+				Assert.Contains("Cost \"80\"", screen);
+				Assert.Contains("DesOld \"100\"", screen);
+				Assert.Contains("DesItem \"今日还可购买3次\"", screen);
 			}
 		}
 	}

@@ -18,6 +18,7 @@ namespace GameTests
 				game.LogIn("Tester");
 				game.Click("UnionButton");
 				game.WaitFor("JoinUnionView");
+				game.Frames(10);
 				game.Click("thirdPopView");
 				game.Click("JoinUnionTog");
 				string screen = game.WaitFor("UnionName \"Blue\"");
@@ -39,7 +40,97 @@ namespace GameTests
 				screen = game.WaitFor("UnionNameTxt \"Iron\"");
 				Assert.Equal("Iron", game.Requests<ReqCreatUnion>().Single().name);
 				Assert.DoesNotContain("JoinUnionView", screen);
+				game.Frames(10);
 				Assert.Contains(9100, game.Requests<ReqUnionInfo>().Select(r => r.unionId));
+			}
+		}
+
+		/// <summary>J50: a member's union button opens the union home and asks its data (ReqUnionInfo, then ReqUnionLog for the own
+		/// union): name, leader, members, level and experience against t_union, notice, bonuses and the log newest first; donating
+		/// nothing is refused with the code's prompt.</summary>
+		[Fact]
+		public void J50_UnionHomeShowsInfoLogAndRefusesAnEmptyDonation()
+		{
+			using (var game = new GameSession("Replies/login.json", "Replies/9-player.json", "Replies/12-member.json", "Replies/12-J50.json"))
+			{
+				game.LogIn("Tester");
+				game.Click("UnionButton");
+				string screen = game.WaitFor("NoticeContenTxt \"Hold the line\"");
+				Assert.Contains("UnionNameTxt \"Red\"", screen);
+				Assert.Contains("LeaderNameTxt \"Tester\"", screen);
+				Assert.Contains("NumTxt \"3/25\"", screen);
+				Assert.Contains("UnionLvTxt \"Lv.2\"", screen);
+				Assert.Contains("contributeTxt \"1000/2000\"", screen);
+				Assert.Contains("resAddTxt11 \"5.00%\"", screen);
+				Assert.Equal(9001, game.Requests<ReqUnionInfo>().Single().unionId);
+				screen = game.WaitFor("Bob joined the union", 30);
+				Assert.True(screen.IndexOf("Carol became an officer") < screen.IndexOf("Bob joined the union"), screen);
+				Assert.Equal(9001, game.Requests<ReqUnionLog>().Single().unionId);
+
+				game.Click("contributeBtn");
+				game.Frames(10);
+				game.Click("btn1");
+				game.WaitFor("TextNotify \"请选择要捐献的资源\"", 30);
+				Assert.Empty(game.Requests<ReqUnionDonate>());
+			}
+		}
+
+		/// <summary>J51: the members of ResUnionMemberList in the model's order (job first, then power); the leader opens Bob's detail
+		/// from his name, which offers appoint and kick; kicking asks first and then sends Bob's id.</summary>
+		[Fact]
+		public void J51_MembersInOrderAndKickOne()
+		{
+			using (var game = new GameSession("Replies/login.json", "Replies/9-player.json", "Replies/12-member.json", "Replies/12-J50.json", "Replies/12-J51.json"))
+			{
+				game.LogIn("Tester");
+				game.Click("UnionButton");
+				game.WaitFor("NoticeContenTxt \"Hold the line\"");
+				game.Click("UnionMemberBtn");
+				string screen = game.WaitFor("UserName \"Bob\"");
+				int me = screen.IndexOf("UserName \"Tester\""), carol = screen.IndexOf("UserName \"Carol\""), dave = screen.IndexOf("UserName \"Dave\""), bob = screen.IndexOf("UserName \"Bob\"");
+				Assert.True(me > 0 && carol > me && dave > carol && bob > dave, screen);
+				Assert.Contains("WorkTxt \"官员\"", screen);
+				Assert.Single(game.Requests<ReqUnionMemberList>());
+
+				game.Click("memberCell(Clone)/UserName#4");
+				screen = game.WaitFor("DetailUserName \"Bob\"");
+				Assert.Equal(2002, game.Requests<ReqPowerDetail>().Single().userId);
+				Assert.Contains("PutoutBtnTxt \"踢出联盟\"", screen);
+				Assert.Contains("SetJobBtnTxt \"任命\"", screen);
+				game.Click("PutoutBtn");
+				game.WaitFor("contentText \"确定将该成员踢出联盟吗？\"", 30);
+				Assert.Empty(game.Requests<ReqKickoutUnion>());
+				game.Click("okButton");
+				game.Frames(10);
+				Assert.Equal(2002, game.Requests<ReqKickoutUnion>().Single().userId);
+			}
+		}
+
+		/// <summary>J54: the relations of ResRelationshipList (friendly Blue, hostile Black); an empty search sends nothing; searching
+		/// Blue asks its id by name and visits its home.</summary>
+		[Fact]
+		public void J54_DiplomacyRelationsAndSearchByName()
+		{
+			using (var game = new GameSession("Replies/login.json", "Replies/9-player.json", "Replies/12-member.json", "Replies/12-J50.json", "Replies/12-J54.json"))
+			{
+				game.LogIn("Tester");
+				game.Click("UnionButton");
+				game.WaitFor("NoticeContenTxt \"Hold the line\"");
+				game.Click("UnionWaiJiaoBtn");
+				string screen = game.WaitFor("UnionName \"Black\"");
+				Assert.True(screen.IndexOf("UnionName \"Blue\"") < screen.IndexOf("UnionName \"Black\""), screen);
+				Assert.Contains("RelationTxt \"友好\"", screen);
+				Assert.Contains("RelationTxt \"敌对\"", screen);
+				Assert.Equal(9001, game.Requests<ReqRelationshipList>().Single().unionId);
+
+				game.Click("SearchBtn");
+				game.Frames(5);
+				Assert.Empty(game.Requests<ReqUnionWithName>());
+				game.Type("InputFieldSearch", "Blue");
+				game.Click("SearchBtn");
+				game.Frames(30);
+				Assert.Equal("Blue", game.Requests<ReqUnionWithName>().Single().unionName);
+				Assert.Contains(9002, game.Requests<ReqUnionInfo>().Select(r => r.unionId));
 			}
 		}
 	}

@@ -213,6 +213,7 @@ public class Main : SingletonBehaviour<Main>
 		GameObjectExt.getOrAddComponent<EffectAssetManager>();
 		GameObjectExt.getOrAddComponent<ShareTextureManager>();
 		GameObjectExt.getOrAddComponent<AssetBundleRTTManager>();
+		WindowManager.Singleton.initAllWindows();
 
 		QuickSDKMgr.Singleton.init();
 	}

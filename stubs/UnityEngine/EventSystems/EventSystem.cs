@@ -15,7 +15,7 @@ namespace UnityEngine.EventSystems
         public virtual bool IsActive() => isActiveAndEnabled;
     }
 
-    // current is created on demand (a GameObject "EventSystem"); nothing is hit by raycasts since nothing is drawn.
+    // current is created on demand (a GameObject "EventSystem"); nothing is drawn, so raycasts hit only the object the host's pointer is on (Engine.Press).
     public partial class EventSystem : UIBehaviour
     {
         static readonly List<EventSystem> s_Systems = new List<EventSystem>();
@@ -48,7 +48,12 @@ namespace UnityEngine.EventSystems
         }
         public bool IsPointerOverGameObject() => false;
         public bool IsPointerOverGameObject(int pointerId) => false;
-        public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults) { raycastResults.Clear(); }
+        public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults)
+        {
+            raycastResults.Clear();
+            var hit = Engine.pointerTarget;
+            if ((Engine.PointerDown || Engine.PointerUp) && hit != null && hit.activeInHierarchy) raycastResults.Add(new RaycastResult { gameObject = hit, screenPosition = eventData.position });
+        }
     }
 
     public partial class BaseRaycaster : UIBehaviour

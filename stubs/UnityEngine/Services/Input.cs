@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Input and Touch: there is no input device, so nothing is ever pressed or touched.
+// Stand-in for UnityEngine.Input and Touch: no keyboard or touch; mouse button 0 is pressed only by the host's clicks (Engine.Press).
 using System;
 namespace UnityEngine
 {
@@ -23,8 +23,8 @@ namespace UnityEngine
         public static bool GetKey(KeyCode key) => false;
         public static bool GetKeyDown(KeyCode key) => false;
         public static bool GetKeyUp(KeyCode key) => false;
-        public static bool GetMouseButton(int button) => false;
-        public static bool GetMouseButtonDown(int button) => false;
-        public static bool GetMouseButtonUp(int button) => false;
+        public static bool GetMouseButton(int button) => button == 0 && Engine.PointerDown;
+        public static bool GetMouseButtonDown(int button) => button == 0 && Engine.PointerDown;
+        public static bool GetMouseButtonUp(int button) => button == 0 && Engine.PointerUp;
     }
 }

@@ -365,6 +365,7 @@ public class BaseWindow
         mChild = null;
 		mWinBehaviorArr = null;
 		mWinParam = null;
+		UnityEngine.Object.Destroy(mWinPrefab);
 
         //播结束音效
         this.unloadRes();

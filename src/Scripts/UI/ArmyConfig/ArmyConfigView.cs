@@ -365,7 +365,7 @@ public class ArmyConfigView : UIView<ArmyConfigView>
         //设置HeroCardPanel的数据
         for (int i = 0; i < HeroDatas.Count; i++)
         {
-            HeroCardComponentList[i].desplay(HeroDatas[i],HeroCardComponent.HeroInfoType.special1);
+            HeroCardComponentList[i].desplay(HeroDatas[i],HeroCardComponent.HeroInfoType.normal);
         }
         ui_HeroItemCell.gameObject.SetActive(false);
     }

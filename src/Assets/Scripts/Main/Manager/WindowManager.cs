@@ -421,6 +421,18 @@ public class WindowManager : SingletonTemplate<WindowManager>
 
 	public void initAllWindows()
 	{
+		GameObject root = (GameObject)Object.Instantiate(Resources.Load("UIRoot"));
+		Object.DontDestroyOnLoad(root);
+		mGloabCanvas = root.GetComponent<Canvas>();
+		mCanvasScaler = root.GetComponent<CanvasScaler>();
+		mPanelHUD = root.transform.Find("PanelHUD");
+		mPanelPopup = root.transform.Find("PanelPopup");
+		mPanelNotice = root.transform.Find("PanelNotice");
+		mPanelLoading = root.transform.Find("PanelLoading");
+		mPanelEffect = root.transform.Find("PanelEffect");
+		mPanelGuide = root.transform.Find("PanelGuide");
+		mPanelHold = root.transform.Find("PanelHold");
+		registerWindows(new BaseWindow(WinNames.GameStore));
 	}
 
 	public static float ScaleFactor
