@@ -127,17 +127,20 @@ namespace UnityPlayer
 		// Drags FROM onto TO as a pointer would: begin-drag and drag on FROM, drop on TO, end-drag on FROM.
 		public bool Drag(string from, string to)
 		{
-			var src = Find(from); var dst = Find(to);
-			if (src == null || dst == null) { Out.WriteLine("no active object " + (src == null ? from : to)); return false; }
+			var src = Find(from);
+			if (src == null) { Out.WriteLine("no active object " + from); return false; }
 			var data = new PointerEventData(EventSystem.current) { position = Vector2.zero, pointerDrag = src, pointerPress = src };
 			ExecuteEvents.ExecuteHierarchy(src, data, ExecuteEvents.pointerDownHandler);
 			ExecuteEvents.ExecuteHierarchy(src, data, ExecuteEvents.beginDragHandler);
 			ExecuteEvents.ExecuteHierarchy(src, data, ExecuteEvents.dragHandler);
+			// TO is looked up once the drag is on: games show drop areas only while something is dragged.
+			var dst = Find(to);
 			data.pointerEnter = dst;
-			ExecuteEvents.ExecuteHierarchy(dst, data, ExecuteEvents.dropHandler);
+			if (dst != null) ExecuteEvents.ExecuteHierarchy(dst, data, ExecuteEvents.dropHandler);
 			ExecuteEvents.ExecuteHierarchy(src, data, ExecuteEvents.endDragHandler);
 			ExecuteEvents.ExecuteHierarchy(src, data, ExecuteEvents.pointerUpHandler);
-			return true;
+			if (dst == null) Out.WriteLine("no active object " + to);
+			return dst != null;
 		}
 
 		// Moves an active Slider to VALUE, as dragging its handle would.

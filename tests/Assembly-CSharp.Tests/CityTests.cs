@@ -4,9 +4,10 @@ using Xunit;
 
 namespace GameTests
 {
-	/// <summary>Issue 7: city buildings, interior affairs, soldiers and army (J17–J22), each from a fresh login with Replies/7-J17.json
-	/// (main base with three buildings, a warehouse upgrade queued, two troops, three soldier types, occupied so redeem is offered)
-	/// or Replies/7-J20.json (free to relocate: 600 tokens, no queue, not occupied).</summary>
+	/// <summary>Issue 7: city buildings, interior affairs, soldiers and army (J17–J23), each from a fresh login with Replies/7-J17.json
+	/// (main base with three buildings, a warehouse upgrade queued, two troops with a cost limit of 6, three soldier types, occupied
+	/// with an hour left to redeem with resources) or Replies/7-J20.json (free to relocate: 600 tokens, no queue, not occupied; black
+	/// market open).</summary>
 	public class CityTests
 	{
 		private static GameSession OpenBuildings(string replies = "Replies/7-J17.json")
@@ -20,7 +21,8 @@ namespace GameTests
 			return game;
 		}
 
-		/// <summary>J17 + redeem (J20): the city's screen shows its queued upgrade and resources; free redemption is sent and hides its button.</summary>
+		/// <summary>J17 + redeem (J20): the city's screen shows its queued upgrade and resources; redemption sends the resources chosen
+		/// on the sliders once they reach the amount (short of it, only a notice; past it, the slider stops) and hides its button.</summary>
 		[Fact]
 		public void J17_CityShowsQueueAndRedeems()
 		{
@@ -29,10 +31,20 @@ namespace GameTests
 				string screen = game.WaitFor("DuilieTitle \"Lv.1  仓库\"");
 				Assert.Contains("DesText \"免费队列  1/2\"", screen);
 				Assert.Contains("<color=#e3fffe>1200</color> <color=#e3fffe>/5000</color>", screen);
-				Assert.Contains("ShuihuiText \"免费赎回\"", screen);
+				Assert.Contains("ShuihuiText \"赎回\"", screen);
 				game.Click("ShuhuiBtn");
+				game.WaitFor("ContentText \"已选资源  <color=white>0</color>/500\"");
+				game.Slide("SliderPanel/Slider", 300);
+				game.Click("OkButton");
+				game.WaitFor("TextNotify \"所选资源未达到赎回数量\"");
+				game.Slide("SliderPanel/Slider#3", 250);
+				game.WaitFor("TextNotify \"已达到赎回所需数量\"");
+				game.Click("OkButton");
+				game.WaitFor("ResNumText \"200<color=#32FFFE>/800</color>\"");
+				game.Click("okButton");
 				ReqShuhui req = game.WaitForRequests<ReqShuhui>().Single();
-				Assert.Equal(EnumShuhuiType.free, req.type);
+				Assert.Equal(EnumShuhuiType.resource, req.type);
+				Assert.Equal(new[] { 300, 0, 200, 0 }, req.dataList.Select(d => d.num));
 				game.Frames(10);
 				Assert.DoesNotContain("ShuhuiBtn", game.Screen());
 			}
@@ -67,8 +79,8 @@ namespace GameTests
 			}
 		}
 
-		/// <summary>J20: a free tax collection is sent and the fourth box fills; relocating to the branch base needs the typed
-		/// confirmation (a wrong one only shows a notice) and then is sent.</summary>
+		/// <summary>J20: a free tax collection is sent and the fourth box fills; the black market trades steel for the crystal chosen
+		/// on its slider; relocating to the branch base needs the typed confirmation (a wrong one only shows a notice) and then is sent.</summary>
 		[Fact]
 		public void J20_TaxAndRelocate()
 		{
@@ -80,6 +92,15 @@ namespace GameTests
 				game.Click("ZhengshouButton");
 				game.WaitForRequests<ReqTax>();
 				game.WaitFor("JibinNum \"95\"");
+				game.Click("HeishiTag");
+				game.WaitFor("CurSelResName \"钛钢\"");
+				game.Slide("SliderContent/SliderCellPanel(Clone)/Slider#2", 100);
+				Assert.Contains("CurSelResNum \"20\"", game.WaitFor("ResExchangeNum \"100\""));
+				game.Click("ExchangeButton");
+				ReqExchange exchange = game.WaitForRequests<ReqExchange>().Single();
+				Assert.Equal(EnumResourceType.steel, exchange.type);
+				Assert.Equal((EnumResourceType.crystal, 100), exchange.dataList.Select(d => (d.type, d.num)).Single());
+				game.WaitFor("SteelNumText \"1180\"");
 				game.Click("QianchengTag");
 				game.Frames(10);
 				game.Click("XuanzeCityBtn");
@@ -96,7 +117,8 @@ namespace GameTests
 			}
 		}
 
-		/// <summary>J21: from a troop of the city to its army screen and the draft screen; drafting with nothing chosen only shows a notice.</summary>
+		/// <summary>J21: from a troop of the city to its army screen and the draft screen; drafting with nothing chosen only shows a notice;
+		/// the amount chosen on the hero's slider is priced and sent, and the troop then shows as drafting.</summary>
 		[Fact]
 		public void J21_DraftScreenChecksTheChoice()
 		{
@@ -111,6 +133,40 @@ namespace GameTests
 				game.Click("DraftBtn");
 				game.WaitFor("TextNotify \"当前无需征兵\"");
 				Assert.Empty(game.Requests<ReqRecruitSoldier>());
+				game.Slide("Slider", 40);
+				Assert.Contains("taigangTxt \"400/1200\"", game.WaitFor("draftNum \"兵力 40\""));
+				game.Click("DraftBtn");
+				ReqRecruitSoldier req = game.WaitForRequests<ReqRecruitSoldier>().Single();
+				Assert.Equal((1, 11, 1), (req.cityId, req.troopId, req.type));
+				Assert.Equal((501L, 40), req.info.Select(i => (i.heroId, i.count)).Single());
+				game.WaitFor("NumText \"部队征兵中\"");
+			}
+		}
+
+		/// <summary>J23: in configuring, the idle hero dragged from the list onto the middle slot is sent and shown; one that would pass
+		/// the city's cost limit only shows a notice; in swapping, the first troop's hero dragged onto the second troop is sent.</summary>
+		[Fact]
+		public void J23_AssignHeroesByDragging()
+		{
+			using (GameSession game = OpenBuildings())
+			{
+				game.Click("TroopInfoButton");
+				game.WaitFor("costNum \"COST  3/6\"");
+				game.Click("PeizhiBtn");
+				game.Drag("Content/Item_Cell(Clone)#3", "ArmyConfigPanel2/squad(Clone)");
+				ReqHeroShangzhen req = game.WaitForRequests<ReqHeroShangzhen>().Single();
+				Assert.Equal((1, 0, 2, true, 503L), (req.cityId, req.armyId, req.squadId, req.flag, req.heroId));
+				game.WaitFor("costNum \"COST  5/6\"");
+				game.Drag("Content/Item_Cell(Clone)#2", "ArmyConfigPanel3/squad(Clone)");
+				game.WaitFor("TextNotify \"超出统率上限\"");
+				Assert.Single(game.Requests<ReqHeroShangzhen>());
+				game.Click("BG(Mask)");
+				game.Click("HuanhuanBtn");
+				game.WaitFor("CostText \"COST  2/6\"");
+				game.Drag("HeorInfo/HeroIcon#1", "HeorInfo/HeroIcon#5");
+				for (int i = 0; i < 60 && game.Requests<ReqHeroShangzhen>().Length < 2; i++) game.Frames(1);
+				req = game.Requests<ReqHeroShangzhen>().Last();
+				Assert.Equal((1, 1, 2, true, 501L), (req.cityId, req.armyId, req.squadId, req.flag, req.heroId));
 			}
 		}
 

@@ -38,7 +38,7 @@ namespace GameTests
 
 		/// <summary>J26: ten draws of the coin pack cost more than the player's 50 coins (refused, nothing sent); one draw and the
 		/// free draw of the second pack send the chosen pack and show the drawn hero; with auto-decompose set, a drawn 3-star hero
-		/// is decomposed for skill exp.</summary>
+		/// is decomposed for skill exp; choosing the third decompose level (tab 3, 1-star heroes) sends that level.</summary>
 		[Fact]
 		public void J26_RecruitSendsTheChosenPackAndAutoDecomposes()
 		{
@@ -61,9 +61,13 @@ namespace GameTests
 				game.Click("OnceBtn");
 				Assert.Contains("FenjieTxt \"已分解\"", game.WaitFor("已分解", 30));
 				Assert.Equal(new[] { (1L, true), (2L, true) }, game.Requests<ReqRecruitHeroNew>().Take(2).Select(r => (r.bagUId, r.isOnce)));
-				ReqSetFJSatus setting = game.Requests<ReqSetFJSatus>().Single();
-				Assert.True(setting.isAutoFj);
 				Assert.Equal(new long[] { 5 }, game.Requests<ReqBreakHeroForExp>().Single().heroIds);
+				game.Click("LevButton");
+				game.Frames(2);
+				Assert.Contains("3TagTxt \"分解一星\"", game.Screen());
+				game.Click("3Tag");
+				game.Frames(10);
+				Assert.Equal(new[] { (true, 1), (true, 3) }, game.Requests<ReqSetFJSatus>().Select(r => (r.isAutoFj, r.autoLev)));
 			}
 		}
 
@@ -126,12 +130,13 @@ namespace GameTests
 			}
 		}
 
-		/// <summary>J30: researching a skill with no hero chosen sends nothing; a hero's open second skill slot lists the skills to
-		/// learn: the one it has already is refused, the other is learned (ReqStudyHeroSkill with hero, slot and skill).</summary>
+		/// <summary>J30: researching a skill with no hero chosen sends nothing; the two heroes dragged onto the chosen area are sent
+		/// with the skill (ReqReserchSkill) and the research rate shows the server's answer; a hero's open second skill slot lists
+		/// the skills to learn: the one it has already is refused, the other is learned (ReqStudyHeroSkill with hero, slot and skill).</summary>
 		[Fact]
 		public void J30_ResearchNeedsHeroesAndStudySendsTheChosenSkill()
 		{
-			using (var game = LoggedIn())
+			using (var game = LoggedIn("Replies/8-J30.json"))
 			{
 				game.Click("HerosButton");
 				game.WaitFor("HeroCardItem(Clone)");
@@ -144,6 +149,14 @@ namespace GameTests
 				game.Click("yanJiuButton");
 				game.Frames(5);
 				Assert.Empty(game.Requests<ReqReserchSkill>());
+				game.Drag("HerosCardsContent/heroCard(Clone)", "selectedDropPanel");
+				game.Drag("HerosCardsContent/heroCard(Clone)#2", "selectedDropPanel");
+				Assert.Contains("已选择：</color>2/", game.Screen());
+				game.Click("yanJiuButton");
+				ReqReserchSkill research = game.WaitForRequests<ReqReserchSkill>().Single();
+				Assert.Equal(new long[] { 1, 4 }, research.heroIds);
+				Assert.Equal(102, research.baseId);
+				game.WaitFor("studyPercentNum \"90%\"", 30);
 				game.Click("YanJiuSkillView/BackButton");
 				game.Frames(10);
 				game.Click("heroButton");

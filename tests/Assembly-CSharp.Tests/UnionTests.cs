@@ -99,9 +99,10 @@ namespace GameTests
 				Assert.Contains("SetJobBtnTxt \"任命\"", screen);
 				game.Click("PutoutBtn");
 				game.WaitFor("contentText \"确定将该成员踢出联盟吗？\"", 30);
+				game.Frames(30);
 				Assert.Empty(game.Requests<ReqKickoutUnion>());
-				game.Click("okButton");
-				game.Frames(10);
+				game.Click("thirdPopView(Clone)/bgImage/okButton");
+				game.Frames(30);
 				Assert.Equal(2002, game.Requests<ReqKickoutUnion>().Single().userId);
 			}
 		}
@@ -131,6 +132,36 @@ namespace GameTests
 				game.Frames(30);
 				Assert.Equal("Blue", game.Requests<ReqUnionWithName>().Single().unionName);
 				Assert.Contains(9002, game.Requests<ReqUnionInfo>().Select(r => r.unionId));
+			}
+		}
+
+		/// <summary>J52: the leader's management screen lists the applications of ApplyUserNotice; accepting Frank sends his id with
+		/// yes; inviting with an empty name sends nothing, a typed name is sent.</summary>
+		[Fact]
+		public void J52_ManagementAcceptsAnApplicationAndInvitesByName()
+		{
+			using (var game = new GameSession("Replies/login.json", "Replies/9-player.json", "Replies/12-member.json", "Replies/12-J50.json", "Replies/12-J52.json"))
+			{
+				game.LogIn("Tester");
+				game.Click("UnionButton");
+				game.WaitFor("NoticeContenTxt \"Hold the line\"");
+				game.Click("UnionMgrBtn");
+				string screen = game.WaitFor("UserName \"Grace\"");
+				Assert.Contains("UserName \"Frank\"", screen);
+				Assert.Contains("shengwang \"650\"", screen);
+				game.Click("ApplyCell(Clone)/AgreeBtn");
+				game.Frames(10);
+				ReqAgreeUserIntoUnion agreed = game.Requests<ReqAgreeUserIntoUnion>().Single();
+				Assert.Equal(2005, agreed.userId);
+				Assert.True(agreed.isAgree);
+
+				game.Click("InvitePanel/SearchBtn");
+				game.Frames(5);
+				Assert.Empty(game.Requests<ReqInviteUserIntoUnion>());
+				game.Type("InvitePanel/InputFieldSearch", "Heidi");
+				game.Click("InvitePanel/SearchBtn");
+				game.Frames(10);
+				Assert.Equal("Heidi", game.Requests<ReqInviteUserIntoUnion>().Single().userName);
 			}
 		}
 	}

@@ -176,7 +176,7 @@ namespace GameTests
 		public void Dispose() => Game.Dispose();
 	}
 
-	/// <summary>Issue 6 with the player's own forces: union map marks (J15), city overview (J16).</summary>
+	/// <summary>Issue 6 with the player's own forces: marches (J11), map buildings (J13), union map marks (J15), city overview (J16).</summary>
 	public class WorldMapForcesTests : IClassFixture<WorldMapForcesGame>
 	{
 		private readonly GameSession game;
@@ -210,6 +210,82 @@ namespace GameTests
 			Assert.Contains("LocPosText \"(8,15)\"", marks);
 			game.Click("SatelliteMaps");
 			game.Frames(30);
+		}
+
+		/// <summary>J11: occupying a tile opens the dispatch screen with the base and its two troops; a tile beyond the march limit is
+		/// refused; the first troop is sent to the crystal mine and its march shows beside another player's, with their countdowns; it is
+		/// followed from the HUD queue and recalled.</summary>
+		[Fact]
+		public void J11_SendATroopOnAMarchAndRecallIt()
+		{
+			game.Click("maptile_16,10");
+			game.WaitFor("locationValue \"16,10\"");
+			game.Click("zhanLing");
+			string paibing = game.WaitFor("FortressTitle \"Base\"");
+			Assert.Contains("TroopNum \"2/2\"", paibing);
+			Assert.Contains("NameText \"铁壁\"", paibing);
+			Assert.Contains("NameText \"疾风\"", paibing);
+			Assert.Equal(2, paibing.Split("TroopStatusText \"待命\"").Length - 1);
+			game.Click("TroopInfoButton#2");
+			Assert.Contains("juliNum \"6.3\"", game.WaitFor("ButtonChuzheng"));
+			game.Click("ButtonChuzheng");
+			game.WaitFor("TextNotify \"行军距离不能超过5\"");
+
+			game.Click("maptile_13,13");
+			game.WaitFor("locationValue \"13,13\"");
+			game.Click("zhanLing");
+			game.WaitFor("FortressTitle \"Base\"");
+			game.Click("TroopInfoButton");
+			Assert.Contains("xingjunshijianNum \"00:03:10\"", game.WaitFor("mudidizuobiao \"<color=#34f7f4>晶矿Lv.2</color>  (13,13)\""));
+			game.Click("ButtonChuzheng");
+			ReqMarchEvent sent = game.WaitForRequests<ReqMarchEvent>().Single();
+			Assert.Equal((1, 10, 12, 13, 13, MarchHandleType.mapExpedition), (sent.troopId, sent.startPoint.x, sent.startPoint.y, sent.endPoint.x, sent.endPoint.y, sent.type));
+			Assert.Equal(190000, sent.endTime - sent.startTime);
+			string marches = game.WaitFor("QueneTitle \"铁壁\"");
+			Assert.Matches("remainTime \"00:5\\d:\\d\\d\"", marches);
+			Assert.Matches("remainTime \"01:5\\d:\\d\\d\"", marches);
+			Assert.Equal(2, marches.Split("marchFlag(Clone)").Length - 1);
+
+			game.Click("QueneCell(Clone)");
+			string info = game.WaitFor("LocationT \"13,13\"");
+			Assert.Contains("TroopStatusText \"出征中\"", info);
+			game.Click("chetuiButton");
+			game.WaitFor("contentText \"部队正在行军，确定撤退吗？\"");
+			game.Frames(15);
+			game.Click("okButton");
+			for (int i = 0; i < 60 && game.Requests<ReqMarchEvent>().Length < 2; i++) game.Frames(1);
+			ReqMarchEvent recall = game.Requests<ReqMarchEvent>().Last();
+			Assert.Equal((601L, 13, 13, 10, 12, MarchHandleType.mapRetreat), (recall.eventId, recall.startPoint.x, recall.startPoint.y, recall.endPoint.x, recall.endPoint.y, recall.type));
+		}
+
+		/// <summary>J13: my steel mine offers a branch base and a fort; the branch base is refused (the tile is not ringed by my land),
+		/// the fort's costs are listed, and building it with a name sends ReqBuildCommand; the fort then stands on its tile.</summary>
+		[Fact]
+		public void J13_BuildAFortOnMyMine()
+		{
+			game.Click("maptile_12,12");
+			game.WaitFor("locationValue \"12,12\"");
+			game.Click("BuildButton");
+			game.WaitFor("yaoSaiTitleText \"要塞\"");
+			game.Click("fenCheng");
+			game.WaitFor("buildCityTipText \"请首先将该区域与你的领地相连/或将相邻区域先占领\"");
+			game.Click("closeButton");
+			game.Frames(20);
+			game.Click("yaoSai");
+			string info = game.WaitFor("TitleText \"建造(要塞)\"");
+			Assert.Contains("ResNum \"<color=white>1000</color> /1500\"", info);
+			Assert.Contains("00:10:00", info);
+			Assert.Empty(game.Requests<ReqBuildCommand>());
+			game.Click("ShengjiButton");
+			game.WaitFor("coordText \"要塞坐标：(12.0, 12.0)\"");
+			game.Type("nameInputField", "Fort South");
+			game.Frames(15);
+			game.Click("okButton");
+			ReqBuildCommand sent = game.WaitForRequests<ReqBuildCommand>().Single();
+			Assert.Equal((1, 12, 12, 140000, MapBuildHandleType.handlebuild, "Fort South"), (sent.starId, sent.point.x, sent.point.y, sent.buildCId, sent.type, sent.name));
+			Assert.Contains("titleText \"Fort North\"", game.WaitFor("titleText \"Fort South\""));
+			game.Click("maptile_12,12");
+			Assert.Contains("groundName \"Fort South\"", game.WaitFor("locationValue \"12,12\""));
 		}
 
 		/// <summary>J16: the city overview shows the main base with its two troops, and the outposts' group opens to the fort.</summary>

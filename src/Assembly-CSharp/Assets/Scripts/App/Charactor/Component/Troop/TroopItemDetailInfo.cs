@@ -355,7 +355,7 @@ public class TroopItemDetailInfo : ComponentEx {
 
 			ui_xingjunshijianNum.text = StringUtils.NumberTimeFormat(costTime,"HH-MM-SS");
 			System.DateTime nowTime =System.DateTime.Now;
-			System.DateTime newTime = nowTime.AddSeconds((double)costTime);
+			System.DateTime newTime = nowTime.AddMilliseconds((double)costTime);
 			ui_daodashijianNum.horizontalOverflow = UnityEngine.HorizontalWrapMode.Overflow;
 			ui_daodashijianNum.text = newTime.ToString("yyyy/MM/dd HH:mm:ss");
 		}
