@@ -41,6 +41,7 @@ namespace GameTests
 				game.WaitFor("TextNotify \"已达到赎回所需数量\"");
 				game.Click("OkButton");
 				game.WaitFor("ResNumText \"200<color=#32FFFE>/800</color>\"");
+				game.Frames(10);	// the popup takes its buttons once it has opened (0.25 s)
 				game.Click("okButton");
 				ReqShuhui req = game.WaitForRequests<ReqShuhui>().Single();
 				Assert.Equal(EnumShuhuiType.resource, req.type);

@@ -47,9 +47,10 @@ namespace GameTests
 
 		/// <summary>J50: a member's union button opens the union home and asks its data (ReqUnionInfo, then ReqUnionLog for the own
 		/// union): name, leader, members, level and experience against t_union, notice, bonuses and the log newest first; donating
-		/// nothing is refused with the code's prompt.</summary>
+		/// nothing is refused with the code's prompt; the sliders' amounts (hydrogen held to a third of the stock) are donated and
+		/// the experience of ResUnionDonate shows.</summary>
 		[Fact]
-		public void J50_UnionHomeShowsInfoLogAndRefusesAnEmptyDonation()
+		public void J50_UnionHomeShowsInfoLogAndDonates()
 		{
 			using (var game = new GameSession("Replies/login.json", "Replies/9-player.json", "Replies/12-member.json", "Replies/12-J50.json"))
 			{
@@ -72,6 +73,15 @@ namespace GameTests
 				game.Click("btn1");
 				game.WaitFor("TextNotify \"请选择要捐献的资源\"", 30);
 				Assert.Empty(game.Requests<ReqUnionDonate>());
+				game.Slide("Slider1", 300);
+				game.Slide("Slider3", 250);
+				screen = game.WaitFor("ResValue3 \"133\"", 10);
+				Assert.Contains("ResValue1 \"300\"", screen);
+				Assert.Contains("CunionContuibuteTxt \"4\"", screen);
+				game.Click("btn1");
+				ReqUnionDonate donated = game.WaitForRequests<ReqUnionDonate>().Single();
+				Assert.Equal((300, 0, 133, 0), (donated.steel, donated.crystal, donated.h2, donated.water));
+				game.WaitFor("contributeTxt \"1100/2000\"", 30);
 			}
 		}
 
@@ -136,9 +146,11 @@ namespace GameTests
 		}
 
 		/// <summary>J52: the leader's management screen lists the applications of ApplyUserNotice; accepting Frank sends his id with
-		/// yes; inviting with an empty name sends nothing, a typed name is sent.</summary>
+		/// yes; inviting with an empty name sends nothing, a typed name is sent; the leader has no quit tab, disbanding asks first,
+		/// then sends ReqBreakUnion and leaves him without a union. A plain member has only the quit tab: quitting asks, is sent and
+		/// closes the union home.</summary>
 		[Fact]
-		public void J52_ManagementAcceptsAnApplicationAndInvitesByName()
+		public void J52_ManagementApplicationsInvitesDisbandAndQuit()
 		{
 			using (var game = new GameSession("Replies/login.json", "Replies/9-player.json", "Replies/12-member.json", "Replies/12-J50.json", "Replies/12-J52.json"))
 			{
@@ -155,13 +167,85 @@ namespace GameTests
 				Assert.Equal(2005, agreed.userId);
 				Assert.True(agreed.isAgree);
 
+				Assert.DoesNotContain("QuitTag", screen);
+				game.Click("InviteTag");
+				game.Frames(5);
 				game.Click("InvitePanel/SearchBtn");
 				game.Frames(5);
 				Assert.Empty(game.Requests<ReqInviteUserIntoUnion>());
 				game.Type("InvitePanel/InputFieldSearch", "Heidi");
 				game.Click("InvitePanel/SearchBtn");
+				Assert.Equal("Heidi", game.WaitForRequests<ReqInviteUserIntoUnion>().Single().userName);
+
+				game.Click("BreakTag");
+				game.Frames(5);
+				game.Click("BreakBtn");
+				game.WaitFor("contentText \"确定解散联盟吗？\"", 30);
 				game.Frames(10);
-				Assert.Equal("Heidi", game.Requests<ReqInviteUserIntoUnion>().Single().userName);
+				Assert.Empty(game.Requests<ReqBreakUnion>());
+				game.Click("thirdPopView(Clone)/bgImage/okButton");
+				Assert.Single(game.WaitForRequests<ReqBreakUnion>());
+				game.Frames(30);
+				Assert.DoesNotContain("UnionMainView", game.Screen());
+				game.Click("UnionButton");
+				game.WaitFor("JoinUnionView");
+			}
+			using (var game = new GameSession("Replies/login.json", "Replies/9-player.json", "Replies/12-member.json", "Replies/12-J50.json", "Replies/12-J52.json", "Replies/12-J52-member.json"))
+			{
+				game.LogIn("Tester");
+				game.Click("UnionButton");
+				game.WaitFor("NoticeContenTxt \"Hold the line\"");
+				game.Click("UnionMgrBtn");
+				string screen = game.WaitFor("quitTipContent");
+				Assert.DoesNotContain("BreakTag", screen);
+				Assert.DoesNotContain("ApplyTag", screen);
+				game.Click("QuitBtn");
+				game.WaitFor("contentText \"确定退出联盟吗？\"", 30);
+				game.Frames(10);
+				Assert.Empty(game.Requests<ReqQuitUnion>());
+				game.Click("thirdPopView(Clone)/bgImage/okButton");
+				Assert.Single(game.WaitForRequests<ReqQuitUnion>());
+				game.Frames(30);
+				Assert.DoesNotContain("UnionMainView", game.Screen());
+			}
+		}
+
+		/// <summary>J53: the union's territory: the fortress types of t_guard (occupyType 1) strongest first, counted from ResTerritory,
+		/// and its two fortresses with their t_npcCityInfo names; ticking a type the union holds none of changes nothing, unticking
+		/// Lv.2 hides its fortress; the occupied players tab asks ResOccupiedUser and lists both.</summary>
+		[Fact]
+		public void J53_TerritoryByTypeAndOccupiedPlayers()
+		{
+			using (var game = new GameSession("Replies/login.json", "Replies/9-player.json", "Replies/12-member.json", "Replies/12-J50.json", "Replies/12-J53.json"))
+			{
+				game.LogIn("Tester");
+				game.Click("UnionButton");
+				game.WaitFor("NoticeContenTxt \"Hold the line\"");
+				game.Click("UnionShengWangBtn");
+				string screen = game.WaitFor("UnionName \"天关要塞\"");
+				Assert.Single(game.Requests<ReqTerritory>());
+				Assert.Contains("UnionName \"北辰要塞\"", screen);
+				Assert.Contains("StarName \"天璇\"", screen);
+				Assert.Contains("CoordTxt \"93,94\"", screen);
+				int lv2 = screen.IndexOf("LvTxt \"Lv.2\""), lv1 = screen.IndexOf("LvTxt \"Lv.1\""), outpost = screen.IndexOf("TypeName \"月前站\"");
+				Assert.True(lv2 > 0 && lv1 > lv2 && outpost > lv1, screen);
+				Assert.Equal(2, screen.Split("TypeNum \"1\"").Length - 1);
+
+				game.Click("TypeCell(Clone)/TypeToggle#3");
+				game.Frames(5);
+				Assert.Contains("UnionName \"天关要塞\"", game.Screen());
+				game.Click("TypeCell(Clone)/TypeToggle#1");
+				game.Frames(5);
+				screen = game.Screen();
+				Assert.DoesNotContain("UnionName \"天关要塞\"", screen);
+				Assert.Contains("UnionName \"北辰要塞\"", screen);
+
+				game.Click("UnionUnderTog");
+				screen = game.WaitFor("UserName \"Judy\"");
+				Assert.Contains("UserName \"Ivan\"", screen);
+				Assert.Contains("CoordTxt \"20,21\"", screen);
+				Assert.DoesNotContain("UnionCityPanel", screen);
+				Assert.Single(game.WaitForRequests<ReqOccupiedUser>());
 			}
 		}
 	}
