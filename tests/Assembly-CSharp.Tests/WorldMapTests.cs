@@ -259,7 +259,8 @@ namespace GameTests
 		}
 
 		/// <summary>J13: my steel mine offers a branch base and a fort; the branch base is refused (the tile is not ringed by my land),
-		/// the fort's costs are listed, and building it with a name sends ReqBuildCommand; the fort then stands on its tile.</summary>
+		/// the fort's costs are listed, and building it with a name sends ReqBuildCommand; the fort then stands on its tile. The fort
+		/// North at 15,10 is dismantled from its details (entered through its building interface) after a confirmation.</summary>
 		[Fact]
 		public void J13_BuildAFortOnMyMine()
 		{
@@ -286,6 +287,25 @@ namespace GameTests
 			Assert.Contains("titleText \"Fort North\"", game.WaitFor("titleText \"Fort South\""));
 			game.Click("maptile_12,12");
 			Assert.Contains("groundName \"Fort South\"", game.WaitFor("locationValue \"12,12\""));
+
+			game.Click("maptile_15,10");
+			game.WaitFor("locationValue \"15,10\"");
+			game.Click("BuildButton");
+			game.WaitFor("BuildingName \"Fort North\"");
+			game.Click("BuildingInfoButton");
+			game.WaitFor("dismantleButtonText \"拆除\"");
+			game.Click("dismantleButton");
+			Assert.Contains("dismantleTipText \"拆除后建筑将消失\"", game.WaitFor("dismantleSureText \"确定拆除\""));
+			game.Frames(15);
+			game.Click("okButton");
+			for (int i = 0; i < 60 && game.Requests<ReqBuildCommand>().Length < 2; i++) game.Frames(1);
+			ReqBuildCommand dismantle = game.Requests<ReqBuildCommand>().Last();
+			Assert.Equal((1, 15, 10, 140000, MapBuildHandleType.handledismantle), (dismantle.starId, dismantle.point.x, dismantle.point.y, dismantle.buildCId, dismantle.type));
+			game.Click("TopPanel/BackButton");
+			game.WaitFor("BuildingName \"Fort North\"");
+			game.Click("PanelTop/BackButton");
+			game.Frames(30);
+			Assert.DoesNotContain("BuildingInterfaceView", game.Screen());
 		}
 
 		/// <summary>J16: the city overview shows the main base with its two troops, and the outposts' group opens to the fort.</summary>
