@@ -141,6 +141,6 @@ public static class ToolsExTimeExtension
 {
 	public static long getRemainTime(this long endTime)
 	{
-		return (long)ToolsEx.getRemainTime(endTime);
+		return ToolsEx.getRemainTime(endTime);
 	}
 }

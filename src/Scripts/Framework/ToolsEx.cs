@@ -40,8 +40,7 @@ public static partial class ToolsEx
 	/// <summary>自身及子孙中名为 name 的物体上的 T</summary>
 	public static T FindScriptInChilds<T>(this GameObject go, string name)
 	{
-		Transform t = go == null ? null : GameObjectExtension.FindChildDeep(go.transform, name);
-		return t == null ? default(T) : t.GetComponent<T>();
+		return FindScriptInChild<T>(go, name);
 	}
 
 	public static List<T> FindScriptsInChild<T>(this GameObject go)
