@@ -51,8 +51,8 @@ namespace GameTests
 			}
 		}
 
-		/// <summary>J19 + J18: the tree lists the three buildings; the main city upgrade is sent and shows its countdown; the steel
-		/// works' upgrade costs more than the player has, so only a notice shows.</summary>
+		/// <summary>J19 + J18: the tree lists the three buildings; the main city's details offer no removal (a main base building), its
+		/// upgrade is sent and shows its countdown; the steel works' upgrade costs more than the player has, so only a notice shows.</summary>
 		[Fact]
 		public void J18_J19_TreeAndUpgrade()
 		{
@@ -63,7 +63,7 @@ namespace GameTests
 				Assert.Contains("BuildingName \"钛钢厂\"", tree);
 				Assert.Contains("BuildingName \"仓库\"", tree);
 				game.Click("60001/BuildingButton");
-				game.WaitFor("TitleText \"主城\"");
+				Assert.DoesNotContain("RemoveButton", game.WaitFor("TitleText \"主城\""));
 				game.Click("ShengjiButton");
 				ReqUpgradeCityBuild req = game.WaitForRequests<ReqUpgradeCityBuild>().Single();
 				Assert.Equal(1, req.cityId);

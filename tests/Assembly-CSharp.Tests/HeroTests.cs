@@ -28,6 +28,7 @@ namespace GameTests
 				Assert.Contains("NameText \"疾风\"", list);
 				game.Click("HeroCardItem(Clone)");
 				Assert.Contains("ProtectText \"保护\"", game.WaitFor("HeroInfoView"));
+				Assert.Contains("AttackNum \"100<color=#00FF60> (+0.00)</color>\"", game.Screen());
 				game.Click("ProtectButton");
 				Assert.Contains("ProtectText \"取消保护\"", game.WaitFor("取消保护", 30));
 				ReqLockOrUnlockHero sent = game.Requests<ReqLockOrUnlockHero>().Single();
@@ -71,8 +72,9 @@ namespace GameTests
 			}
 		}
 
-		/// <summary>J28: from a hero's details, decomposing its skill: the first hero's skill (t_skill base 102) is in the player's
-		/// pool already (refused, nothing sent); the second hero's is decomposed once confirmed, ReqBreakHeroForSkill carries that hero.</summary>
+		/// <summary>J28: from the skill tab, a hero dragged onto the decompose screen shows its skill; from a hero's details, decomposing
+		/// its skill: the first hero's skill (t_skill base 102) is in the player's pool already (refused, nothing sent); the second
+		/// hero's is decomposed once confirmed, ReqBreakHeroForSkill carries that hero.</summary>
 		[Fact]
 		public void J28_DecomposeSendsTheChosenHero()
 		{
@@ -80,6 +82,13 @@ namespace GameTests
 			{
 				game.Click("HerosButton");
 				game.WaitFor("HeroCardItem(Clone)");
+				game.Click("skillButton");
+				game.Click("obtainSkill");
+				game.WaitFor("DecomposeSkillView", 30);
+				game.Drag("HerosCardsContent/heroCard(Clone)#2", "selectedDropPanel");
+				Assert.Contains("skillNameText \"<color=#32A8FFFF>铁壁阵</color>\"", game.Screen());
+				game.Click("DecomposeSkillView/BackButton");
+				game.Click("heroButton");
 				game.Click("HeroCardItem(Clone)");
 				game.WaitFor("HeroInfoView");
 				game.Click("ChaijieSkill");
@@ -105,8 +114,8 @@ namespace GameTests
 			}
 		}
 
-		/// <summary>J29: auto-select finds no 1-star hero (refused); with the 3-star filter it selects the two 3-star heroes, whose
-		/// decomposition for skill exp is paid in coins.</summary>
+		/// <summary>J29: a hero dragged from the list is chosen; auto-select finds no 1-star hero (refused); with the 3-star filter it
+		/// adds the two 3-star heroes, whose decomposition with the dragged one for skill exp is paid in coins.</summary>
 		[Fact]
 		public void J29_ObtainSkillExpSendsTheSelectedHeroes()
 		{
@@ -117,6 +126,7 @@ namespace GameTests
 				game.Click("skillButton");
 				game.Click("obtainSkillExp");
 				game.WaitFor("ObtainSkillExpView", 30);
+				game.Drag("HerosCardsContent/heroCard(Clone)#3", "selectedDropPanel");
 				game.Click("autoSelectButton");
 				Assert.Contains("TextNotify \"没有可选择的武将\"", game.Screen());
 				game.Click("qualityButton");
@@ -125,7 +135,7 @@ namespace GameTests
 				game.Click("goldButton");
 				game.Frames(10);
 				ReqBreakHeroForExp sent = game.Requests<ReqBreakHeroForExp>().Single();
-				Assert.Equal(new long[] { 3, 4 }, sent.heroIds.OrderBy(id => id));
+				Assert.Equal(new long[] { 2, 3, 4 }, sent.heroIds.OrderBy(id => id));
 				Assert.Equal(EnumPayType.gold, sent.type);
 			}
 		}

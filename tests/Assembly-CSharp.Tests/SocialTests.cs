@@ -41,7 +41,8 @@ namespace GameTests
 		}
 
 		/// <summary>J32: the world channel shows the two pushed lines, oldest first; an empty line is not sent; a typed line is sent
-		/// on the world channel and the server's echo shows as the player's own.</summary>
+		/// on the world channel and the server's echo shows as the player's own; a union member's line on the union tab is sent on the
+		/// union channel.</summary>
 		[Fact]
 		public void J32_ChatShowsTheChannelAndSendsTheTypedLine()
 		{
@@ -64,6 +65,17 @@ namespace GameTests
 			Assert.Equal("hi there", sent.wordStrDate);
 			Assert.Equal(ChannelType.world, sent.channelType);
 			Close("ChatPanel", "ChatView");
+
+			using (var member = new GameSession("Replies/login.json", "Replies/12-J52-member.json", "Replies/9-social.json"))
+			{
+				member.LogIn("Tester");
+				member.Click("ChatButton");
+				member.WaitFor("TypeTitleTxt \"世界\"");
+				member.Click("UnionTag");
+				member.Type("InputFieldContent", "hi union");
+				member.Click("SendBtn");
+				Assert.Equal(ChannelType.union, member.WaitForRequests<ReqSendChatData>().Single().channelType);
+			}
 		}
 
 		/// <summary>J33: the two blocked players; removing the first sends its id and the list keeps the other.</summary>

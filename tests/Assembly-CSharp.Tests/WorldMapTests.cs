@@ -236,11 +236,11 @@ namespace GameTests
 			game.Click("zhanLing");
 			game.WaitFor("FortressTitle \"Base\"");
 			game.Click("TroopInfoButton");
-			Assert.Contains("xingjunshijianNum \"00:03:10\"", game.WaitFor("mudidizuobiao \"<color=#34f7f4>晶矿Lv.2</color>  (13,13)\""));
+			Assert.Contains("xingjunshijianNum \"00:00:02\"", game.WaitFor("mudidizuobiao \"<color=#34f7f4>晶矿Lv.2</color>  (13,13)\""));
 			game.Click("ButtonChuzheng");
 			ReqMarchEvent sent = game.WaitForRequests<ReqMarchEvent>().Single();
 			Assert.Equal((1, 10, 12, 13, 13, MarchHandleType.mapExpedition), (sent.troopId, sent.startPoint.x, sent.startPoint.y, sent.endPoint.x, sent.endPoint.y, sent.type));
-			Assert.Equal(190000, sent.endTime - sent.startTime);
+			Assert.Equal(2000, sent.endTime - sent.startTime);
 			string marches = game.WaitFor("QueneTitle \"铁壁\"");
 			Assert.Matches("remainTime \"00:5\\d:\\d\\d\"", marches);
 			Assert.Matches("remainTime \"01:5\\d:\\d\\d\"", marches);
