@@ -154,7 +154,8 @@ namespace GameTests
 			Close("BattleReportView/BackButton", "BattleReportView");
 		}
 
-		/// <summary>J38: the player's profile, rank (ResPersonalRank) and production (ResPlayerInfo).</summary>
+		/// <summary>J38: the player's profile, rank (ResPersonalRank) and production (ResPlayerInfo); the edited intro and the
+		/// production detail are asked for.</summary>
 		[Fact]
 		public void J38_PersonalInfoShowsProfileRankAndProduction()
 		{
@@ -167,6 +168,14 @@ namespace GameTests
 			Assert.Contains("WaterNum \"90\"", screen);
 			Assert.Contains("LingdiNumText \"<color=white>3</color>/10\"", screen);
 			Assert.NotEmpty(game.Requests<ReqPersonalRank>());
+			game.Click("EditIntroButton");
+			game.Frames(15);
+			game.Type("CommonInputField", "Hi all");
+			game.Click("MiddleButton");
+			Assert.Equal("Hi all", game.WaitForRequests<ReqPersonalDes>().Single().personalDes);
+			game.Click("closeButton");
+			game.Click("ResourceInfoPanel");
+			Assert.Equal(1001, game.WaitForRequests<ReqResourceBonus>().Single().userId);
 			Close("PersonalInformationView/BackButton", "PersonalInfoView");
 		}
 

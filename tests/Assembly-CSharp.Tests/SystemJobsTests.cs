@@ -40,8 +40,8 @@ namespace GameTests
 			Assert.DoesNotContain(view, game.Screen());
 		}
 
-		/// <summary>J42: the tasks of TaskNotice, grown before strategic and done before open; a reward over the gold limit is refused;
-		/// an open union task goes to the union screen.</summary>
+		/// <summary>J42: the tasks of TaskNotice, grown before strategic and done before open; a reward over the gold limit is refused,
+		/// another done task's reward is claimed; an open union task goes to the union screen.</summary>
 		[Fact]
 		public void J42_TasksListGoAndRewardOverTheLimit()
 		{
@@ -55,6 +55,10 @@ namespace GameTests
 
 			game.Click("HandleButton");
 			game.WaitFor("TextNotify \"黄金已达上限\"", 30);
+			game.Click("TaskCell(Clone)#3");
+			game.WaitFor("TaskNameText \"开疆拓土\"", 30);
+			game.Click("HandleButton");
+			Assert.Equal(102, game.WaitForRequests<ReqGetTaskReward>().Single().taskId);
 
 			game.Click("TaskCell(Clone)#2");
 			screen = game.WaitFor("TaskNameText \"加入军团\"", 30);

@@ -162,7 +162,7 @@ namespace GameTests
 		}
 	}
 
-	/// <summary>A logged-in officer of union 7 with two bases and two troops (Replies/6-forces.json over the map of WorldMapGame).</summary>
+	/// <summary>A logged-in second leader of union 7 with two bases and two troops (Replies/6-forces.json over the map of WorldMapGame).</summary>
 	public sealed class WorldMapForcesGame : IDisposable
 	{
 		public readonly GameSession Game = new GameSession("Replies/login.json", "Replies/6-map.json", "Replies/6-forces.json");
@@ -186,8 +186,9 @@ namespace GameTests
 			game = fixture.Game;
 		}
 
-		/// <summary>J15: an officer marks a tile for the union leaving the name empty – CreateUnionMarkComponent names the mark after the
-		/// tile – and the union's marks sent back are listed on the galaxy map.</summary>
+		/// <summary>J15: a second leader marks a tile for the union leaving the name empty – CreateUnionMarkComponent names the mark after
+		/// the tile – and declares war on the union of another's outpost from its menu; the union's marks sent back are listed on the
+		/// galaxy map.</summary>
 		[Fact]
 		public void J15_UnionMarkWithEmptyNameTakesTheTileName()
 		{
@@ -201,6 +202,12 @@ namespace GameTests
 			game.Frames(15);
 			ReqHandlerUnionMark sent = game.Requests<ReqHandlerUnionMark>().Single();
 			Assert.Equal(("晶矿Lv.2", 13, 13, false), (sent.markName, sent.point.x, sent.point.y, sent.isCancel));
+			game.Click("maptile_8,15");
+			game.WaitFor("locationValue \"8,15\"");
+			game.Click("declareWar");
+			game.Frames(15);
+			game.Click("okButton");
+			Assert.Equal(9, game.WaitForRequests<ReqDeclareWar>().Single().unionId);
 
 			game.Click("WorldMapButton");
 			game.WaitFor("SatelliteMapsView");

@@ -160,31 +160,33 @@ public class ReqCtr : Controller<ReqCtr>
         SingletonEx<PersonalInfoCtr>.instance.refreshResPanel(msg.deserialize<ResResourceBonus>());
     }
 
-    // 以下四个请求在协议里没有对应的消息类 (ReqGetTaskReward / ReqPersonalDes / ReqResourceBonus / ReqDeclareWar), 发不出去
     public void reqGetTaskReward(int taskId)
     {
-        noRequest("ReqGetTaskReward");
+        ReqGetTaskReward req = new ReqGetTaskReward();
+        req.taskId = taskId;
+        sendMessage(req);
     }
 
     public void reqPersonalDes(string des)
     {
-        noRequest("ReqPersonalDes");
+        ReqPersonalDes req = new ReqPersonalDes();
+        req.personalDes = des;
+        sendMessage(req);
     }
 
     public void reqResourceBonus(long userId)
     {
-        noRequest("ReqResourceBonus");
+        ReqResourceBonus req = new ReqResourceBonus();
+        req.userId = userId;
+        sendMessage(req);
     }
 
     /// <summary>对地块所属联盟宣战</summary>
     public void reqDeclareWar(long unionId)
     {
-        noRequest("ReqDeclareWar");
-    }
-
-    void noRequest(string name)
-    {
-        Debug.LogWarning("ReqCtr: the protocol has no message " + name + ", request not sent");
+        ReqDeclareWar req = new ReqDeclareWar();
+        req.unionId = unionId;
+        sendMessage(req);
     }
     #endregion
 }
