@@ -51,8 +51,8 @@ namespace GameTests
 			}
 		}
 
-		/// <summary>J19 + J18: the tree lists the three buildings; the main city upgrade is sent and shows its countdown; the steel
-		/// works' upgrade costs more than the player has, so only a notice shows.</summary>
+		/// <summary>J19 + J18: the tree lists the three buildings; the main city upgrade is sent and shows its countdown, in the tree
+		/// too; the steel works' upgrade costs more than the player has, so only a notice shows.</summary>
 		[Fact]
 		public void J18_J19_TreeAndUpgrade()
 		{
@@ -72,6 +72,7 @@ namespace GameTests
 				Assert.Contains("NextLvText \"Lv. 2\"", game.WaitFor("ShengjiText \"立即完成\""));
 				game.Click("BackButton");
 				game.Frames(30);
+				Assert.Matches("UpgradeImage\\s+BuildingShengjiBg\\s+TimeText \"00:09:5\\d\"\\s+lockImage\\s+LineItem", game.Screen());	// the main city, the tree's last cell
 				game.Click("60501/BuildingButton");
 				Assert.Contains("ResNum \"<color=#FF0707>5000</color> /1200\"", game.WaitFor("TitleText \"钛钢厂\""));
 				game.Click("ShengjiButton");

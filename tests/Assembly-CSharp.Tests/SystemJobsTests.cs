@@ -205,7 +205,8 @@ namespace GameTests
 	{
 		/// <summary>The HUD's recharge button opens the store (an old-system window on WindowManager's popup layer) once the recharge packs
 		/// and the mall goods have come; buying a pack orders its id, and as this host is no device the code's own path stops before the
-		/// billing SDK with its message; the close button takes the store away; the add-gold button opens it on the mall goods.</summary>
+		/// billing SDK with its message; the close button takes the store away; the add-gold button opens it on the mall goods, where a
+		/// good that costs more diamonds than the player has is refused and one that he can pay is bought.</summary>
 		[Fact]
 		public void J48_StoreShowsPacksAndGoods_BuyingOrdersTheChosenPack()
 		{
@@ -237,6 +238,13 @@ namespace GameTests
 				Assert.Contains("Cost \"80\"", screen);
 				Assert.Contains("DesOld \"100\"", screen);
 				Assert.Contains("DesItem \"今日还可购买3次\"", screen);
+
+				game.Click("ItemCell(Clone)/BtnBuy");	// 200 of the 100 diamonds
+				game.WaitFor("您的通宝不足，是否充值？", 30);
+				game.Click("ImageBtnQuxiao");
+				game.Click("ItemCell/BtnBuy");
+				ReqBuyMerchandise buy = game.WaitForRequests<ReqBuyMerchandise>().Single();
+				Assert.Equal((1, 1), (buy.id, buy.count));
 			}
 		}
 	}

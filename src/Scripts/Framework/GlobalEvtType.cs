@@ -5,6 +5,6 @@ namespace SharpBufferLib
 	/// </summary>
 	public static class GlobalEvtType
 	{
-		public const int common_refreshBuilding = 5100101;
+		public const int common_refreshBuilding = (int)EventId.onCityBuildEventUpdate;
 	}
 }

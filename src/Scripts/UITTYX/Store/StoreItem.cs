@@ -461,6 +461,7 @@ public class StoreItem : MonoBehaviour
         {
             return;
         }
+        buyItem(1, int.Parse(oCost.text));
     }
     /// <summary>
     /// 购买道具
