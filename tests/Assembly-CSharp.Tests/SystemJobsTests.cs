@@ -40,8 +40,8 @@ namespace GameTests
 			Assert.DoesNotContain(view, game.Screen());
 		}
 
-		/// <summary>J42: the tasks of TaskNotice, grown before strategic and done before open; a reward over the gold limit is refused;
-		/// an open union task goes to the union screen.</summary>
+		/// <summary>J42: the tasks of TaskNotice, grown before strategic and done before open; a reward over the gold limit is refused,
+		/// another done task's reward is claimed; an open union task goes to the union screen.</summary>
 		[Fact]
 		public void J42_TasksListGoAndRewardOverTheLimit()
 		{
@@ -55,6 +55,10 @@ namespace GameTests
 
 			game.Click("HandleButton");
 			game.WaitFor("TextNotify \"黄金已达上限\"", 30);
+			game.Click("TaskCell(Clone)#3");
+			game.WaitFor("TaskNameText \"开疆拓土\"", 30);
+			game.Click("HandleButton");
+			Assert.Equal(102, game.WaitForRequests<ReqGetTaskReward>().Single().taskId);
 
 			game.Click("TaskCell(Clone)#2");
 			screen = game.WaitFor("TaskNameText \"加入军团\"", 30);
@@ -201,7 +205,8 @@ namespace GameTests
 	{
 		/// <summary>The HUD's recharge button opens the store (an old-system window on WindowManager's popup layer) once the recharge packs
 		/// and the mall goods have come; buying a pack orders its id, and as this host is no device the code's own path stops before the
-		/// billing SDK with its message; the close button takes the store away; the add-gold button opens it on the mall goods.</summary>
+		/// billing SDK with its message; the close button takes the store away; the add-gold button opens it on the mall goods, where a
+		/// good that costs more diamonds than the player has is refused and one that he can pay is bought.</summary>
 		[Fact]
 		public void J48_StoreShowsPacksAndGoods_BuyingOrdersTheChosenPack()
 		{
@@ -233,6 +238,13 @@ namespace GameTests
 				Assert.Contains("Cost \"80\"", screen);
 				Assert.Contains("DesOld \"100\"", screen);
 				Assert.Contains("DesItem \"今日还可购买3次\"", screen);
+
+				game.Click("ItemCell(Clone)/BtnBuy");	// 200 of the 100 diamonds
+				game.WaitFor("您的通宝不足，是否充值？", 30);
+				game.Click("ImageBtnQuxiao");
+				game.Click("ItemCell/BtnBuy");
+				ReqBuyMerchandise buy = game.WaitForRequests<ReqBuyMerchandise>().Single();
+				Assert.Equal((1, 1), (buy.id, buy.count));
 			}
 		}
 	}
