@@ -142,7 +142,7 @@ namespace GameTests
 			Assert.Equal(1, game.Requests<ReqFetchWarReport>().Single().type);
 
 			game.Click("ChakanButton");
-			screen = game.WaitFor("ReportNameText \" <color=white>Alice</color>\"", 30);
+			screen = game.WaitFor("ReportNameText \"防守方 <color=white>Alice</color>\"", 30);
 			Assert.Contains("ReportUnionName \"联盟 Red\"", screen);
 			Assert.Equal(701, game.Requests<ReqMarkWarReportRead>().Single().warReportId);
 
