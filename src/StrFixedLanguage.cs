@@ -363,7 +363,7 @@ public class StrFixedLanguage {
 	public static string lang_20060 = "20060";
 	public static string lang_20061 = "20061";
 	public static string lang_20062 = "20062";
-	public static string lang_4515 = "连接超时";
+	public static string lang_4515 = "4515";
 	public static string lang_5050 = "您与当前服务器的连接已断开，请重新启动游戏。";
 	public static string lang_20002 = "网络连接异常，请重新登录";
 	public static string lang_4221 = "4221";
