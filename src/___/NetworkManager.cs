@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Net.Sockets;
 using System.Threading;
+using ProtoBuf;
 using UnityEngine;
 
 /// <summary>
@@ -17,6 +18,7 @@ public class NetworkManager : SingletonTemplate<NetworkManager>
         public TcpClient client = new TcpClient();
         public NetworkStream stream;
         public volatile bool connected;
+        public IExtensible unanswered;  // 最后发出的请求, 之后还没收到消息; 连接断开时交给 ReConnectUtils
     }
 
     private Connection mConn;
@@ -57,12 +59,14 @@ public class NetworkManager : SingletonTemplate<NetworkManager>
         if (conn == null || !conn.connected)
         {
             Debug.LogWarning("Network: not connected, message " + msg.MsgId + " not sent");
+            ReConnectUtils.cacheNorMsg(msg.Msg);
             return;
         }
         try
         {
             lock (conn)
             {
+                conn.unanswered = msg.Msg;
                 conn.stream.Write(msg.Frame, 0, msg.Frame.Length);
             }
         }
@@ -108,7 +112,7 @@ public class NetworkManager : SingletonTemplate<NetworkManager>
                 byte[] content = new byte[length - 4];
                 Buffer.BlockCopy(body, 4, content, 0, content.Length);
                 RMessage msg = new RMessage(readInt(body, 0), content);
-                post(conn, () => MessageUtils.dispatch(msg));
+                post(conn, () => { conn.unanswered = null; MessageUtils.dispatch(msg); });
             }
         }
         catch (Exception e)
@@ -120,7 +124,7 @@ public class NetworkManager : SingletonTemplate<NetworkManager>
         }
         conn.connected = false;
         conn.client.Close();
-        post(conn, onLost);
+        post(conn, () => { if (conn.unanswered != null) ReConnectUtils.cacheNorMsg(conn.unanswered); onLost(); });
     }
 
     private void post(Connection conn, Action action)

@@ -14,9 +14,15 @@ public class SMessage
     /// </summary>
     public byte[] Frame { get; private set; }
 
+    /// <summary>
+    /// 消息体 (断线丢失时交给 ReConnectUtils 重连后重发)
+    /// </summary>
+    public IExtensible Msg { get; private set; }
+
     public SMessage(int msgId, IExtensible msg)
     {
         MsgId = msgId;
+        Msg = msg;
         using (MemoryStream stream = new MemoryStream())
         {
             stream.Write(new byte[8], 0, 8);

@@ -1,7 +1,8 @@
 // Stand-in for the game's server, TCP side: for each request frame it answers with the replies that a JSON file lists for
 // the request's class name (and sends the "connect" entry on connect); it computes nothing and records what it received.
 // Replies file: { "ReqX": [ { "ResY": {fields} }, ... ], "connect": [ ... ] } (// comments allowed); an item "drop" closes
-// the connection at that point (after the replies listed before it), as a server that drops the player would.
+// the connection at that point (after the replies listed before it), as a server that drops the player would, once: the next
+// request of that class is answered by the items after it.
 // Frame (both ways): [4-byte big-endian length of what follows][4-byte big-endian message id][protobuf-net body].
 using System;
 using System.Collections.Generic;
@@ -149,9 +150,10 @@ namespace GameServer
 		bool Answer(NetworkStream stream, string request)
 		{
 			if (!replies.TryGetValue(request, out var list)) return true;
-			foreach (var (type, fields) in list)
+			for (int i = 0; i < list.Count; i++)
 			{
-				if (type == null) { Console.WriteLine("tcp -- drop"); return false; }
+				var (type, fields) = list[i];
+				if (type == null) { list.RemoveRange(0, i + 1); Console.WriteLine("tcp -- drop"); return false; }
 				var body = new MemoryStream();
 				body.Write(new byte[8], 0, 8);
 				Serializer.NonGeneric.Serialize(body, Build(type, fields));

@@ -73,10 +73,10 @@ namespace GameTests
 			}
 		}
 
-		/// <summary>J06: the server drops the connection during login; the game reconnects with the player's id and token, the server puts
-		/// it in the login queue, the queue notice shows and the player leaves the queue.</summary>
+		/// <summary>J06: the first login is put in the queue, whose notice shows, and the player leaves it; the next login is dropped after
+		/// asking the newbie info: the game reconnects with the player's id and token, asks the newbie info again and goes on to the main city.</summary>
 		[Fact]
-		public void J06_DroppedConnectionIsReconnectedAndTheQueueCanBeLeft()
+		public void J06_QueueCanBeLeftAndADroppedRequestIsSentAgainAfterReconnect()
 		{
 			using (var game = new GameSession("Replies/login.json", "Replies/4-J06.json"))
 			{
@@ -85,14 +85,18 @@ namespace GameTests
 				game.Click("ButtonEnterGame");
 				string queue = game.WaitFor("titleText \"取消排队\"");
 				Assert.Contains("contentText \"服务器爆满，正在排队…\"", queue);
-				ReqReconnect again = game.WaitForRequests<ReqReconnect>().Single();
-				Assert.Equal(1001, again.roleId);
-				Assert.Equal("tok1", again.token);
-
 				game.Frames(10);
 				game.Click("okButton#2");	// the notice's "leave the queue?" popup, in front of the notice
 				game.WaitFor("Text \"开始游戏\"", 30);
 				Assert.Single(game.WaitForRequests<ReqCancelQueue>());
+
+				game.Frames(450);	// the enter button's 15-s cooldown
+				game.Click("ButtonEnterGame");
+				game.WaitFor("MainInterfaceView");
+				ReqReconnect again = game.Requests<ReqReconnect>().Single();
+				Assert.Equal((1001L, "tok1"), (again.roleId, again.token));
+				var sent = game.Requests().Select(r => r.Name).ToList();
+				Assert.Equal("ReqNewbieInfo", sent[sent.IndexOf("ReqReconnect") + 1]);
 			}
 		}
 	}
