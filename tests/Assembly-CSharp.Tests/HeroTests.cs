@@ -36,7 +36,7 @@ namespace GameTests
 			}
 		}
 
-		/// <summary>J26: ten draws of the coin pack cost more than the player's 50 coins (refused, nothing sent); one draw and the
+		/// <summary>J26: the encyclopedia lists the heroes of the chosen pack (t_recruit.weight_common); ten draws of the coin pack cost more than the player's 50 coins (refused, nothing sent); one draw and the
 		/// free draw of the second pack send the chosen pack and show the drawn hero; with auto-decompose set, a drawn 3-star hero
 		/// is decomposed for skill exp; choosing the third decompose level (tab 3, 1-star heroes) sends that level.</summary>
 		[Fact]
@@ -46,6 +46,10 @@ namespace GameTests
 			{
 				game.Click("RecruitButton");
 				Assert.Contains("MultMoneyTxt \"400\"", game.WaitFor("BagCell(Clone)"));
+				game.Click("HeroTjBtn");
+				string pool = game.WaitFor("HeroTujianView", 30);
+				Assert.True(pool.Contains("NameText \"疾风\"") && pool.Contains("NameText \"夜枭\"") && !pool.Contains("NameText \"铁壁\""), pool);
+				game.Click("HeroTujianView/BackButton");
 				game.Click("MultBtn");
 				Assert.Contains("TextNotify \"金币不足\"", game.Screen());
 				game.Click("OnceBtn");

@@ -41,7 +41,7 @@ namespace GameTests
 		}
 
 		/// <summary>J32: the world channel shows the two pushed lines, oldest first; an empty line is not sent; a typed line is sent
-		/// on the world channel and the server's echo shows as the player's own.</summary>
+		/// on the world channel and the server's echo shows as the player's own; Alice's shared report opens its detail and closes back to chat.</summary>
 		[Fact]
 		public void J32_ChatShowsTheChannelAndSendsTheTypedLine()
 		{
@@ -63,6 +63,14 @@ namespace GameTests
 			ReqSendChatData sent = game.Requests<ReqSendChatData>().Single();
 			Assert.Equal("hi there", sent.wordStrDate);
 			Assert.Equal(ChannelType.world, sent.channelType);
+
+			game.Click("WordTxt#3");	// Alice's shared report
+			game.Frames(10);
+			game.Click("okButton");
+			Assert.Contains("ReportNameText \" <color=white>Bob</color>\"", game.WaitFor("BattleInfoView", 30));
+			Assert.Equal("703+2001", game.Requests<ReqFetchOneWarReport>().Single().ids);
+			game.Click("BattleInfoView/BackButton");
+			game.WaitFor("ChatView", 30);
 			Close("ChatPanel", "ChatView");
 		}
 

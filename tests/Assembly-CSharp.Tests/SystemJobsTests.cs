@@ -195,8 +195,8 @@ namespace GameTests
 		}
 	}
 
-	/// <summary>J48, in a game of its own: opening the store pushes the connecting mask's scene (ConnectingService, not in the scene
-	/// list), which stays on the scene stack.</summary>
+	/// <summary>J48, in a game of its own: opening the store pushes the connecting mask's scene (ConnectingService), which stays on the
+	/// scene stack, its mask hidden once the store's lists have come.</summary>
 	public class StoreTests
 	{
 		/// <summary>The HUD's recharge button opens the store (an old-system window on WindowManager's popup layer) once the recharge packs
@@ -211,6 +211,9 @@ namespace GameTests
 				game.Click("RechargeButton");
 				string screen = game.WaitFor("PayCardCell(Clone)");
 				Assert.Single(game.Requests<ReqMallInfo>());
+				Assert.Contains("scene ConnectingService loaded", game.Log);
+				Assert.DoesNotContain("sceneName is null", game.Log);
+				Assert.DoesNotContain("  ConnectingService", screen);
 				Assert.Contains("KaTitle \"60钻石\"", screen);
 				Assert.Contains("KaTitle \"300钻石\"", screen);
 				Assert.Contains("CostValue \"30\"", screen);

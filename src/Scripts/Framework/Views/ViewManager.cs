@@ -4,7 +4,8 @@ using UnityEngine;
 
 /// <summary>
 /// 界面管理: SceneEx 加载完窗口资源后调用 InvokeViewCompleted(资源名, 窗口物体).
-/// 界面类按窗口物体(预制体根节点)的名字找: 名字等于某个 IView 类名时创建该类, 设置 RootObject, 调 OnLoadCompleted.
+/// 界面类按窗口物体(预制体根节点)的名字找: 名字等于某个 IView 类名时创建该类, 设置 RootObject, 调 OnLoadCompleted;
+/// 没有界面类而根上挂着旧窗口脚本 (BaseWindowBehavior) 时调它的 onWinOpen.
 /// 窗口挂在场景根物体 (名字=场景名) 下, 所以按场景名发来的 Enter/Exit/Destroy 转给该场景里的界面;
 /// 同名场景打开多个时, 指的是最后打开的那个 (场景栈只在栈顶进出).
 /// </summary>
@@ -39,6 +40,11 @@ public class ViewManager
 		Type type = findViewType(go.name);
 		if (type == null)
 		{
+			BaseWindowBehavior window = go.GetComponent<BaseWindowBehavior>();
+			if (window != null)
+			{
+				window.onWinOpen();	// 根上是旧窗口脚本 (如 ConnectingService): 窗口打开
+			}
 			return;	// 场景根物体或没有界面类的资源
 		}
 		IView view = (IView)Activator.CreateInstance(type);
