@@ -41,8 +41,8 @@ namespace GameTests
 		}
 
 		/// <summary>J32: the world channel shows the two pushed lines, oldest first; an empty line is not sent; a typed line is sent
-		/// on the world channel and the server's echo shows as the player's own; a union member's line on the union tab is sent on the
-		/// union channel.</summary>
+		/// on the world channel and the server's echo shows as the player's own; Alice's shared report opens its detail and closes back to
+		/// chat; a union member's line on the union tab is sent on the union channel.</summary>
 		[Fact]
 		public void J32_ChatShowsTheChannelAndSendsTheTypedLine()
 		{
@@ -64,6 +64,14 @@ namespace GameTests
 			ReqSendChatData sent = game.Requests<ReqSendChatData>().Single();
 			Assert.Equal("hi there", sent.wordStrDate);
 			Assert.Equal(ChannelType.world, sent.channelType);
+
+			game.Click("WordTxt#3");	// Alice's shared report
+			game.Frames(10);
+			game.Click("okButton");
+			Assert.Contains("ReportNameText \"防守方 <color=white>Bob</color>\"", game.WaitFor("BattleInfoView", 30));
+			Assert.Equal("703+2001", game.Requests<ReqFetchOneWarReport>().Single().ids);
+			game.Click("BattleInfoView/BackButton");
+			game.WaitFor("ChatView", 30);
 			Close("ChatPanel", "ChatView");
 
 			using (var member = new GameSession("Replies/login.json", "Replies/12-J52-member.json", "Replies/9-social.json"))
