@@ -38,6 +38,8 @@ namespace GameTests
 		/// <summary>The game servers of the served list, in list order.</summary>
 		public readonly TcpReplies[] Servers;
 		public readonly int HttpPort;
+		/// <summary>The folder served over HTTP (a test may replace a file there before the game asks for it).</summary>
+		public readonly string Served;
 		private readonly HttpFiles http;
 		private readonly string folder;
 		private readonly Process game;
@@ -49,7 +51,7 @@ namespace GameTests
 		{
 			string repo = ConfigTableTests.RepoDir();
 			folder = Path.Combine(Path.GetTempPath(), "game-" + Guid.NewGuid().ToString("N"));
-			string served = Directory.CreateDirectory(Path.Combine(folder, "http")).FullName;
+			string served = Served = Directory.CreateDirectory(Path.Combine(folder, "http")).FullName;
 			string merged = Path.Combine(folder, "replies.json");
 			File.WriteAllText(merged, Merge(replies.Select(r => Path.IsPathRooted(r) ? r : Path.Combine(repo, "tests/Assembly-CSharp.Tests", r))));
 

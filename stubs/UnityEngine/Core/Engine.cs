@@ -7,6 +7,7 @@ using System.Reflection;
 namespace UnityEngine
 {
     public class UnityException : Exception { public UnityException() { } public UnityException(string message) : base(message) { } }
+    public class MissingReferenceException : Exception { public MissingReferenceException(string message) : base(message) { } }
 
     public static partial class Engine
     {

@@ -14,10 +14,12 @@ namespace UnityEngine
 
         public Transform parent { get => m_parent; set => SetParent(value, true); }
         public Transform root { get { var t = this; while (t.m_parent != null) t = t.m_parent; return t; } }
-        public int childCount => m_children.Count;
+        // A destroyed object's Transform can't be used: Unity throws, its native side being gone.
+        Transform Live => destroyed ? throw new MissingReferenceException("The object of type 'Transform' has been destroyed but you are still trying to access it.") : this;
+        public int childCount => Live.m_children.Count;
         public Transform GetChild(int index)
         {
-            if (index < 0 || index >= m_children.Count) throw new UnityException("Transform child out of bounds");
+            if (index < 0 || index >= Live.m_children.Count) throw new UnityException("Transform child out of bounds");
             return m_children[index];
         }
         public IEnumerator GetEnumerator() => m_children.ToArray().GetEnumerator();

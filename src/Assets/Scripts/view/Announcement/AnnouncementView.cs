@@ -62,7 +62,7 @@ public class AnnouncementView : UIView<AnnouncementView>
     {
         base.OnDestroy();
         this.ui_FrameCloseBtn.onClick.RemoveAllListeners();
-        GlobalED.addListener(EventId.announceDownSuc, this.displayView);
+        GlobalED.removeListener(EventId.announceDownSuc, this.displayView);
     }
 
     private void onCloseView()
