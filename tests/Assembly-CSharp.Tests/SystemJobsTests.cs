@@ -192,6 +192,12 @@ namespace GameTests
 			ReqGM gm = game.Requests<ReqGM>().Single();
 			Assert.Equal("additem", gm.commandType);
 			Assert.Equal("5 100", gm.parameters);
+			game.Type("GMInput", "rename Anna Lee");	// parameters starting with letters of the command's name
+			game.Click("GMSendButton");
+			game.Frames(10);
+			gm = game.Requests<ReqGM>()[1];
+			Assert.Equal("rename", gm.commandType);
+			Assert.Equal("anna lee", gm.parameters);
 		}
 	}
 

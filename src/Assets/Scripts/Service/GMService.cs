@@ -48,7 +48,7 @@ public class GMService : BaseService<GMService>
         }
         ReqGM req = new ReqGM();
         req.commandType = commamd;
-        req.parameters = content.TrimStart((commamd + " ").ToCharArray());
+        req.parameters = arg;
         sendMessage(req);
     }
 
