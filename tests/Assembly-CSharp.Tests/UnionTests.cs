@@ -211,8 +211,8 @@ namespace GameTests
 		}
 
 		/// <summary>J53: the union's territory: the fortress types of t_guard (occupyType 1) strongest first, counted from ResTerritory,
-		/// and its two fortresses with their t_npcCityInfo names; ticking a type the union holds none of changes nothing, unticking
-		/// Lv.2 hides its fortress; the occupied players tab asks ResOccupiedUser and lists both.</summary>
+		/// and its fortresses with their t_npcCityInfo names; ticking a type the union holds none of changes nothing, unticking
+		/// Lv.2 hides its two fortresses; the occupied players tab asks ResOccupiedUser and lists both.</summary>
 		[Fact]
 		public void J53_TerritoryByTypeAndOccupiedPlayers()
 		{
@@ -229,7 +229,9 @@ namespace GameTests
 				Assert.Contains("CoordTxt \"93,94\"", screen);
 				int lv2 = screen.IndexOf("LvTxt \"Lv.2\""), lv1 = screen.IndexOf("LvTxt \"Lv.1\""), outpost = screen.IndexOf("TypeName \"月前站\"");
 				Assert.True(lv2 > 0 && lv1 > lv2 && outpost > lv1, screen);
-				Assert.Equal(2, screen.Split("TypeNum \"1\"").Length - 1);
+				Assert.Equal(1, screen.Split("TypeNum \"1\"").Length - 1);
+				Assert.Contains("TypeNum \"2\"", screen);
+				Assert.Contains("CoordTxt \"95,96\"", screen);
 
 				game.Click("TypeCell(Clone)/TypeToggle#3");
 				game.Frames(5);
@@ -238,6 +240,7 @@ namespace GameTests
 				game.Frames(5);
 				screen = game.Screen();
 				Assert.DoesNotContain("UnionName \"天关要塞\"", screen);
+				Assert.DoesNotContain("CoordTxt \"95,96\"", screen);	// both Lv.2 fortresses
 				Assert.Contains("UnionName \"北辰要塞\"", screen);
 
 				game.Click("UnionUnderTog");

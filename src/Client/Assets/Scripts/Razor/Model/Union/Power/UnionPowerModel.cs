@@ -24,6 +24,8 @@ public class UnionPowerModel
             selectedTypes = new List<int>();
         }
 
+        if (selectedTypes.Contains(typeId))
+            return;
         selectedTypes.Add(typeId);
     }
 
