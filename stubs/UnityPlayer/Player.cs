@@ -24,7 +24,9 @@ namespace UnityPlayer
 		{
 			Out = output ?? Console.Out;
 			Directory.CreateDirectory(persistentPath);
-			Engine.Init(Path.GetFullPath(dataPath), Path.GetFullPath(persistentPath));
+			// the platform that Application.platform reports: UNITY_PLATFORM (a RuntimePlatform name, e.g. IPhonePlayer), else LinuxPlayer
+			Engine.Init(Path.GetFullPath(dataPath), Path.GetFullPath(persistentPath),
+				Enum.TryParse(Environment.GetEnvironmentVariable("UNITY_PLATFORM"), out RuntimePlatform platform) ? platform : RuntimePlatform.LinuxPlayer);
 			new GameObject("Main").AddComponent<Main>();
 		}
 

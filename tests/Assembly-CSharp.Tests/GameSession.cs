@@ -47,7 +47,12 @@ namespace GameTests
 		private readonly StringBuilder log = new StringBuilder();
 		private int marks;
 
-		public GameSession(params string[] replies)
+		public GameSession(params string[] replies) : this(UnityEngine.RuntimePlatform.LinuxPlayer, replies)
+		{
+		}
+
+		/// <summary>The game as on PLATFORM (what the player stand-in's Application.platform reports, its setting UNITY_PLATFORM).</summary>
+		public GameSession(UnityEngine.RuntimePlatform platform, params string[] replies)
 		{
 			string repo = ConfigTableTests.RepoDir();
 			folder = Path.Combine(Path.GetTempPath(), "game-" + Guid.NewGuid().ToString("N"));
@@ -80,6 +85,7 @@ namespace GameTests
 			File.WriteAllText(Path.Combine(persistent, "DLC", "ServerIndexConfig.bytes"), Pointed(Path.Combine(repo, "src/GameData/ResEx/AB_Android/ServerIndexConfig.bytes")));
 
 			var start = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true };
+			start.Environment["UNITY_PLATFORM"] = platform.ToString();
 			foreach (string arg in new[] { typeof(UnityPlayer.Player).Assembly.Location, Path.Combine(repo, "src/GameData/Data"), persistent })
 			{
 				start.ArgumentList.Add(arg);

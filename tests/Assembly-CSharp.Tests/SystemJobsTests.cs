@@ -242,4 +242,21 @@ namespace GameTests
 			}
 		}
 	}
+
+	/// <summary>J57, in a game of its own run as on an iPhone (where CommentService opens its dialog): the ResComment that comes after
+	/// login opens the rating dialog with its language id's text; its button sends ReqFinishComment.</summary>
+	public class RatingTests
+	{
+		[Fact]
+		public void J57_ResCommentOpensTheRatingDialog()
+		{
+			using (var game = new GameSession(UnityEngine.RuntimePlatform.IPhonePlayer, "Replies/login.json", "Replies/18-J57.json"))
+			{
+				game.LogIn("Tester");
+				Assert.Contains("TextContent \"提示\"", game.WaitFor("PanelComment"));
+				game.Click("ButtonYes");
+				Assert.Single(game.WaitForRequests<ReqFinishComment>());
+			}
+		}
+	}
 }

@@ -21,8 +21,9 @@ namespace UnityEngine
         public static IEnumerable<GameObject> Roots => objects.Where(g => g.m_transform.m_parent == null && !g.destroyed).ToArray();
         internal static int RootIndex(GameObject go) => Roots.ToList().IndexOf(go);
 
-        public static void Init(string dataPath, string persistentDataPath)
+        public static void Init(string dataPath, string persistentDataPath, RuntimePlatform platform = RuntimePlatform.LinuxPlayer)
         {
+            Application.platform = platform;
             foreach (var go in objects) { go.destroyed = true; foreach (var c in go.comps) c.destroyed = true; }
             objects.Clear(); behaviours.Clear(); routines.Clear(); invokes.Clear(); pendingDestroy.Clear();
             Time.Reset(); Application.SetPaths(dataPath, persistentDataPath); PlayerPrefs.Load();

@@ -11,7 +11,8 @@ namespace UnityEngine
         public static string streamingAssetsPath => s_Data + "/StreamingAssets";
         public static string persistentDataPath => s_Persistent;
         public static string temporaryCachePath => s_Persistent + "/Cache";
-        public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
+        /// The platform the game runs on (set by Engine.Init; the player stand-in's setting).
+        public static RuntimePlatform platform { get; internal set; } = RuntimePlatform.LinuxPlayer;
         public static bool isEditor => false;
         public static bool isPlaying => true;
         public static bool isMobilePlatform => false;
