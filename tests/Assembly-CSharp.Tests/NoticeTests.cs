@@ -20,23 +20,21 @@ namespace GameTests
 				File.WriteAllText(Path.Combine(game.Served, "notice.json"), NoticeFile);
 				game.WaitFor("TextServer \"星际一区\"");
 				game.Click("AnnouncementPanel");
-				string screen = game.WaitFor("AnnouncementView");
+				string screen = game.WaitFor("ContentText \"今晚十点停服维护一小时\"");	// the first one is shown
 				screen = screen.Substring(screen.IndexOf("AnnouncementView"));
 				Assert.Contains("TitleText \"公告\"", screen);
 				int first = screen.IndexOf("AnnouncementText \"停服维护\""), second = screen.IndexOf("AnnouncementText \"新区开放\"");
 				Assert.True(first > 0 && second > first, screen);	// both notices of the language, sorted by index
 				Assert.DoesNotContain("Maintenance", screen);	// not the player's language
-				Assert.Contains("ContentText \"今晚十点停服维护一小时\"", screen);	// the first one is shown
 
 				game.Click("FrameCloseBtn");
 				game.Frames(30);
 				game.LogIn();
 				game.WaitFor("NoticeButtonTip");	// the server pushed an AnnouncementNotice
+				File.WriteAllText(Path.Combine(game.Served, "notice.json"), NoticeFile.Replace("一小时", "两小时"));
 				game.Click("NoticeButton");	// downloads the notices again; the closed view no longer answers that
-				game.Frames(30);
-				screen = game.WaitFor("AnnouncementView");
-				Assert.Contains("ContentText \"今晚十点停服维护一小时\"", screen);
-				Assert.DoesNotContain("NoticeButtonTip", screen);	// downloaded, and the game went on
+				game.WaitFor("ContentText \"今晚十点停服维护两小时\"");
+				game.Frames(5);	// the game goes on
 				Assert.DoesNotContain("MissingReferenceException", game.Log);
 			}
 		}
