@@ -38,6 +38,8 @@ namespace GameTests
 		/// <summary>The game servers of the served list, in list order.</summary>
 		public readonly TcpReplies[] Servers;
 		public readonly int HttpPort;
+		/// <summary>The folder served over HTTP (a test may replace a file there before the game asks for it).</summary>
+		public readonly string Served;
 		private readonly HttpFiles http;
 		private readonly string folder;
 		private readonly Process game;
@@ -45,11 +47,16 @@ namespace GameTests
 		private readonly StringBuilder log = new StringBuilder();
 		private int marks;
 
-		public GameSession(params string[] replies)
+		public GameSession(params string[] replies) : this(UnityEngine.RuntimePlatform.LinuxPlayer, replies)
+		{
+		}
+
+		/// <summary>The game as on PLATFORM (what the player stand-in's Application.platform reports, its setting UNITY_PLATFORM).</summary>
+		public GameSession(UnityEngine.RuntimePlatform platform, params string[] replies)
 		{
 			string repo = ConfigTableTests.RepoDir();
 			folder = Path.Combine(Path.GetTempPath(), "game-" + Guid.NewGuid().ToString("N"));
-			string served = Directory.CreateDirectory(Path.Combine(folder, "http")).FullName;
+			string served = Served = Directory.CreateDirectory(Path.Combine(folder, "http")).FullName;
 			string merged = Path.Combine(folder, "replies.json");
 			File.WriteAllText(merged, Merge(replies.Select(r => Path.IsPathRooted(r) ? r : Path.Combine(repo, "tests/Assembly-CSharp.Tests", r))));
 
@@ -78,6 +85,7 @@ namespace GameTests
 			File.WriteAllText(Path.Combine(persistent, "DLC", "ServerIndexConfig.bytes"), Pointed(Path.Combine(repo, "src/GameData/ResEx/AB_Android/ServerIndexConfig.bytes")));
 
 			var start = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true };
+			start.Environment["UNITY_PLATFORM"] = platform.ToString();
 			foreach (string arg in new[] { typeof(UnityPlayer.Player).Assembly.Location, Path.Combine(repo, "src/GameData/Data"), persistent })
 			{
 				start.ArgumentList.Add(arg);

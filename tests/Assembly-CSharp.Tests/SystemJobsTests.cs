@@ -196,6 +196,12 @@ namespace GameTests
 			ReqGM gm = game.Requests<ReqGM>().Single();
 			Assert.Equal("additem", gm.commandType);
 			Assert.Equal("5 100", gm.parameters);
+			game.Type("GMInput", "rename Anna Lee");	// parameters starting with letters of the command's name
+			game.Click("GMSendButton");
+			game.Frames(10);
+			gm = game.Requests<ReqGM>()[1];
+			Assert.Equal("rename", gm.commandType);
+			Assert.Equal("anna lee", gm.parameters);
 		}
 	}
 
@@ -248,6 +254,23 @@ namespace GameTests
 				game.Click("ItemCell/BtnBuy");
 				ReqBuyMerchandise buy = game.WaitForRequests<ReqBuyMerchandise>().Single();
 				Assert.Equal((1, 1), (buy.id, buy.count));
+			}
+		}
+	}
+
+	/// <summary>J57, in a game of its own run as on an iPhone (where CommentService opens its dialog): the ResComment that comes after
+	/// login opens the rating dialog with its language id's text; its button sends ReqFinishComment.</summary>
+	public class RatingTests
+	{
+		[Fact]
+		public void J57_ResCommentOpensTheRatingDialog()
+		{
+			using (var game = new GameSession(UnityEngine.RuntimePlatform.IPhonePlayer, "Replies/login.json", "Replies/18-J57.json"))
+			{
+				game.LogIn("Tester");
+				Assert.Contains("TextContent \"提示\"", game.WaitFor("PanelComment"));
+				game.Click("ButtonYes");
+				Assert.Single(game.WaitForRequests<ReqFinishComment>());
 			}
 		}
 	}
