@@ -329,21 +329,21 @@ public class CharacterService : BaseService<CharacterService>
         {
             case (int)PromptStyle.ONLY_TEXT:
                 {
-                    TipNotifier.Singleton.AddNotify(msg.content, textcolor, 2);
+                    SingletonEx<CommonCtr>.instance.view.AddNotify(msg.content, textcolor, 2);
                 }
                 break;
             case (int)PromptStyle.YELLOW_TEXT:
                 {
                     textcolor = Color.yellow;
 
-                    TipNotifier.Singleton.AddNotify(msg.content, textcolor, 2);
+                    SingletonEx<CommonCtr>.instance.view.AddNotify(msg.content, textcolor, 2);
                 }
                 break;
             case (int)PromptStyle.RED_TEXT:
                 {
                     textcolor = Color.red;
 
-                    TipNotifier.Singleton.AddNotify(msg.content, textcolor, 2);
+                    SingletonEx<CommonCtr>.instance.view.AddNotify(msg.content, textcolor, 2);
                 }
                 break;
             case (int)PromptStyle.ROLL_TEXT://滚动文本
@@ -541,12 +541,12 @@ public class CharacterService : BaseService<CharacterService>
         if (message.result == 1)     // 改名成功
         {
             mName = message.name;
-            TipNotifier.Singleton.AddNotify(BeanFactory.getLanguageContent(Convert.ToInt16(StrFixedLanguage.lang_4816)), 2);
+            SingletonEx<CommonCtr>.instance.view.AddNotify(BeanFactory.getLanguageContent(Convert.ToInt16(StrFixedLanguage.lang_4816)), 2);
             SingletonTemplate<GlobalED>.Singleton.ED.dispatchEvent(101030);
         }
         else
         {
-            TipNotifier.Singleton.AddNotify(BeanFactory.getLanguageContent(Convert.ToInt16(StrFixedLanguage.lang_4817)), 2);
+            SingletonEx<CommonCtr>.instance.view.AddNotify(BeanFactory.getLanguageContent(Convert.ToInt16(StrFixedLanguage.lang_4817)), 2);
         }
     }
 

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Text.RegularExpressions;
 using Message;
 using Xunit;
 
@@ -52,7 +53,7 @@ namespace GameTests
 		}
 
 		/// <summary>J19 + J18: the tree lists the three buildings; the main city's details offer no removal (a main base building), its
-		/// upgrade is sent and shows its countdown, in the tree too; the steel works' upgrade costs more than the player has, so only a notice shows.</summary>
+		/// upgrade is sent and shows its countdown, ticking in the tree too; the steel works' upgrade costs more than the player has, so only a notice shows.</summary>
 		[Fact]
 		public void J18_J19_TreeAndUpgrade()
 		{
@@ -72,7 +73,12 @@ namespace GameTests
 				Assert.Contains("NextLvText \"Lv. 2\"", game.WaitFor("ShengjiText \"立即完成\""));
 				game.Click("BackButton");
 				game.Frames(30);
-				Assert.Matches("UpgradeImage\\s+BuildingShengjiBg\\s+TimeText \"00:09:5\\d\"\\s+lockImage\\s+LineItem", game.Screen());	// the main city, the tree's last cell
+				string cell = "UpgradeImage\\s+BuildingShengjiBg\\s+TimeText \"(00:\\d\\d:\\d\\d)\"\\s+lockImage\\s+LineItem";	// the main city, the tree's last cell
+				string left = Regex.Match(game.Screen(), cell).Groups[1].Value;
+				Assert.StartsWith("00:09:5", left);
+				game.Frames(60);
+				string later = Regex.Match(game.Screen(), cell).Groups[1].Value;
+				Assert.True(later != "" && string.CompareOrdinal(later, left) < 0, left + " then " + later);
 				game.Click("60501/BuildingButton");
 				Assert.Contains("ResNum \"<color=#FF0707>5000</color> /1200\"", game.WaitFor("TitleText \"钛钢厂\""));
 				game.Click("ShengjiButton");

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Text.RegularExpressions;
 using Message;
 using Xunit;
 
@@ -8,11 +9,11 @@ namespace GameTests
 	public class LoginTests
 	{
 		/// <summary>J02: an empty account gets the code's prompt and sends nothing; a typed account logs in to the main city, whose HUD
-		/// shows the name and resources of ResPlayerInfo.</summary>
+		/// shows the name and resources of ResPlayerInfo; the server's prompt then shows, and its handlers throw nothing.</summary>
 		[Fact]
 		public void J02_TypedAccountLogsInToTheMainCity()
 		{
-			using (var game = new GameSession("Replies/login.json"))
+			using (var game = new GameSession("Replies/login.json", "Replies/4-J02.json"))
 			{
 				game.WaitFor("ButtonEnterGame");
 				game.Type("InputFieldName", "");
@@ -24,6 +25,8 @@ namespace GameTests
 				Assert.Contains("<color=#e3fffe>Tester</color>", city);
 				Assert.Contains("<color=#e3fffe>1200</color>", city);
 				Assert.Contains("GoldNum \"50\"", city);
+				game.WaitFor("TextNotify \"20218\"", 30);	// both handlers show a red prompt as it comes
+				Assert.DoesNotContain("resPrompt", game.Log);
 				Assert.Equal("Tester", game.Requests<ReqLogin>().Single().SDKuid);
 			}
 		}
@@ -73,8 +76,9 @@ namespace GameTests
 			}
 		}
 
-		/// <summary>J06: the first login is put in the queue, whose notice shows, and the player leaves it; the next login is dropped after
-		/// asking the newbie info: the game reconnects with the player's id and token, asks the newbie info again and goes on to the main city.</summary>
+		/// <summary>J06: the first login is put in the queue; each queue reply's notice gives way to its "leave the queue?" popup, and the
+		/// player leaves the queue, closing both; the next login is dropped after asking the newbie info: the game reconnects with the
+		/// player's id and token, asks the newbie info again and goes on to the main city, with no queue popup left.</summary>
 		[Fact]
 		public void J06_QueueCanBeLeftAndADroppedRequestIsSentAgainAfterReconnect()
 		{
@@ -83,16 +87,21 @@ namespace GameTests
 				game.WaitFor("ButtonEnterGame");
 				game.Type("InputFieldName", "Tester");
 				game.Click("ButtonEnterGame");
-				string queue = game.WaitFor("titleText \"取消排队\"");
-				Assert.Contains("contentText \"服务器爆满，正在排队…\"", queue);
+				game.WaitFor("contentText \"前面还有3人，预计等待<1分钟\"");
 				game.Frames(10);
-				game.Click("okButton#2");	// the notice's "leave the queue?" popup, in front of the notice
+				string queue = game.Screen();	// each reply's notice turned into its "leave the queue?" popup
+				Assert.Equal(2, Regex.Matches(queue, "titleText \"取消排队\"").Count);
+				Assert.DoesNotContain("titleText \"提示\"", queue);
+				Assert.Contains("contentText \"服务器爆满，正在排队…\"", queue);
+				game.Click("okButton#2");
+				game.Click("okButton");
 				game.WaitFor("Text \"开始游戏\"", 30);
 				Assert.Single(game.WaitForRequests<ReqCancelQueue>());
 
 				game.Frames(450);	// the enter button's 15-s cooldown
 				game.Click("ButtonEnterGame");
-				game.WaitFor("MainInterfaceView");
+				string city = game.WaitFor("MainInterfaceView");
+				Assert.DoesNotContain("取消排队", city);
 				ReqReconnect again = game.Requests<ReqReconnect>().Single();
 				Assert.Equal((1001L, "tok1"), (again.roleId, again.token));
 				var sent = game.Requests().Select(r => r.Name).ToList();

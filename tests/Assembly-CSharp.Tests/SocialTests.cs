@@ -68,7 +68,9 @@ namespace GameTests
 			game.Click("WordTxt#3");	// Alice's shared report
 			game.Frames(10);
 			game.Click("okButton");
-			Assert.Contains("ReportNameText \"防守方 <color=white>Bob</color>\"", game.WaitFor("BattleInfoView", 30));
+			screen = game.WaitFor("BattleInfoView", 30);
+			Assert.Contains("ReportNameText \"防守方 <color=white>Bob</color>\"", screen);
+			Assert.Contains("GongjiShadiText \"攻击杀敌\"", screen);
 			Assert.Equal("703+2001", game.Requests<ReqFetchOneWarReport>().Single().ids);
 			game.Click("BattleInfoView/BackButton");
 			game.WaitFor("ChatView", 30);
@@ -174,8 +176,8 @@ namespace GameTests
 			Close("BattleReportView/BackButton", "BattleReportView");
 		}
 
-		/// <summary>J38: the player's profile, rank (ResPersonalRank) and production (ResPlayerInfo); the edited intro and the
-		/// production detail are asked for.</summary>
+		/// <summary>J38: the player's profile, rank (ResPersonalRank) and production (ResPlayerInfo); the edited intro is sent and, once
+		/// saved, shown; the production detail is asked for.</summary>
 		[Fact]
 		public void J38_PersonalInfoShowsProfileRankAndProduction()
 		{
@@ -190,10 +192,12 @@ namespace GameTests
 			Assert.NotEmpty(game.Requests<ReqPersonalRank>());
 			game.Click("EditIntroButton");
 			game.Frames(15);
+			Assert.Matches("MiddleButton\\s+Text \"确定\"", game.Screen());
 			game.Type("CommonInputField", "Hi all");
 			game.Click("MiddleButton");
 			Assert.Equal("Hi all", game.WaitForRequests<ReqPersonalDes>().Single().personalDes);
-			game.Click("closeButton");
+			screen = game.WaitFor("IntroduceText \"Hi all\"", 30);	// ResPersonalDes: the saved intro, the input popup closed
+			Assert.DoesNotContain("CommonInputField", screen);
 			game.Click("ResourceInfoPanel");
 			Assert.Equal(1001, game.WaitForRequests<ReqResourceBonus>().Single().userId);
 			Close("PersonalInformationView/BackButton", "PersonalInfoView");

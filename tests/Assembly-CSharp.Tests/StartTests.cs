@@ -60,11 +60,11 @@ namespace GameTests
 			Directory.Delete(persistent, true);
 		}
 
-		/// <summary>No server on the port: the console player (a process of its own, as the game's statics allow one start a process) shows the code's popup.</summary>
-		[Fact]
-		public void UnreachableServerListShowsTheRetryPopup()
+		/// <summary>The console player (a process of its own, as the game's statics allow one start a process) pointed at the port:
+		/// what it prints over 150 frames and its screen then.</summary>
+		private static string FirstFrames(int port)
 		{
-			string persistent = Persistent(FreePort());
+			string persistent = Persistent(port);
 			ProcessStartInfo start = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true };
 			foreach (string arg in new[] { typeof(UnityPlayer.Player).Assembly.Location, Path.Combine(Repo, "src/GameData/Data"), persistent })
 			{
@@ -75,10 +75,36 @@ namespace GameTests
 				p.StandardInput.Write("frames 150\nscreen\nquit\n");
 				string output = p.StandardOutput.ReadToEnd();
 				p.WaitForExit();
-				Assert.Contains("contentText \"获取服务器列表失败，是否重试？\"", output);
-				Assert.DoesNotContain("LoginMainView", output);
+				Directory.Delete(persistent, true);
+				return output;
 			}
-			Directory.Delete(persistent, true);
+		}
+
+		/// <summary>No server on the port: the code's popup.</summary>
+		[Fact]
+		public void UnreachableServerListShowsTheRetryPopup()
+		{
+			string output = FirstFrames(FreePort());
+			Assert.Contains("contentText \"获取服务器列表失败，是否重试？\"", output);
+			Assert.DoesNotContain("LoginMainView", output);
+		}
+
+		/// <summary>A server list that downloads empty: the code's notice, then its retry and its popups.</summary>
+		[Fact]
+		public void EmptyServerListIsAskedAgain()
+		{
+			int port = FreePort();
+			string http = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "start-" + Guid.NewGuid().ToString("N"))).FullName;
+			File.WriteAllText(Path.Combine(http, "serverlist.json"), "");
+			string output;
+			using (new GameServer.HttpFiles(http, port))
+			{
+				output = FirstFrames(port);
+			}
+			Directory.Delete(http, true);
+			Assert.Contains("contentText \"无法连接服务器，是否退出游戏？\"", output);
+			Assert.Contains("contentText \"获取服务器列表失败，是否重试？\"", output);
+			Assert.DoesNotContain("Exception", output);
 		}
 	}
 }

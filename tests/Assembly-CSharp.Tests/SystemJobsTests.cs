@@ -183,6 +183,18 @@ namespace GameTests
 			Close("okButton", "NewbieBuffView");
 		}
 
+		/// <summary>J48 with the store's lists left unanswered (this game's server has no reply for them): after the connecting mask's
+		/// 15 s the code's notice "连接超时" shows and the mask hides.</summary>
+		[Fact]
+		public void J48_UnansweredStoreTimesOut()
+		{
+			game.Click("RechargeButton");
+			Assert.Contains("  ConnectingService", game.WaitFor("Symbol", 60));
+			string screen = game.WaitFor("TextNotify \"连接超时\"", 900);
+			Assert.DoesNotContain("  ConnectingService", screen);
+			Assert.DoesNotContain("GameStore", screen);
+		}
+
 		/// <summary>J60: the GM panel sends the typed command split into command and parameters; an empty one is not sent.</summary>
 		[Fact]
 		public void J60_GmCommandIsSent()
@@ -196,12 +208,12 @@ namespace GameTests
 			ReqGM gm = game.Requests<ReqGM>().Single();
 			Assert.Equal("additem", gm.commandType);
 			Assert.Equal("5 100", gm.parameters);
-			game.Type("GMInput", "rename Anna Lee");	// parameters starting with letters of the command's name
+			game.Type("GMInput", "Add Addison 5");	// parameters holding the command's name
 			game.Click("GMSendButton");
 			game.Frames(10);
 			gm = game.Requests<ReqGM>()[1];
-			Assert.Equal("rename", gm.commandType);
-			Assert.Equal("anna lee", gm.parameters);
+			Assert.Equal("add", gm.commandType);
+			Assert.Equal("addison 5", gm.parameters);
 		}
 	}
 

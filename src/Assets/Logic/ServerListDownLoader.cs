@@ -56,7 +56,7 @@ public class ServerListDownLoader : SingletonTemplate<ServerListDownLoader>
         string wwwStr = WWWLoaderURL.getWWWText(www);
         if (string.IsNullOrEmpty(wwwStr))
         {
-            TipNotifier.Singleton.AddNotify(BeanFactory.getLanguageContent(Convert.ToInt16(StrFixedLanguage.lang_20030)), 2f, true);
+            SingletonEx<CommonCtr>.instance.view.AddNotify(BeanFactory.getLanguageContent(Convert.ToInt16(StrFixedLanguage.lang_20030)), 2f, true);
             isExceedLimit();
             startDownloadServerList();
             return;

@@ -42,7 +42,7 @@ public class ConnectingService : BaseWindowBehavior
 			if (autoHide) {
 				passedTime += Time.fixedDeltaTime;
 				if (passedTime >= outTime) {
-					TipNotifier.Singleton.AddNotify (BeanFactory.getLanguageContent (Convert.ToInt16 (StrFixedLanguage.lang_4515)), Color.red);
+					SingletonEx<CommonCtr>.instance.view.AddNotify (BeanFactory.getLanguageContent (Convert.ToInt16 (StrFixedLanguage.lang_4515)), Color.red);
 					hide ();
 				}
 			}

@@ -26,7 +26,7 @@ public class GMService : BaseService<GMService>
             return;
         content = content.ToLower();
         string commamd = content.splitString(' ')[0];
-        string arg = content.Replace(commamd, string.Empty).Trim();
+        string arg = content.Substring(content.IndexOf(commamd) + commamd.Length).Trim();
 
 
 

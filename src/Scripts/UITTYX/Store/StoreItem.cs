@@ -415,7 +415,7 @@ public class StoreItem : MonoBehaviour
         if (GameConfig.getDeviceType() == "Windows")
         {
             Logger.err("请在真机上调用支付SDK");
-            TipNotifier.Singleton.AddNotify("请在真机上调用支付SDK", 2, true);
+            SingletonEx<CommonCtr>.instance.view.AddNotify("请在真机上调用支付SDK", 2, true);
             return;
         }
 

@@ -26,7 +26,7 @@ public class SystemCaller
 				WindowManager.Singleton.open("PanelActivity");
 				break;
 			case SystemName.LingChong:
-				TipNotifier.Singleton.AddNotify(BeanFactory.getLanguageContent(System.Convert.ToInt16(StrFixedLanguage.lang_5600)), 2f);
+				SingletonEx<CommonCtr>.instance.view.AddNotify(BeanFactory.getLanguageContent(System.Convert.ToInt16(StrFixedLanguage.lang_5600)), 2f);
 				break;
 		}
 	}

@@ -364,7 +364,7 @@ public class LoginServerListView : UIView<LoginServerListView>
         }
         else if (str == server_list.Back)
         {
-            TipNotifier.Singleton.AddNotify(BeanFactory.getLanguageContent(System.Convert.ToInt16(StrFixedLanguage.lang_20144)), Color.red, 2f, true);
+            SingletonEx<CommonCtr>.instance.view.AddNotify(BeanFactory.getLanguageContent(System.Convert.ToInt16(StrFixedLanguage.lang_20144)), Color.red, 2f, true);
             List<ServerGroupListEntry> tempList = new List<ServerGroupListEntry>();
             foreach (var group in server_list.GroupServer)
             {

@@ -152,6 +152,21 @@ public class CommonCtr : Controller<CommonCtr>
         }
     }
 
+    /// <summary>关闭这个弹框 (它的关闭动画期间又打开的弹框留在栈里)</summary>
+    public void hidePopUpView(PopUpView v)
+    {
+        Stack<PopUpView> above = new Stack<PopUpView>();
+        while (popViewStack.Count > 0 && popViewStack.Peek() != v)
+        {
+            above.Push(popViewStack.Pop());
+        }
+        hidePopUpView();
+        while (above.Count > 0)
+        {
+            popViewStack.Push(above.Pop());
+        }
+    }
+
     public void showInputText(string title, string placeholderStr, UnityEngine.Events.UnityAction<string> callBackHandle, int charLimit = 0)
     {
         if (view != null && view.RootObject != null && view.ui_InputTextPanel != null)

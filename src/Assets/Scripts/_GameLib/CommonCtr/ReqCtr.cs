@@ -4,7 +4,7 @@ using Message;
 
 /// <summary>
 /// 各界面共用的零散请求: 每个方法发送一条协议请求 (和 Controller 的 sendMessage 同一路径);
-/// 只有查看类请求的回复在这里接收并交给对应模块 (排行、编年史、个人资源加成)
+/// 只有查看类请求的回复在这里接收并交给对应模块 (排行、编年史、个人资源加成、简介)
 /// </summary>
 public class ReqCtr : Controller<ReqCtr>
 {
@@ -14,6 +14,7 @@ public class ReqCtr : Controller<ReqCtr>
         addMsgReceiver<ResRank>(resRank);
         addMsgReceiver<ResCheckChronicle>(resCheckChronicle);
         addMsgReceiver<ResResourceBonus>(resResourceBonus);
+        addMsgReceiver<ResPersonalDes>(resPersonalDes);
         addMsgReceiver<ResShuhui>(resShuhui);
     }
 
@@ -172,6 +173,13 @@ public class ReqCtr : Controller<ReqCtr>
         ReqPersonalDes req = new ReqPersonalDes();
         req.personalDes = des;
         sendMessage(req);
+    }
+
+    /// <summary>简介已保存: 记下并交给个人信息界面</summary>
+    void resPersonalDes(RMessage msg)
+    {
+        SingletonEx<DataMgr>.instance.user.personalDes = msg.deserialize<ResPersonalDes>().personalDes;
+        SingletonEx<PersonalInfoCtr>.instance.onModifySuc();
     }
 
     public void reqResourceBonus(long userId)

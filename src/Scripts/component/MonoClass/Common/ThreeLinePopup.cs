@@ -44,12 +44,12 @@ public class ThreeLinePopup : BaseBehaviour
     {
         if (maxLen > 0 && ui_InputFieldTwo.text.Length > maxLen)
         {
-            TipNotifier.Singleton.AddNotify(BeanFactory.getLanguageContent(System.Convert.ToInt16(StrFixedLanguage.lang_4946)), 2f);
+            SingletonEx<CommonCtr>.instance.view.AddNotify(BeanFactory.getLanguageContent(System.Convert.ToInt16(StrFixedLanguage.lang_4946)), 2f);
             return;
         }
         if (ui_InputFieldTwo.text.Length == 0)
         {
-            TipNotifier.Singleton.AddNotify(BeanFactory.getLanguageContent(System.Convert.ToInt16(StrFixedLanguage.lang_5046)), 2f);
+            SingletonEx<CommonCtr>.instance.view.AddNotify(BeanFactory.getLanguageContent(System.Convert.ToInt16(StrFixedLanguage.lang_5046)), 2f);
             return;
         }
         if (callBack != null)

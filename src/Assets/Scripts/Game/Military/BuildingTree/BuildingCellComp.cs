@@ -152,7 +152,7 @@ public class BuildingCellComp : ComponentEx
         ui_BuildingShengjiBg.gameObject.SetActive(true);
         ui_TimeText.gameObject.SetActive(true);
 
-        timeId = Singleton<TimeInfoMgr>.instance.AddTimer(1.0f, updateCell, remainTime/1000);
+        timeId = Singleton<TimeInfoMgr>.instance.AddTimer(1.0f, updateCell, remainTime);
     }
 
     private void updateCell()

@@ -29,7 +29,7 @@ public class PhoneRecorder : BaseWindowBehavior
         {
             if (Application.platform != RuntimePlatform.IPhonePlayer)
             {
-                TipNotifier.Singleton.AddNotify(BeanFactory.getLanguageContent(Convert.ToInt16(StrFixedLanguage.lang_20162)), 2, true);
+                SingletonEx<CommonCtr>.instance.view.AddNotify(BeanFactory.getLanguageContent(Convert.ToInt16(StrFixedLanguage.lang_20162)), 2, true);
             }
         }
     }
@@ -38,7 +38,7 @@ public class PhoneRecorder : BaseWindowBehavior
     {
         if (evt.Data.ToString().Contains("1"))
         {
-            TipNotifier.Singleton.AddNotify(BeanFactory.getLanguageContent(Convert.ToInt16(StrFixedLanguage.lang_20163)), Color.red, 2, true);
+            SingletonEx<CommonCtr>.instance.view.AddNotify(BeanFactory.getLanguageContent(Convert.ToInt16(StrFixedLanguage.lang_20163)), Color.red, 2, true);
             SingletonTemplate<PhoneRecordService>.Singleton.reqRecordPhone(phone, qq);
             closeWindow();
         }
@@ -72,7 +72,7 @@ public class PhoneRecorder : BaseWindowBehavior
         if (phone.Length != 11)
         {
             Logger.err("电话号码长度不对");
-            TipNotifier.Singleton.AddNotify(BeanFactory.getLanguageContent(Convert.ToInt16(StrFixedLanguage.lang_20166)), Color.red, 2, true);
+            SingletonEx<CommonCtr>.instance.view.AddNotify(BeanFactory.getLanguageContent(Convert.ToInt16(StrFixedLanguage.lang_20166)), Color.red, 2, true);
             return false;
         }
 
@@ -81,14 +81,14 @@ public class PhoneRecorder : BaseWindowBehavior
             if (!allNumber.Contains(c.ToString()))
             {
                 Logger.err("电话号码格式不对");
-                TipNotifier.Singleton.AddNotify(BeanFactory.getLanguageContent(Convert.ToInt16(StrFixedLanguage.lang_20167)), Color.red, 2, true);
+                SingletonEx<CommonCtr>.instance.view.AddNotify(BeanFactory.getLanguageContent(Convert.ToInt16(StrFixedLanguage.lang_20167)), Color.red, 2, true);
                 return false;
             }
         }
         if (qq.Length < 5 || qq.Length >15)
         {
             Logger.err("QQ号长度不对: " + qq.Length);
-            TipNotifier.Singleton.AddNotify(BeanFactory.getLanguageContent(Convert.ToInt16(StrFixedLanguage.lang_20168)), Color.red, 2, true);
+            SingletonEx<CommonCtr>.instance.view.AddNotify(BeanFactory.getLanguageContent(Convert.ToInt16(StrFixedLanguage.lang_20168)), Color.red, 2, true);
             return false;
         }
         foreach (char c in qq.ToCharArray())
@@ -96,7 +96,7 @@ public class PhoneRecorder : BaseWindowBehavior
             if (!allNumber.Contains(c.ToString()))
             {
                 Logger.err("QQ号格式不对");
-                TipNotifier.Singleton.AddNotify(BeanFactory.getLanguageContent(Convert.ToInt16(StrFixedLanguage.lang_20169)), Color.red, 2, true);
+                SingletonEx<CommonCtr>.instance.view.AddNotify(BeanFactory.getLanguageContent(Convert.ToInt16(StrFixedLanguage.lang_20169)), Color.red, 2, true);
                 return false;
             }
         }

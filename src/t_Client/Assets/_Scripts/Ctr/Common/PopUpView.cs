@@ -158,6 +158,7 @@ public class PopUpView : ComponentEx
     public void DoStart(GameObject go)
     {
         this.AutoSetGoProperty(this, go);
+        this.viewBtn = this.gameObject.getComponent<Button>();
         //挂在到parent节点
         if (SingletonEx<CommonCtr>.instance.view != null && SingletonEx<CommonCtr>.instance.view.RootObject != null)
         {
@@ -182,7 +183,6 @@ public class PopUpView : ComponentEx
     }
     void init()
     {
-        this.viewBtn = this.gameObject.getComponent<Button>();
         addListeners();
     }
 
@@ -428,7 +428,7 @@ public class PopUpView : ComponentEx
         var tween = ui_bgImage.GetComponent<CanvasGroup>().DOFade(0f, 0.25f);
         ui_bgImage.DOScale(0.8f, 0.25f).SetAs(tween).OnComplete(() =>
         {
-            SingletonEx<CommonCtr>.instance.hidePopUpView();
+            SingletonEx<CommonCtr>.instance.hidePopUpView(this);
         });
 
     }

@@ -415,7 +415,7 @@ public class UIPanelServerList : BaseWindow
         }
         else if (str == currentServerList.Back)
         {
-            TipNotifier.Singleton.AddNotify(BeanFactory.getLanguageContent(int.Parse(StrFixedLanguage.lang_20144)), Color.red, 2f, true);
+            SingletonEx<CommonCtr>.instance.view.AddNotify(BeanFactory.getLanguageContent(int.Parse(StrFixedLanguage.lang_20144)), Color.red, 2f, true);
             List<ServerGroupListEntry> list = new List<ServerGroupListEntry>();
             foreach (var item in currentServerList.GroupServer)
             {

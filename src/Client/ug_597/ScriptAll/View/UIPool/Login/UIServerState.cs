@@ -94,7 +94,7 @@ public class UIServerState : ComponentEx
                 }
                 LoginServerListView.LastState = this;
                 Select();
-                TipNotifier.Singleton.AddNotify(BeanFactory.getLanguageContent(int.Parse(StrFixedLanguage.lang_20148)), 2, true);
+                SingletonEx<CommonCtr>.instance.view.AddNotify(BeanFactory.getLanguageContent(int.Parse(StrFixedLanguage.lang_20148)), 2, true);
                 return;
             }
             if (mServer.ServerStatus == stateFull)

@@ -177,7 +177,7 @@ public class UIWindowSystem : BaseWindowBehavior
         }
         else
         {
-            TipNotifier.Singleton.AddNotify(BeanFactory.getLanguageContent(Convert.ToInt16(StrFixedLanguage.lang_4915)));
+            SingletonEx<CommonCtr>.instance.view.AddNotify(BeanFactory.getLanguageContent(Convert.ToInt16(StrFixedLanguage.lang_4915)));
         }
     }
 
@@ -190,7 +190,7 @@ public class UIWindowSystem : BaseWindowBehavior
         }
         else
         {
-            TipNotifier.Singleton.AddNotify(BeanFactory.getLanguageContent(Convert.ToInt16(StrFixedLanguage.lang_4915)));
+            SingletonEx<CommonCtr>.instance.view.AddNotify(BeanFactory.getLanguageContent(Convert.ToInt16(StrFixedLanguage.lang_4915)));
         }
     }
 

@@ -15,7 +15,7 @@ public class VersionListDownLoader : SingletonTemplate<VersionListDownLoader>
         ServerList serverList = CommonCtr.instance.Model.getServerList();
         if (serverList == null || serverList.isNull())
         {
-            TipNotifier.Singleton.AddNotify(BeanFactory.getLanguageContent(Convert.ToInt16(StrFixedLanguage.lang_20030)), 2.0f, true);
+            SingletonEx<CommonCtr>.instance.view.AddNotify(BeanFactory.getLanguageContent(Convert.ToInt16(StrFixedLanguage.lang_20030)), 2.0f, true);
             return;
         }
 

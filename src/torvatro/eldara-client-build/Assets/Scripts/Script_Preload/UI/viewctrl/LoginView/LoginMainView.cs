@@ -500,7 +500,7 @@ public class LoginMainView : UIView<LoginMainView>
                 mCooldownManager.addCoolDown("Login", 15000,false);
 				SingletonEx<LoginMainCtr>.instance.startLogin(token, null);
 				mCoroutineID = Singleton<TimeInfoMgr>.instance.AddTimer(LoginTimeout, canLoginText);
-                TipNotifier.Singleton.AddNotify(BeanFactory.getLanguageContent(20218), 2f);
+                SingletonEx<CommonCtr>.instance.view.AddNotify(BeanFactory.getLanguageContent(20218), 2f);
             }			
 			else if (!string.IsNullOrEmpty(ServerList.CurrentServer.Desc))
 			{	
@@ -557,7 +557,7 @@ public class LoginMainView : UIView<LoginMainView>
 
     public void onTokenCheckFail()
     {
-        TipNotifier.Singleton.AddNotify(BeanFactory.getLanguageContent(1832), 2f);
+        SingletonEx<CommonCtr>.instance.view.AddNotify(BeanFactory.getLanguageContent(1832), 2f);
         this.ui_ButtonEnterGame.interactable = false;
         ui_ButtonEnterGame.GetComponentInChildren<Text>().text = BeanFactory.getLanguageContent(20216);
         QuickSDKMgr.Singleton.doLogout(LogoutPurpose.CallForCheckToken);
