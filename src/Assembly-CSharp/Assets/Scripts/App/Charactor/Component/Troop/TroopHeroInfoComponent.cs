@@ -158,7 +158,7 @@ public class TroopHeroInfoComponent : ComponentEx {
 
 	public void setStarCount(int count)
 	{
-		for(int i = 0; i < 3;i ++)
+		for(int i = 0; i < count;i ++)
 		{
 			UnityEngine.GameObject star = UnityEngine.GameObject.Instantiate(ui_StarImage.gameObject) as UnityEngine.GameObject;
 
