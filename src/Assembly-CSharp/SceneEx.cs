@@ -355,7 +355,20 @@ public class SceneEx : IScene
                             request.onLoadErrorCallback(errorRes);
                         }
                     }
+                    int waitCount = this.loadRequestList.Count;
+                    for (int i = 0; i < this.loadRequestList.Count; i++)
+                    {
+                        if (!this.loadRequestList[i].iswait)
+                        {
+                            waitCount--;
+                        }
+                    }
+                    if (waitCount == 0)
+                    {
+                        this.OnLoadCompleted();
+                    }
                 });
+                this.resourceList.Add(res);
             }            
         }
     }
