@@ -71,6 +71,7 @@ public class StarCellComp : ComponentEx{
                 ui_taskStatus.gameObject.SetActive (false);
                 ui_finishUnion.text = BeanFactory.getLanguageContent (10316);
             } else {
+                ui_finishUnion.text = "";
                 for (int i = 0; i < curPlantInfo.baseInfo.targetAndUnionList.list.Count; i++) {
                     ui_finishUnion.text += curPlantInfo.baseInfo.targetAndUnionList.list[i].unionName;
                     if (i != curPlantInfo.baseInfo.targetAndUnionList.list.Count - 1) {
