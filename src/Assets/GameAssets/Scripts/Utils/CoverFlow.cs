@@ -160,7 +160,7 @@ public class CoverFlow : MonoBehaviour, IDragHandler, IBeginDragHandler, IPointe
                 float cY = photo.transform.localPosition.y;
                 if (isChange)
                 {
-                    photo.transform.position = new Vector3(cx, cY, cz);
+                    photo.transform.localPosition = new Vector3(cx, cY, cz);
                 }
                 else
                 {
@@ -169,14 +169,14 @@ public class CoverFlow : MonoBehaviour, IDragHandler, IBeginDragHandler, IPointe
             }
             else
             {
-                float cX = photo.transform.position.x;
+                float cX = photo.transform.localPosition.x;
                 if (isChange)
                 {
-                    photo.transform.position = new Vector3(cX, cx, cz);
+                    photo.transform.localPosition = new Vector3(cX, cx, cz);
                 }
                 else
                 {
-                    tween = photo.transform.DOMove(new Vector3(cX, cx, cz), duration);
+                    tween = photo.transform.DOLocalMove(new Vector3(cX, cx, cz), duration);
                  
                 }
             }
