@@ -28,7 +28,7 @@ public class ImageEx : Image {
 		Rect spriteRect = sprite.textureRect;
 		
 		//Normalize local coordinates
-		Vector2 normalized = new Vector2(local.x / spriteRect.width, local.y / spriteRect.height);
+		Vector2 normalized = new Vector2(local.x / rect.width, local.y / rect.height);
 		float u = Mathf.Lerp(spriteRect.x, spriteRect.xMax, normalized.x) / sprite.texture.width;
 		float v = Mathf.Lerp(spriteRect.y, spriteRect.yMax, normalized.y) / sprite.texture.height;
 		
