@@ -150,8 +150,11 @@ public class USContinue_Buff_Attribute : UStateContinueBuffBase
             case BuffEnum.Down_Speed:
             case BuffEnum.Up_Hrr:
             case BuffEnum.Up_Speed:
-            case BuffEnum.Up_Def:
                 resultValue = mRoleData.moveSpeed * _value;
+                break;
+
+            case BuffEnum.Up_Def:
+                resultValue = mRoleData.def * _value;
                 break;
                 
             default:
