@@ -56,6 +56,9 @@ public class UICheckBox:BaseButton
 
 	void SafeSetIsCheck(bool isCheck)
 	{ 
+		if (IsSign == isCheck) {
+			return;
+		}
 		if (Group == null || (Group != null && Group.IsPermitChangeTo (this, isCheck))) {
 			IsSign = isCheck;
 			CheckHandle (IsCheck);
