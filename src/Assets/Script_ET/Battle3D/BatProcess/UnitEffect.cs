@@ -43,7 +43,7 @@ public class UnitEffect
         {
             return;
         }
-        GameObject nowEffect = mEffectSys.Generater(Vector3.zero, releaseEffectId, null);
+        GameObject nowEffect = mEffectSys.Generater(_pos, releaseEffectId, null);
         if (nowEffect != null)
         {
             EffectMono effectmono = nowEffect.GetComponent<EffectMono>();
@@ -424,7 +424,7 @@ public class UnitEffect
                 _rootpos = mUnit.mRoot.transform;
                 break;
         }
-        if (_rootpos == null && _Root != null)
+        if (_rootpos == null)
         {
             _rootpos = mUnit.mRoot.transform;
         }
