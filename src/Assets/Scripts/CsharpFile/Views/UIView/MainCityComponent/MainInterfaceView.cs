@@ -148,6 +148,7 @@ public class MainInterfaceView : ComponentEx
     private bool isDisplayRes;
     private bool isDisplayFunction;
     private long btnEnable;
+    private long switchBtnEnable;
 
     private long prestigeInterval;
     private long timerid;
@@ -461,9 +462,9 @@ public class MainInterfaceView : ComponentEx
         {
             iTween.RotateBy(ui_SwitchButton.gameObject, new Vector3(0, 0, 0.5f), 0.5f);
         }
-        btnEnable = CoroutineManager.Singleton.delayedCall(0.5f, ()=>{
+        switchBtnEnable = CoroutineManager.Singleton.delayedCall(0.5f, ()=>{
             ui_SwitchInfoButton.enabled = true;
-            CoroutineManager.Singleton.stopCoroutine(btnEnable);
+            CoroutineManager.Singleton.stopCoroutine(switchBtnEnable);
         });
     }
 
