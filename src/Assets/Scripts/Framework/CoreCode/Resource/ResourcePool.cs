@@ -141,7 +141,7 @@ public class ResourcePool
         }
         resource.refCount -= 1;
 
-        if (resource.refCount == 0)
+        if (resource.refCount != 0)
         {
             return;
         }
@@ -187,8 +187,14 @@ public class ResourcePool
 				if (resource.beDelete)
 				{
 					//资源未加载完却被设置为需要删减
+                    resource.asyncLoadCompleted = true;
+                    resource.beDelete = false;
                     ReleaseResource(resource.mainBundleName);
-					return;
+                    if (!resourceList.ContainsKey(resource.mainBundleName))
+                    {
+                        requestList.RemoveAll(r => r.requestMainFile == resource.mainBundleName);
+                        return;
+                    }
 				}
 
 
