@@ -1136,6 +1136,7 @@ public class MapTileEvtComp : ComponentEx
             {
                 if (!um_BuildEffect.name.Equals(curBuildName))
                 {
+                    GameObject.DestroyImmediate(um_BuildEffect);
                     um_BuildEffect = SingletonTemplate<Res>.Singleton.InstantiateModel(curBuildName);
                     um_BuildEffect.gameObject.name = curBuildName;
                 }
