@@ -116,7 +116,8 @@ public class SkillListView : ComponentEx
     }
     public void refreshSkillList(BaseEvent evt)
     {
-        refreshView();
+        if (this.gameObject != null && this.gameObject.activeSelf == true)
+            refreshView();
     }
 
     /// <summary>
