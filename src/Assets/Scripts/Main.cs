@@ -241,7 +241,7 @@ public class Main : SingletonBehaviour<Main>
 		}
 		//---更新游戏新手指引
 		GuideMgr.Singleton.Update();
-		ConnectManager.Singleton.update(Time.fixedDeltaTime);
+		ConnectManager.Singleton.update(Time.unscaledDeltaTime);
         FramefuncManager.Update();
         NamedFramefuncManager.Update();
 		if (Input.GetKeyDown(KeyCode.Escape))
