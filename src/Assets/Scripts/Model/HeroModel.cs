@@ -101,7 +101,8 @@ public class c_HeroData : DataModel
         heroConfig = BeanFactory.getHerolistBean(heroCId);
         if (heroConfig != null)
         {
-            soldierConfig = BeanFactory.getSoldierBean(SingletonEx<DataMgr>.instance.getSoldierdata(heroConfig.amrs).soldierCid);
+            SoldierData soldierData = SingletonEx<DataMgr>.instance.getSoldierdata(heroConfig.amrs);
+            soldierConfig = soldierData != null ? BeanFactory.getSoldierBean(soldierData.soldierCid) : null;
             qualityPic = ToolsEx.getHeroQualityImageName(heroConfig.rank);
 
             SoldierSD = SingletonEx<DataMgr>.instance.getSoldierdata(heroConfig.amrs);
