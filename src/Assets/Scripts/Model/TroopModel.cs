@@ -417,7 +417,7 @@ public class CityTroopItem
 
 public class CityTroopGroup
 {
-    public List<CityTroopItem> cityTroop;
+    public List<CityTroopItem> cityTroop = new List<CityTroopItem>();
     /// <summary>
     /// 初始化CityTroopGroup
     /// </summary>
