@@ -437,6 +437,12 @@ public class RegionMapManager {
             foreach(var sd in SingletonEx<RegionMapviewCtr>.instance.Model.viewPoint) {
                 var node = CreateMapNode();
                 node.Coord = new Vector2(sd.position.x, sd.position.y);
+                GameObject viewTileGo = GameObject.Instantiate(mapTilePrefab);
+                var viewTile = viewTileGo.getOrAddComponent<MapTile>();
+                viewTile._prefab = Resources.Load<GameObject>(SceneConfigEx.scenePrefabs[6]);
+                viewTile.DoStart(viewTileGo);
+                node.tile = viewTile;
+                node.tile.node = node;
                 node.tile._isFixedView = true;
                 node.tile.updateCoordForView(node.Coord);
                 viewNodeList.Add(node);
