@@ -66,7 +66,7 @@ public class ArmyAI : ComponentEx
             }
         }
 
-        if (index == Sprites.Count)
+        if (index == 0 && Plcount > 0)
         {
             Plcount--;
         }
