@@ -13,6 +13,8 @@ public class SmallMapMark :MonoBehaviour,IPointerClickHandler
         set
         {
             coord = value;
+            if (mapManager == null)
+                mapManager = RegionMapManager.instance;
             Vector2 viewPos = mapManager.coordToViewPos(coord);
             Vector2 localPosition = mapManager.ConvertPositionToView(viewPos, mapManager.smallMapSize);
             transform.localPosition = new Vector2(localPosition.x, -localPosition.y);
