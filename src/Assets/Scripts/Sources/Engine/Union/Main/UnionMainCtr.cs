@@ -79,6 +79,14 @@ public class UnionMainCtr : Controller<UnionMainCtr>
 		{
 			reqUnionLog (readProto.unionInfo.unionId);
 		}
+		else
+		{
+			if (null != onOpenCallBack)
+			{
+				onOpenCallBack ();
+			}
+			onOpenCallBack = null;
+		}
 	}
 
 	public void reqUnionDonate(int steel,int crystal,int H,int water)
