@@ -118,13 +118,20 @@ public class LoginServerListView : UIView<LoginServerListView>
 	public static void saveServerToHistory(int id)
 	{
 		string str = PlayerPrefs.GetString("S_H_L", string.Empty);
-		str = str.Replace(id + "+", string.Empty);
-		str = str.Replace("+" + id, string.Empty);
-
-		if (str.Contains(id.ToString()))
+		if (str == id.ToString())
 		{
 			return;
 		}
+
+		string kept = string.Empty;
+		foreach (string s in str.Split('+'))
+		{
+			if (s != id.ToString())
+			{
+				kept = s;
+			}
+		}
+		str = kept;
 
 		string[] strs = str.split('+');
 		if(strs != null && strs.Length >= 1)
