@@ -109,11 +109,12 @@ namespace UnityEngine
     public partial class ScriptableObject : Object { }
     public partial class AnimationClip : Object
     {
-        internal readonly List<AnimationEvent> events = new List<AnimationEvent>();
+        readonly List<AnimationEvent> m_events = new List<AnimationEvent>();
+        public AnimationEvent[] events { get => m_events.ToArray(); set { m_events.Clear(); m_events.AddRange(value); } }
         public float length { get; set; } = 1f;
         public float frameRate { get; set; } = 30f;
         public WrapMode wrapMode { get; set; }
-        public void AddEvent(AnimationEvent e) => events.Add(e);
+        public void AddEvent(AnimationEvent e) => m_events.Add(e);
     }
     public partial class AnimationEvent
     {

@@ -10,6 +10,7 @@ public class AnimationCall : MonoBehaviour
 
 	System.Action mEndCall;
 	System.Action<object> mEndCallParam;
+	object mEndParam;
 	Animation mAnimation;
 
 	/// <summary>
@@ -30,7 +31,7 @@ public class AnimationCall : MonoBehaviour
 	{
 		if(mEndCallParam != null)
 		{
-			mEndCallParam(param);
+			mEndCallParam(mEndParam);
 		}
 	}
 
@@ -49,6 +50,7 @@ public class AnimationCall : MonoBehaviour
 	{
 		InitComponent(clipName, param);
 		mEndCallParam = call;
+		mEndParam = param;
 	}
 
 	/// <summary>
@@ -74,7 +76,7 @@ public class AnimationCall : MonoBehaviour
 		e.time = clip.length;
 		if(param != null)
 		{
-			e.objectReferenceParameter = (UnityEngine.Object)param;
+			e.objectReferenceParameter = param as UnityEngine.Object;
 			e.functionName = "OnAnimationEndByParam";
 		}
 		else
@@ -82,6 +84,14 @@ public class AnimationCall : MonoBehaviour
 			e.functionName = "OnAnimationEnd";
 		}
 
+		AnimationEvent[] events = clip.events;
+		int idx = Array.FindIndex(events, ev => ev.functionName == e.functionName);
+		if(idx >= 0)
+		{
+			events[idx] = e;
+			clip.events = events;
+			return;
+		}
 		clip.AddEvent (e);
 	}
 }
