@@ -328,7 +328,10 @@ public class  AttackerSystem
             tmpOriginPos = _target.bodyObj.transform.position;
         }
 
-        _target.mEffect.ShootOneHitEffect(_skill, tmpOriginPos, tmpdire, _target.mRoot);
+        if (_target != null)
+        {
+            _target.mEffect.ShootOneHitEffect(_skill, tmpOriginPos, tmpdire, _target.mRoot);
+        }
 
        return curhit;
     }
