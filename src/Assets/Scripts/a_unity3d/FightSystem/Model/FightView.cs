@@ -765,7 +765,10 @@ public class FightView : UIView<FightView> {
         {
             return;
         }
-        this.dicHeadComp[data.batPos].UpdateBuff(data);
+        if (this.dicHeadComp.ContainsKey(data.batPos))
+        {
+            this.dicHeadComp[data.batPos].UpdateBuff(data);
+        }
     }
     #endregion
 }
