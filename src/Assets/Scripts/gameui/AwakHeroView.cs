@@ -247,6 +247,7 @@ public class AwakHeroView : UIView<AwakHeroView>
             if (i < heroCellList.Count)
             {
                 card = heroCellList[i];
+                card.gameObject.SetActive(true);
             }
             else
             {
@@ -263,13 +264,19 @@ public class AwakHeroView : UIView<AwakHeroView>
             }
             card.IsCheck = false;
         }
-        if (ui_HerosCardsContent.childCount > 0)
+        for (int j = heroList.Count; j < heroCellList.Count; j++)
+        {
+            heroCellList[j].IsCheck = false;
+            heroCellList[j].gameObject.SetActive(false);
+        }
+        if (heroList.Count > 0)
         {
             // 主动刷新自动对齐和自动大小模块
             ui_HerosCardsContent.GetComponent<ZUIGridLayoutGroup>().SetLayoutAndClose();
             ui_HerosCardsContent.GetComponent<ZUIContentSizeFitter>().SetLayoutAndClose();
-            Vector3 lastPos = ui_HerosCardsContent.GetChild(ui_HerosCardsContent.childCount - 1).localPosition;
-            Vector2 lastCellSize = ui_HerosCardsContent.GetChild(ui_HerosCardsContent.childCount - 1).gameObject.GetComponent<RectTransform>().sizeDelta;
+            Transform lastCell = heroCellList[heroList.Count - 1].gameObject.transform;
+            Vector3 lastPos = lastCell.localPosition;
+            Vector2 lastCellSize = lastCell.gameObject.GetComponent<RectTransform>().sizeDelta;
             ui_HerosCardsContent.GetComponent<RectTransform>().sizeDelta = new Vector2(lastPos.x + lastCellSize.x * 0.5f, ui_HerosCardsContent.GetComponent<RectTransform>().sizeDelta.y);
         }
         if (heroList.Count > 0)
