@@ -96,6 +96,34 @@ public class QuickSDKAndroid : IQuickSDK
         return null;
     }
 
+    private static string toJsonString(Hashtable dict)
+    {
+        var sb = new System.Text.StringBuilder("{");
+        bool first = true;
+        foreach (DictionaryEntry entry in dict)
+        {
+            if (!first) sb.Append(',');
+            first = false;
+            appendJsonValue(sb, entry.Key.ToString());
+            sb.Append(':');
+            if (entry.Value == null) sb.Append("null");
+            else appendJsonValue(sb, entry.Value.ToString());
+        }
+        return sb.Append('}').ToString();
+    }
+
+    private static void appendJsonValue(System.Text.StringBuilder sb, string s)
+    {
+        sb.Append('"');
+        foreach (char c in s)
+        {
+            if (c == '"' || c == '\\') sb.Append('\\').Append(c);
+            else if (c < 0x20) sb.Append("\\u").Append(((int)c).ToString("x4"));
+            else sb.Append(c);
+        }
+        sb.Append('"');
+    }
+
     public  void setGameRoleInfo(string serverID, string serverName, string gameRoleName, string gameRoleID,
         string gameUserBalance, string vipLvel, string gameUserLevel, string partyName, bool isNew)
     {
@@ -106,7 +134,7 @@ public class QuickSDKAndroid : IQuickSDK
         dict["roleLevel"] = gameUserLevel;
         dict["zoneId"] = serverID;
         dict["zoneName"] = serverName;
-        string jsonstr = JsonUtility.ToJson(dict);
+        string jsonstr = toJsonString(dict);
         callSdkApi("submitExtendData","createGameRole",jsonstr);
     }
 
