@@ -652,7 +652,7 @@ public class SkillDetailView : ComponentEx {
         if (!skillModel.isDecomposed())
         {
             var hero = SingletonEx<DataMgr>.instance.getHero(decomposeHeroId);
-            if (hero.secondSkillCId > 0 || hero.wakeSkillCId > 0) {
+            if (hero != null && (hero.secondSkillCId > 0 || hero.wakeSkillCId > 0)) {
                 SingletonEx<CommonCtr>.instance.view.AddNotify(10188, 2f, true);
                 Debug.LogError(BeanFactory.getLanguageContent(10188));
             }
