@@ -360,6 +360,7 @@ public class CommonView : UIView<CommonView>
     {
         var popup = new PopupItem(PopupType.SingleBtn);
         popup.View = view;
+        popup.callbackYes = callback;
         popupList.Add(popup);
         ShowPopup(popup);
     }
@@ -406,9 +407,9 @@ public class CommonView : UIView<CommonView>
         }
 
         textAsset = ui_TextQuxiao;
-        if (textAsset != null && !string.IsNullOrEmpty(BeanFactory.getLanguageContent(Convert.ToInt16(StrFixedLanguage.lang_4066))))
+        if (textAsset != null && !string.IsNullOrEmpty(StrFixedLanguage.lang_4066))
         {
-            textAsset.text = BeanFactory.getLanguageContent(Convert.ToInt16(StrFixedLanguage.lang_4066));
+            textAsset.text = StrFixedLanguage.lang_4066;
         }
     }
 
@@ -437,6 +438,8 @@ public class CommonView : UIView<CommonView>
     {
         var popup = new PopupItem(PopupType.DoubleBtn);
         popup.View = view;
+        popup.callbackNo = onNo;
+        popup.callbackYes = onYes;
         popupList.Add(popup);
         ShowPopup(popup);
     }
