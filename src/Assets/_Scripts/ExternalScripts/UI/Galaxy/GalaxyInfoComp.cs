@@ -155,9 +155,11 @@ public class GalaxyInfoComp: ComponentEx
 		}
 
 
+		Singleton<TimeInfoMgr>.instance.StopTimer (timeId);
 		if (SingletonEx<ChronicleCtr>.instance.getTaskStatus (curInfo) == TaskStatus.Unover) {
 			ui_IsCompleteText.gameObject.SetActive (false);
 			ui_JinxingTip.gameObject.SetActive (true);
+			ui_AwardButton.gameObject.SetActive (false);
 			if (!curInfo.isUnlocked) {
 				ui_JinxingTipText.text = BeanFactory.getLanguageContent (10313);
 			}  else {
@@ -305,7 +307,7 @@ public class GalaxyInfoComp: ComponentEx
 				ui_FinishTimeText.gameObject.SetActive (true);
 				if (chronicleBiean.t_id == 100013) {
 					string unionName = string.Empty;
-					for (int i = 0; i < curInfo.baseInfo.targetAndUnionList.list.Count; i++) {
+					for (int i = 0; curInfo.baseInfo.targetAndUnionList != null && i < curInfo.baseInfo.targetAndUnionList.list.Count; i++) {
 						if (i == 0) {
 							unionName = curInfo.baseInfo.targetAndUnionList.list [i].unionName;
 						} else if (!unionName.Equals (curInfo.baseInfo.targetAndUnionList.list [i].unionName)) {
