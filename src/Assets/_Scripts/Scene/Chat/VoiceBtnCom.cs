@@ -130,7 +130,7 @@ public class VoiceBtnCom : Button
 	//-----------------放开按钮开始发送--------------------------//
 	public override void OnPointerUp (PointerEventData eventData)
 	{
-		if(!mHasMicroPhonePermission || !mHasMicroPhone)
+		if(!mHasMicroPhonePermission || !mHasMicroPhone || !mFlag)
 		{
 			return;
 		}
