@@ -136,6 +136,12 @@ public class ChronicleView : UIView<ChronicleView>
 
     private void displayView(){
         titleList.Clear ();
+        for (int i = ui_ChronicleType.childCount - 1; i >= 0; i--) {
+            Transform child = ui_ChronicleType.GetChild (i);
+            if (child != ui_GalaxyCell && child != ui_StarCell) {
+                GameObject.DestroyImmediate (child.gameObject);
+            }
+        }
         for (int i = 0; i < 1; i++) {
             GameObject galaxyUI = GameObject.Instantiate (ui_GalaxyCell.gameObject) as GameObject;
             galaxyUI.transform.SetParent (ui_ChronicleType);
@@ -230,10 +236,12 @@ public class ChronicleView : UIView<ChronicleView>
 				}
 			}
 		} else {
-			Dictionary<int, Message.PlanetInfo> dic = plantInfoDic [starId];
+			Dictionary<int, Message.PlanetInfo> dic = getStarPlanetInfo (starId);
 			List<Message.PlanetInfo> infoList = new List<Message.PlanetInfo> ();
 			infoList.Clear ();
-			infoList.AddRange (dic.Values);
+			if (dic != null) {
+				infoList.AddRange (dic.Values);
+			}
 			infoList.Sort (sortStarByChronicleId);
 			for (int i = 0; i < infoList.Count; i++) {
 				GameObject starUi = GameObject.Instantiate (ui_StarInfoPanel.gameObject) as GameObject;
