@@ -70,8 +70,7 @@ public class SDKHandler : BaseBehaviour
             QuickSDKMgr.Singleton.IsSdkInited = false;
             Debug.LogError("SDK初始化失败" + msg);
             SingletonEx<CommonCtr>.instance.view.AddNotify("初始化失败正在重试...", 2, true);
-            initCount++;
-            if (initCount < 1)
+            if (initCount++ < 1)
                 QuickSDKMgr.Singleton.reInitSDK();
             else
             {
