@@ -19,7 +19,22 @@ public class LineRenderHelp : MonoBehaviour
             if (progress > 0f && points.Count >= 2)
             {
                 points = new List<Vector3>(points);
-                points[0] = Vector3.Lerp(points[0], points[points.Count - 1], Mathf.Clamp01(progress));
+                float total = 0f;
+                for (int i = 1; i < points.Count; i++)
+                {
+                    total += Vector3.Distance(points[i - 1], points[i]);
+                }
+                float remain = total * Mathf.Clamp01(progress);
+                while (points.Count > 2 && remain >= Vector3.Distance(points[0], points[1]))
+                {
+                    remain -= Vector3.Distance(points[0], points[1]);
+                    points.RemoveAt(0);
+                }
+                float seg = Vector3.Distance(points[0], points[1]);
+                if (seg > 0f)
+                {
+                    points[0] = Vector3.Lerp(points[0], points[1], remain / seg);
+                }
             }
             updatePositions(points, height);
         }
