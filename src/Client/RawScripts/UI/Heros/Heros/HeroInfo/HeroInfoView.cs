@@ -502,7 +502,6 @@ public class HeroInfoView : UIView<HeroInfoView>
             t_anythingBean powerBean = BeanFactory.getAnythingBean(62);
             this.ui_TiliProgress.fillAmount = SingletonEx<DataMgr>.instance.getHeroPower(curHeroData.heroSD) / (float)powerBean.value;
             this.ui_TiliNumText.text = SingletonEx<DataMgr>.instance.getHeroPower(curHeroData.heroSD) + "/" + powerBean.value;
-            int soldierLimit = ToolsEx.getSoldierLimit(curHeroData.Level, curHeroData.city);
         }
         else
         {
@@ -513,8 +512,9 @@ public class HeroInfoView : UIView<HeroInfoView>
         }
         if (curHeroData.IsInTroop)
         {
-            this.ui_BingliProgress.fillAmount = curHeroData.heroSD.military / (float)curHeroData.heroSD.military;
-            this.ui_BingliNumText.text = curHeroData.heroSD.military + "/" + curHeroData.heroSD.military;
+            int soldierLimit = ToolsEx.getSoldierLimit(curHeroData.Level, curHeroData.city);
+            this.ui_BingliProgress.fillAmount = curHeroData.heroSD.military / (float)soldierLimit;
+            this.ui_BingliNumText.text = curHeroData.heroSD.military + "/" + soldierLimit;
             this.ui_SoldierNumText.text = curHeroData.heroSD.military.ToString();
         }
         else
