@@ -146,12 +146,14 @@ public class UIPanelServerList : BaseWindow
     public static void saveServerToHistory(int id)
     {
         string s = PlayerPrefs.GetString("S_H_L", string.Empty);
-        s = s.Replace(id + "+", string.Empty);
-        s = s.Replace("+" + id, string.Empty);
-        if (s.Contains(id.ToString()))
+        string idStr = id.ToString();
+        List<string> ids = new List<string>(s.Split('+'));
+        if (ids.Count == 1 && ids[0] == idStr)
         {
             return;
         }
+        ids.RemoveAll(x => x == idStr);
+        s = string.Join("+", ids.ToArray());
         string[] serverArray = s.split('+');
         if (serverArray != null && serverArray.Length >= 1)
         {
