@@ -41,6 +41,7 @@ public class UseGoldView : ComponentEx
         m_timer = Singleton<TimeInfoMgr>.instance.AddTimer(1, delegate()
         {
             this.remainTime--;            
+            ui_remainTimeText.text = this.remainTime.ToString();
             if (this.remainTime <= 0)
             { 
                 handleTimeEnd(); 
