@@ -1237,7 +1237,11 @@ public class DataMgr : Controller<DataMgr>
             List<string> list = new List<string>(eventModel.marchEventDic.Keys);
             foreach (string key in list)
             {
-                MarchEvtModel evt = eventModel.marchEventDic[key];
+                MarchEvtModel evt;
+                if (!eventModel.marchEventDic.TryGetValue(key, out evt))
+                {
+                    continue;
+                }
                 deleteMarchEvent(evt.evtSD.uId);
             }
         }
@@ -2225,9 +2229,17 @@ public class DataMgr : Controller<DataMgr>
     {
         Dictionary<string, City> dic = getStarCities(starId);
         MapTileInfo coordInfo = SingletonEx<DataMgr>.instance.getMapInfo(starId, coord);
+        if (dic == null || coordInfo == null)
+        {
+            return null;
+        }
         foreach (City item in dic.Values)
         {
             MapTileInfo itemMap = SingletonEx<DataMgr>.instance.getMapInfo(starId, item.coord);
+            if (itemMap == null)
+            {
+                continue;
+            }
             t_landNameBean itemMapBean = BeanFactory.getLandNameBeanById (itemMap.elementType);
             if (itemMapBean.t_id == 120000 || itemMapBean.t_id == 130000) {
 				if (coordInfo.buildingName.Equals(itemMap.buildingName))
