@@ -81,7 +81,7 @@ public class UnitMoveToTarget : MonoBehaviour
 		this.GetComponent<Rigidbody>().MovePosition ( mPos );
 
 
-		mPos= this.transform.position;
+		mPos= new Vector3(this.transform.position.x, mTarget.y, this.transform.position.z);
 		float mDistance = Vector3.Distance(mPos,mTarget);
 
 		if ( mDistance <= mMoveEndDistance )
