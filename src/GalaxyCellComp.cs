@@ -129,6 +129,7 @@ public class GalaxyCellComp : ComponentEx
                     }
                     else
                     {
+                        Singleton<TimeInfoMgr>.instance.StopTimer(timeId);
                         timeId = Singleton<TimeInfoMgr>.instance.AddTimer(1.0f, displayTime);
                         ui_timeText.gameObject.SetActive(true);
                     }
@@ -158,6 +159,7 @@ public class GalaxyCellComp : ComponentEx
                     }
                     else
                     {
+                        Singleton<TimeInfoMgr>.instance.StopTimer(timeId);
                         timeId = Singleton<TimeInfoMgr>.instance.AddTimer(1.0f, displayTime);
                         ui_timeText.gameObject.SetActive(true);
                     }
