@@ -187,7 +187,7 @@ public class SatelliteMapsModel {
 				tMapTileType == mapTileType.fencheng ||
 				tMapTileType == mapTileType.shaosuo)
 			{
-				tPosType = EnumPosType.mineZjd;
+				tPosType = EnumPosType.mineLingdi;
 			}else if (tMapTileType == mapTileType.res1 ||
 					tMapTileType == mapTileType.res2 ||
 					tMapTileType == mapTileType.res3 ||
