@@ -70,7 +70,13 @@ public class TongjiComp : ComponentEx
         selectTileTypeList temp = new selectTileTypeList();
         if (!PlayerPrefs.HasKey(DataMgr.instance.user.userId.ToString()))
         {
-            temp.list.Add((int)curType);
+            foreach (mapTileType t in System.Enum.GetValues(typeof(mapTileType)))
+            {
+                if (isSelect || t != curType)
+                {
+                    temp.list.Add((int)t);
+                }
+            }
             string str = JsonUtility.ToJson(temp);
             PlayerPrefs.SetString(DataMgr.instance.user.userId.ToString(), str);
         }else
