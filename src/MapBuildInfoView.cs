@@ -157,6 +157,16 @@ public class MapBuildInfoView : UIView<MapBuildInfoView> {
     protected override void OnDestroy() {
         base.OnDestroy();
         reset();
+        if (buildRenderTexture != null) {
+            if (ui_modelCamera != null) {
+                ui_modelCamera.targetTexture = null;
+            }
+            if (ui_modelRawImage != null) {
+                ui_modelRawImage.texture = null;
+            }
+            RenderTexture.ReleaseTemporary(buildRenderTexture);
+            buildRenderTexture = null;
+        }
     }
 
     private void updateData() {
@@ -215,6 +225,7 @@ public class MapBuildInfoView : UIView<MapBuildInfoView> {
                 rendertexture.name = "buildRender";
                 ui_modelRawImage.texture = rendertexture;
                 ui_modelCamera.targetTexture = rendertexture;
+                buildRenderTexture = rendertexture;
             }
             GameObject go = Res.Singleton.InstantiateModel(curBuildBean.model);
             if (go == null) {
@@ -750,4 +761,5 @@ public class MapBuildInfoView : UIView<MapBuildInfoView> {
     }
     public MapBuildInfoModel model;
     private int inputLimitLength = 12;
+    private RenderTexture buildRenderTexture;
 }
