@@ -11,6 +11,7 @@ public class DecomposeSkillModel
 	public void setModel(long heroId = -1)
     {
         this.heroId = heroId;
+        skillMode = null;
 
 		if (heroId > 0)
 		{
