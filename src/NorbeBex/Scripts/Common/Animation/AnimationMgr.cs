@@ -680,11 +680,17 @@ public class AnimationMgr
 
     private void AnimationEndCallBack(string _data)
     {
-        mCallBacks("1", "101");
+        if (mCallBacks != null)
+        {
+            mCallBacks("1", "101");
+        }
     }
 
     private void AnimationColliderCallBack(string _data)
     {
-        mColliderCallBack("2", "101", "3");
+        if (mColliderCallBack != null)
+        {
+            mColliderCallBack("2", "101", "3");
+        }
     }
 }
