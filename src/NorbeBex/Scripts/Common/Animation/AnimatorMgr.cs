@@ -164,7 +164,7 @@ public class AnimatorMgr
         if (mAnimator != null)
         {
             mSetSpeed = speedFactory;
-            mAnimator.speed = speedFactory;
+            SetPause(mIsPause);
         }
         else
         {
