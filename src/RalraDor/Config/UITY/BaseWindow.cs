@@ -370,6 +370,7 @@ public class BaseWindow
         //播结束音效
         this.unloadRes();
         PlayCloseMusic();
+        mWinPrefab = null;
 
         //延迟清理
 		if (true == CoroutineManager.Singleton.isActiveAndEnabled)
