@@ -1219,7 +1219,7 @@ public class MapTileMenu : ComponentEx
 
 		bool declaredWarEnable = false;
 		bool isCanDeclaredWar = false;
-		if (ToolsEx.hasUnionRight (ToolsEx.UnionRightType.declaredWar) && tile.DataSd != null && tile.DataSd.unionId > 0 && tile.DataSd.unionId != SingletonEx<DataMgr>.instance.user.myUnion.unionId) {
+		if (ToolsEx.hasUnionRight (ToolsEx.UnionRightType.declaredWar) && tile.DataSd != null && tile.DataDetailSD != null && tile.DataSd.unionId > 0 && tile.DataSd.unionId != SingletonEx<DataMgr>.instance.user.myUnion.unionId) {
 			int unionPerstige = tile.DataDetailSD.unionPrestige;
 			int needUnionPerstige = BeanFactory.getAnythingBean(115).value;
 			if(unionPerstige >= needUnionPerstige)
