@@ -212,7 +212,7 @@ public class HeroCardInterfaceView : UIView<HeroCardInterfaceView>
             ui_obtainSkillExp.gameObject.SetActive(true);
         }
 
-        ui_TitleText.text = BeanFactory.getLanguageContent(30089);
+        ui_TitleText.text = BeanFactory.getLanguageContent(ui_HeroCardsPanel.gameObject.activeSelf ? 30089 : 30090);
         list = SingletonEx<DataMgr>.instance.getAllHerosWithSquad();
         //按状态排序
         list.Sort(SingletonEx<ArmyConfigCtr>.instance.SortHeroInfoByStatusAndStar);
