@@ -212,7 +212,7 @@ public class SceneBundleManager :SingletonBehaviour<SceneBundleManager>
         }
         meshlist.Clear();
         
-        if(sh != null && sh.transform != null && SystemInfo.systemMemorySize > 600 && sh.mflist.Count > 10 )
+        if(sh != null && sh.transform != null && SystemInfo.systemMemorySize > 600 && sh.mflist != null && sh.mflist.Count > 10 )
         {
             StaticBatchingUtility.Combine(sh.transform.root.gameObject);
         }
@@ -252,6 +252,10 @@ public class SceneBundleManager :SingletonBehaviour<SceneBundleManager>
                 pmlist[i].SetMaterilAttribute();
             }
             StartCoroutine(LoadSceneMesh(sh, callback));
+        }
+        else if (callback != null)
+        {
+            callback();
         }
     }
     #endregion
