@@ -133,6 +133,7 @@ public class GuideStepInfo : MonoBehaviour
         {
             Logger.err("找不到新手引导数据 -> id: " + StepId);
             finishStep();
+            return;
         }
         if (Trigger == GuideEventId.AutoTrigger)
         {
@@ -423,7 +424,7 @@ public class GuideStepInfo : MonoBehaviour
 				txtDialog.rectTransform ().sizeDelta = new Vector2 (320, 115);
 			}
 		}
-        Image imgD = imgDialog.GetComponent<Image>();
+        Image imgD = imgDialog != null ? imgDialog.GetComponent<Image>() : null;
         Transform imgArrow = (Transform)transform.FindChild("PanelContent/PanelBG/ImageArrow");
         if(imgArrow==null)
         {
@@ -439,9 +440,9 @@ public class GuideStepInfo : MonoBehaviour
     void showRect()
     {
         Transform ImgRect = (Transform)transform.FindChild("PanelContent/PanelBG/ImageRect");
-        if (ImageRect == null)
+        if (ImgRect == null)
         {
-            ImageRect = transform.FindChild("PanelContent/PanelBG/arrowGroup/ImageRect");
+            ImgRect = transform.FindChild("PanelContent/PanelBG/arrowGroup/ImageRect");
         }
         Transform pBG = (Transform)transform.FindChild("PanelContent/PanelBG");
         if (pBG != null)
