@@ -120,7 +120,7 @@ public class DataPageTool
 
     public void Clear()
     {
-        _perPageCount = 0;
+        _perPageCount = 10;
         _currentPage = 1;
         _maxPage = 1;
         _totalCount = 0;
