@@ -72,14 +72,22 @@ public class ZUIEventListener : MonoBehaviour {
 	}
 	
 	public static void RemoveCallBack(GameObject obj, System.Action<GameObject,PointerEventData> callback, ZUIEventType eventType) {
-		var cusEvt = getObjListener (obj,eventType.ToString());
+		var cusEvt = findObjListener (obj,eventType);
 		if (cusEvt != null) {
 			cusEvt.removeCallBack (callback);
 		}
 	}
 
+	private static ZUIEventListener findObjListener(GameObject obj, ZUIEventType eventType) {
+		if (obj == null) {
+			return null;
+		}
+		Type _type = Type.GetType("ZUI" + eventType.ToString() + "Listener");
+		return obj.GetComponent(_type) as ZUIEventListener;
+	}
+
 	public static void ClearCallBack(GameObject obj, ZUIEventType eventType) {
-		var cusEvt = getObjListener (obj,eventType.ToString());
+		var cusEvt = findObjListener (obj,eventType);
 		if (cusEvt != null) {
 			cusEvt.clearCallBack ();
 		}
