@@ -79,7 +79,7 @@ public abstract class ZUITween : MonoBehaviour {
 				return;
 			}
 
-			float value = Mathf.Max(0, flowedTime - delayTime);
+			float value = Mathf.Max(0, flowedTime - delayTime) / Duration;
 			if (method == Method.EaseIn) {
 				value = 1f - Mathf.Sin(0.5f * Mathf.PI * (1f - value));
 			} else if (method == Method.EaseOut) {
@@ -87,6 +87,7 @@ public abstract class ZUITween : MonoBehaviour {
 			} else if (method == Method.EaseInOut) {
 				value = value - Mathf.Sin(value * 2f * Mathf.PI) / (2f * Mathf.PI);
 			}
+			value *= Duration;
 
 			if (flowedTime >= Duration + delayTime) {
 				Finish();
