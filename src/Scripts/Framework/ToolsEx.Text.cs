@@ -49,7 +49,7 @@ public static partial class ToolsEx
 		{
 			return getServerToClientStr(string.IsNullOrEmpty(word.content) ? word.name : word.name + "|" + word.content);
 		}
-		return getServerToClientStr(word.content);
+		return string.IsNullOrEmpty(word.content) ? string.Empty : word.content.Replace("\\n", "\n");
 	}
 
 	/// <summary>毫秒时间戳 → 当天 "HH:mm", 否则 "yyyy-MM-dd HH:mm"</summary>
@@ -101,8 +101,13 @@ public static partial class ToolsEx
 			return null;
 		}
 		Point point = new Point();
-		point.x = int.Parse(m.Groups[1].Value);
-		point.y = int.Parse(m.Groups[2].Value);
+		int x, y;
+		if (!int.TryParse(m.Groups[1].Value, out x) || !int.TryParse(m.Groups[2].Value, out y))
+		{
+			return null;
+		}
+		point.x = x;
+		point.y = y;
 		if (asLink)
 		{
 			txt.text = txt.text.Substring(0, m.Index) + "<color=#32FFFE>" + m.Value + "</color>" + txt.text.Substring(m.Index + m.Length);
