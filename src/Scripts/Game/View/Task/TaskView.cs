@@ -109,7 +109,7 @@ public class TaskView : UIView<TaskView>
 					SingletonEx<BuildingTreeCtr>.instance.Model.buildingsList = myCity.buildingList;
 					SingletonEx<BuildingTreeCtr>.instance.Model.city = myCity;
 					Singleton<SceneManagerEx>.instance.PushScene (StrFixedScene.Scene_BuildingTree, typeof(SceneNormal));
-					SingletonEx<BuildingTreeCtr>.instance.moveToDes (Convert.ToInt32 (bean.target));
+					SingletonEx<BuildingTreeCtr>.instance.moveToDes (Convert.ToInt32 (bean.target.split (';') [0]));
 				}
 				break;
 			case 16:	//加入军团
