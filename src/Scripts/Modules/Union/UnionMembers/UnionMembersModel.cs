@@ -21,22 +21,22 @@ public class UnionMembersModel
         }
         else
         {
-            if (obj1.job == UnionJobType.leader)
+            if (obj1.job == UnionJobType.leader && obj2.job != UnionJobType.leader)
             {
                 return -1;
             }
 
-            if (obj2.job == UnionJobType.leader)
+            if (obj2.job == UnionJobType.leader && obj1.job != UnionJobType.leader)
             {
                 return 1;
             }
 
-            if (obj1.userId == obj1.nextLeaderId)
+            if (obj1.userId == obj1.nextLeaderId && obj2.userId != obj2.nextLeaderId)
             {
                 return -1;
             }
 
-            if (obj2.userId == obj2.nextLeaderId)
+            if (obj2.userId == obj2.nextLeaderId && obj1.userId != obj1.nextLeaderId)
             {
                 return 1;
             }
