@@ -46,6 +46,10 @@ public class ImgColorEffect
         }
         mPassedTime = 0;
         mFadeOut = !mFadeOut;
+        if (mTotalTime <= 0)
+        {
+            yield return null;
+        }
         mCoroutineID = CoroutineManager.Singleton.startCoroutine(onCoroutine());
     }
 
