@@ -34,7 +34,13 @@ public class UState_Shooter_Normal_slg : UStateExeBase
 	{
 		mRole = mUnit as UnitPlayer;
 		mMachine.ExeContinueState(this);
-		var skill = mRole.mSkillPlayer.GetNormalHitSkill(0).skill;
+		var hitSkill = mRole.mSkillPlayer.GetNormalHitSkill(0);
+		if (hitSkill == null)
+		{
+			HandleAttack();
+			return;
+		}
+		var skill = hitSkill.skill;
 		switch (skill.type)
 		{
 			case WarSkillEffectTypeEnum.skill://技能
