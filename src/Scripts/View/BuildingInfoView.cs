@@ -606,6 +606,12 @@ public class BuildingInfoView : UIView<BuildingInfoView>
             tempTime = totalTime / 10;
 
             ui_TimeText.text = "<color=white>" + BeanFactory.getLanguageContent(10033) + "</color>  " + ToolsEx.CoverttoCountdown((int)(remainTime / 1000));
+            stopAllTimer();
+            timeCells.Clear();
+            for (int i = 0; i < ui_RemainTimePanel.childCount; i--, i++)
+            {
+                UnityEngine.Object.DestroyImmediate(ui_RemainTimePanel.GetChild(i).gameObject);
+            }
             //battery刷新
             for (int i = 0; i < 10; i++)
             {
