@@ -63,6 +63,11 @@ public class DuilieCellComponent : ComponentEx
 
     public void updateData<T>(T evt)
     {
+        if (timeId != 0)
+        {
+            Singleton<TimeInfoMgr>.instance.StopTimer(timeId);
+            timeId = 0;
+        }
         cityBuildEvent = null;
         marchEvent = null;
         this.id = string.Empty;
@@ -102,7 +107,11 @@ public class DuilieCellComponent : ComponentEx
 
     void updateCell()
     {
-
+        if (gameObject == null)
+        {
+            Singleton<TimeInfoMgr>.instance.StopTimer(timeId);
+            return;
+        }
         runTime--;
         if (runTime <= 0)
         {
