@@ -78,7 +78,7 @@ public class SatelliteMapsView : UIView<SatelliteMapsView>
     public Transform ui_CityTag;
 
     private Vector3 fingerOffset = new Vector3(60, -60, 0);
-    private selectStarId selectStar;
+    private selectStarId selectStar = new selectStarId();
     private List<NpcCityName> npcCityCmpList;
     public XingQiuMapComp objBtn;
     public Image curXingxiLoc;
