@@ -23,6 +23,7 @@ public class MapTradeEvtComp : ComponentEx
 
     private MapTile _info;
     private GameObject evtModel;
+    private RenderTexture modelRender;
 
     public void DoStart(GameObject go)
     {
@@ -145,7 +146,13 @@ public class MapTradeEvtComp : ComponentEx
             anim.PlayExt(AnimStateEnum.all);
             evtModel.name = name;
         }
+        if (modelRender != null)
+        {
+            ui_modelCamera.targetTexture = null;
+            RenderTexture.ReleaseTemporary(modelRender);
+        }
         RenderTexture render = createTexture("modelRender");
+        modelRender = render;
         ui_modelCamera.targetTexture = render;
         ui_modelRawImage.texture = ui_modelCamera.targetTexture;
     }
