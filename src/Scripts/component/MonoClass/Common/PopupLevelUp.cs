@@ -28,6 +28,7 @@ public class PopupLevelUp : BaseBehaviour
     public void Show(int level)
     {
         KillVFX();
+        onHide(1f);
         gameObject.SetActive(true);
         transform.SetSiblingIndex(transform.parent.childCount - 1);
         ContentTxt.text = string.Format(BeanFactory.getLanguageContent(System.Convert.ToInt16(StrFixedLanguage.lang_4197)),
