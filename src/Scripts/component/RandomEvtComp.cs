@@ -19,6 +19,7 @@ public class RandomEvtComp : ComponentEx
     public long timer;
     public long remainTime;
     public GameObject evtModel;
+    private RenderTexture modelRender;
 
     public void DoStart(GameObject go)
     {
@@ -111,7 +112,13 @@ public class RandomEvtComp : ComponentEx
             playRandomEvtModelAnimation();
             evtModel.name = name;
         }
+        if (modelRender != null)
+        {
+            ui_modelCamera.targetTexture = null;
+            RenderTexture.ReleaseTemporary(modelRender);
+        }
         RenderTexture render = createTexture("modelRender");
+        modelRender = render;
         ui_modelCamera.targetTexture = render;
         ui_modelRawImage.texture = ui_modelCamera.targetTexture;
     }
