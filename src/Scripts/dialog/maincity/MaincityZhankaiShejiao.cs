@@ -57,6 +57,7 @@ public class MaincityZhankaiShejiao :  BaseBehaviour
         else
         {
             hideX = 0;
+            showX = moveContent.GetComponent<RectTransform>().rect.height;
         }
         if (showing) { Show(); }
         else { Hide(); }
@@ -70,6 +71,14 @@ public class MaincityZhankaiShejiao :  BaseBehaviour
         if (tween != null) { tween.Kill(); }
         showing = false;
         tweening = false;
+        Vector3 temp = moveContent.transform.localPosition;
+        temp.y = hideX;
+        moveContent.transform.localPosition = temp;
+        if (contentList != null)
+        {
+            contentList.GetComponent<Image>().enabled = true;
+            contentList.GetComponent<Mask>().enabled = true;
+        }
     }
 
     /// <summary>
