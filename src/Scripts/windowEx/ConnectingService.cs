@@ -99,7 +99,8 @@ public class ConnectingService : BaseWindowBehavior
 	static public void hide ()
 	{
 		if (quitDelayId > 0) {
-			instance.cancelDelayCall (quitDelayId);
+			if (instance != null)
+				instance.cancelDelayCall (quitDelayId);
 			quitDelayId = 0;
 		}
 
