@@ -203,7 +203,7 @@ public class UIScrollRectEx : UnityEngine.MonoBehaviour {
                         rectTF.anchorMin = rectTF.anchorMax = rectTF.pivot = new Vector2(0.5f, 1);
                     }
                     rectTF.sizeDelta = new Vector2(itemWid, itemHei);
-                    rectTF.anchoredPosition = new Vector2(-wid / 2 + itemWid / 2 + (itemWid + CellSpace) * j,
+                    rectTF.anchoredPosition = new Vector2(-wid / 2 + itemWid / 2 + (itemWid + (PercentMode ? CellSpace * rect.width : CellSpace)) * j,
                         -hei - upset);
                 }
                 hei += itemHei;
@@ -240,9 +240,10 @@ public class UIScrollRectEx : UnityEngine.MonoBehaviour {
                         rectTF.anchorMin = rectTF.anchorMax = rectTF.pivot = new Vector2(0, 0.5f);
                     }
                     rectTF.sizeDelta = new Vector2(itemWid, itemHei);
-                    var hetmp = (itemHei + CellSpace) * (row) - CellSpace;
+                    var space = PercentMode ? CellSpace * rect.height : CellSpace;
+                    var hetmp = (itemHei + space) * (row) - space;
                     var y = hetmp / 2 - itemHei / 2 -
-                            (itemHei + CellSpace) * j;
+                            (itemHei + space) * j;
 
                     rectTF.anchoredPosition =
                         new Vector2(wid + left,
@@ -261,7 +262,7 @@ public class UIScrollRectEx : UnityEngine.MonoBehaviour {
                 content.sizeDelta = new Vector2(Mathf.Max(wid, content.sizeDelta.x), content.sizeDelta.y);
         }
         //刷新可视物体
-        onScrollChange(Vector2.zero);
+        onScrollChange(new Vector2(0.5f, 0.5f));
     }
 
     /// <summary>
@@ -359,7 +360,7 @@ public class UIScrollRectEx : UnityEngine.MonoBehaviour {
             content.anchoredPosition = new Vector2(offset, content.anchoredPosition.y);
         }
         //刷新可视物体
-        onScrollChange(Vector2.zero);
+        onScrollChange(new Vector2(0.5f, 0.5f));
     }
 
     /// <summary>
@@ -374,7 +375,7 @@ public class UIScrollRectEx : UnityEngine.MonoBehaviour {
         if (deriction == Deriction.Vertical) {
             offset = -obj.transform.localPosition.y;
         } else if (deriction == Deriction.Horizontal) {
-            offset = obj.transform.localPosition.x;
+            offset = -obj.transform.localPosition.x;
         }
         GotoOffset(offset);
     }
