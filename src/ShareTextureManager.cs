@@ -82,7 +82,7 @@ public class ShareTextureManager :SingletonBehaviour<ShareTextureManager>
         {
             AllowKeepCount = 20;
         }
-        int destroyCount = Mathf.Min(0, loadedTexs.Count - AllowKeepCount);
+        int destroyCount = Mathf.Max(0, loadedTexs.Count - AllowKeepCount);
         foreach (var kp in loadedTexs)
         {
             if (kp.Value != null)
