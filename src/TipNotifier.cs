@@ -130,6 +130,7 @@ public class TipNotifier : BaseWindowBehavior
     public void CancelCurrentNofity()
     {
         cancelDelayCall(delayGainId);
+        OnQueueNotifyEnd();
     }
 
 
