@@ -91,7 +91,7 @@ public class ZUITweenTextNumber : MonoBehaviour {
 		if(started && null != Target)
 		{
 			flowedTime += Time.deltaTime; 
-			float temp = flowedTime;
+			float temp = flowedTime / Duration;
             
 			if(method == ZUITween.Method.EaseIn)
 				temp = 1 - Mathf.Sin(Mathf.PI /2 * (1- temp));
@@ -107,7 +107,7 @@ public class ZUITweenTextNumber : MonoBehaviour {
 			}
 			else
 			{
-				value = (to - from) * (temp / Duration) + from;
+				value = (to - from) * temp + from;
 
                 if (FloatLength < 0)
 				{
