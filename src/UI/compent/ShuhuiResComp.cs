@@ -46,14 +46,17 @@ public class ShuhuiResComp : ComponentEx {
 
 	void valueChangeHandle(float changeValue) { 
 		float selfValue = ui_Slider.value;
+		int others = curToNum - curResNum;
 
-		if (selfValue + curToNum <= limitN) {
+		if (selfValue + others <= limitN) {
 			curResNum = (int)ui_Slider.value;
+			curToNum = others + curResNum;
 			ui_ResNumText.text = "<color=white>" + (int)ui_Slider.value + "</color>" + "/" + (int)ui_Slider.maxValue;
 			SingletonEx<BuildingInterfaceCtr>.instance.refreshShuhui (curType);
 		} else {
-			ui_Slider.value = limitN - curToNum;
+			ui_Slider.value = limitN - others;
 			curResNum = (int)ui_Slider.value;
+			curToNum = others + curResNum;
 			ui_ResNumText.text = "<color=white>" + (int)ui_Slider.value + "</color>" + "/" + (int)ui_Slider.maxValue;
 			SingletonEx<BuildingInterfaceCtr>.instance.refreshShuhui (curType);
 
