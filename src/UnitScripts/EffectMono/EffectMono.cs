@@ -376,6 +376,7 @@ public class EffectMono : MonoBehaviour {
         if (mFllowObj!=null)
         {
             end = mFllowObj.transform.position;
+            mFllowLastPos = end;
         }
         HandleUpdateMoveToEndPos(end);
 
@@ -502,7 +503,7 @@ public class EffectMono : MonoBehaviour {
     {
 
         bool isEnd1 = false;
-        if (mFllowObj != null)
+        if (!ReferenceEquals(mFllowObj, null))
         {
             Vector3 currentPos = this.transform.position;
 
