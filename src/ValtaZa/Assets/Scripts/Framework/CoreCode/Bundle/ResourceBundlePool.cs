@@ -80,6 +80,7 @@ public class ResourceBundlePool
     //释放引用
     public static void ReleaseResourceBundle(string[] bundleNames)
     {
+        List<string> releasedFiles = new List<string>();
         foreach (string bundleName in bundleNames)
         {
             if (!bundleList.ContainsKey(bundleName))
@@ -100,11 +101,12 @@ public class ResourceBundlePool
                 resourceBundle.assetBundle = null;
                 bundleList.Remove(bundleName);
                 removeList.Add(bundleName);
+                releasedFiles.Add(bundleName);
             }
         }
 
         //继续释放ResourceFile
-        ResourceFilePool.ReleaseResourceFile(bundleNames);
+        ResourceFilePool.ReleaseResourceFile(releasedFiles.ToArray());
 
     }
 
