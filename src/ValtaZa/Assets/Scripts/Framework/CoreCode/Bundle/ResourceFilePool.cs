@@ -134,26 +134,26 @@ public class ResourceFilePool{
            
             WWWLoader.LoadNoFrame(filename, new System.Action<WWW>((www) =>
             {
-                resourceFileList[filename].asyncLoadCompeted = true;
-                resourceFileList[filename].usetime = (System.DateTime.Now.Ticks - resourceFileList[filename].starttime);
+                resourceFile.asyncLoadCompeted = true;
+                resourceFile.usetime = (System.DateTime.Now.Ticks - resourceFile.starttime);
                 if (www.progress == 1 && string.IsNullOrEmpty(www.error))
                 {                   
-                    resourceFileList[filename].data = www.bytes;
+                    resourceFile.data = www.bytes;
                 }
                 else
                 {
-                    resourceFileList[filename].data = null;
-                    Debug.LogError("读取资源文件" + resourceFileList[filename].fileName + "失败! 请检查文件是否存在 or:" + www.error);
+                    resourceFile.data = null;
+                    Debug.LogError("读取资源文件" + resourceFile.fileName + "失败! 请检查文件是否存在 or:" + www.error);
                 }
-                resourceFileList[filename].downloader = null;
+                resourceFile.downloader = null;
                 //清除www
                 www.Dispose();
                 CheckForCallback();
             }), new System.Action<WWW>((www) =>
             {
-                resourceFileList[filename].asyncLoadCompeted = true;
-                resourceFileList[filename].data = null;
-                resourceFileList[filename].downloader = null;
+                resourceFile.asyncLoadCompeted = true;
+                resourceFile.data = null;
+                resourceFile.downloader = null;
           
                 //清除www
                 www.Dispose();
