@@ -145,6 +145,7 @@ public class ModelAssetManager:SingletonBehaviour<ModelAssetManager>
                 }
                 else
                 {
+                    charTexAssets[ctexName].lifeValue = Mathf.Max(charTexAssets[ctexName].lifeValue, lifeValue);
                     holder.ulist[j].mat.SetTexture(holder.ulist[j].sd_Property, charTexAssets[ctexName].tex2d);
                 }
             }
