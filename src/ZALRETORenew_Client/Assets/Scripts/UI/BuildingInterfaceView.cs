@@ -478,7 +478,7 @@ public class BuildingInterfaceView : UIView<BuildingInterfaceView>
                 totalName = tempGuardBean.durability;
             }
 
-            int totalValue = tempCityBuff.centerDurability + totalName;
+            int totalValue = (tempCityBuff != null ? tempCityBuff.centerDurability : 0) + totalName;
             ui_NaijiuText.text = BeanFactory.getLanguageContent(10028) + " " + curValue + "/" + totalValue;
             
             if (tempCityBuff != null)
@@ -546,12 +546,12 @@ public class BuildingInterfaceView : UIView<BuildingInterfaceView>
                 }
             }
 
-            ui_BianzhiNumText.text = BeanFactory.getLanguageContent(10255) + "<color=white>  " + tempCityBuff.forward + "</color>";
+            ui_BianzhiNumText.text = BeanFactory.getLanguageContent(10255) + "<color=white>  " + (tempCityBuff != null ? tempCityBuff.forward.ToString() : "0") + "</color>";
             Message.TaxViewInfo taxInfo = SingletonEx<DataMgr>.instance.taxViewInfo;
             int num = taxInfo.curTaxCityNum + taxInfo.curTaxNPCNum;
             ui_TaxText.text = BeanFactory.getLanguageContent(10251) + "<color=white>  " + num + "</color>";
            
-            int troopNum = SingletonEx<DataMgr>.instance.getCityBuff(tempCity.city.uId).troopsCount;
+            int troopNum = tempCityBuff != null ? tempCityBuff.troopsCount : 0;
             int troopUserNum = 0;
             for (int i = 0; i < tempCity.troops.Count; i++)
             {
@@ -900,7 +900,7 @@ public class BuildingInterfaceView : UIView<BuildingInterfaceView>
                 totalName = tempGuardBean.durability;
             }
             
-            int totalValue = tempCityBuff.centerDurability + totalName;
+            int totalValue = (tempCityBuff != null ? tempCityBuff.centerDurability : 0) + totalName;
             ui_NaijiuNum.text = BeanFactory.getLanguageContent(10028) + " " + curValue + "/" + totalValue;
             
         }
