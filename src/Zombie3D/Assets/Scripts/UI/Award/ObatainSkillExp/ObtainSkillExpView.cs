@@ -292,7 +292,7 @@ public class ObtainSkillExpView : UIView<ObtainSkillExpView>
 			while (enumerator.MoveNext())
 			{
 				Hero hero = enumerator.Current;
-				if (!hero.@protected && !hero.isHeroInTroop() && !this.isInSelectedHero(hero.uId))
+				if (!hero.@protected && !hero.isHeroInTroop() && hero.secondSkillCId <= 0 && hero.wakeSkillCId <= 0 && !this.isInSelectedHero(hero.uId))
 				{
 					t_herolistBean herolistBean = BeanFactory.getHerolistBean(hero.cId);
 					if (herolistBean != null)
