@@ -70,6 +70,10 @@ public class MessageCacheManager : SingletonTemplate<MessageCacheManager>
         MemoryStream stream = new MemoryStream(msg.Content);
         var t = Serializer.Deserialize<T>(stream);
         caches.add(msg.MsgId.ToString(), t);
-        callbacks[msg.MsgId.ToString()](t);
+        msgCallBack cb;
+        if (callbacks.TryGetValue(msg.MsgId.ToString(), out cb) && cb != null)
+        {
+            cb(t);
+        }
     }
 }
