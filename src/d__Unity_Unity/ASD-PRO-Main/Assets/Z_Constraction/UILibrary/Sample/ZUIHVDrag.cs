@@ -99,6 +99,10 @@ public class ZUIHVDrag : MonoBehaviour,IDragHandler,IBeginDragHandler,IEndDragHa
         {
             mVerticalScroll.OnEndDrag(eventData);
         }
+        else
+        {
+            mVerticalScroll.OnEndDrag(eventData);
+        }
     }
 
     private void doVerticalDrag()
