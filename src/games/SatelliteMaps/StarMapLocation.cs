@@ -113,7 +113,7 @@ public class StarMapLocation : MonoBehaviour, IEventSystemHandler, IPointerDownH
         Rect spriteRect = sprite.textureRect;
 
         // Normalize local coordinates.
-        Vector2 normalized = new Vector2(localPos.x / spriteRect.width, localPos.y / spriteRect.height);
+        Vector2 normalized = new Vector2(localPos.x / pixelAdjustedRect.width, localPos.y / pixelAdjustedRect.height);
 
         // Convert to texture space.
         float x = Mathf.Lerp(spriteRect.x, spriteRect.xMax, normalized.x) / sprite.texture.width;
