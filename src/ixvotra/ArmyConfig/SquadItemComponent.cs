@@ -60,6 +60,7 @@ public class SquadItemComponent : ComponentEx
         hcc.DoStart(ui_heroObj.gameObject);
         hcc.desplay(squad,HeroCardComponent.HeroInfoType.normal);
         Singleton<TimeInfoMgr>.instance.StopTimer(timerId);
+        ui_daojishiText.gameObject.SetActive(false);
 		if (squad != null)
 		{
             HeroStatusType heroStatus = squad.heroStatus;
