@@ -448,7 +448,7 @@ public class UnitActionMono : MonoBehaviour
         }
         else
         {
-            return;
+            moveto = transform.position;
         }
         transform.position = moveto;
 
@@ -719,12 +719,28 @@ public class UnitActionMono : MonoBehaviour
 
     void HandleOnlyMove()
     {
+        if (!misMove)
+        {
+            return;
+        }
+
         mTargetDirection = mTarget - transform.position;
         mTargetDirection.y = 0;
         mTargetDirection.Normalize();
 
+        Vector3 myPos = transform.position;
+        Vector3 destPos = mTarget;
+        myPos.y = 0;
+        destPos.y = 0;
+        float dis = Vector3.Distance(myPos, destPos);
+        if (dis <= mMoveEndDistance || HandleTimeCountIsEnd())
+        {
+            misMove = false;
+            return;
+        }
+
         Vector3 moveto = transform.position;
-        moveto += mTargetDirection * mMoveSpeed * TimeInfoMgrBattle.fiexeddeltaTime;
+        moveto += mTargetDirection * Mathf.Min(mMoveSpeed * TimeInfoMgrBattle.fiexeddeltaTime, dis);
         GetComponent<Rigidbody>().MovePosition(moveto);
     }
 
