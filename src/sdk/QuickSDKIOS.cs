@@ -337,7 +337,8 @@ public class QuickSDKIOS : IQuickSDK
             //excel表中读出来即可
             if (item.t_notify_time != null)
             {
-                int[] hmsTime = null;
+                DateTime notifyTime = TimeUtils.getNotifyTime(item.t_notify_time, item.t_id);
+                int[] hmsTime = new int[] { notifyTime.Hour, notifyTime.Minute, notifyTime.Second };
                 if (hmsTime == null || hmsTime.Length < 3)
                 {
                     continue;
