@@ -495,7 +495,7 @@ public class LoginMainView : UIView<LoginMainView>
 		if (token.isNullOrEmpty()) { CommonCtr.instance.view.AddNotify(BeanFactory.getLanguageContent(20303), 2f); return; }
 		if (ServerList.CurrentServer.ServerStatus == 0)
         {
-			if(CommonCtr.instance.Model.getServerList().TrustList.Contains(ui_InputFieldName.text))
+			if(CommonCtr.instance.Model.getServerList().TrustList.Contains(token))
 			{
                 mCooldownManager.addCoolDown("Login", 15000,false);
 				SingletonEx<LoginMainCtr>.instance.startLogin(token, null);
