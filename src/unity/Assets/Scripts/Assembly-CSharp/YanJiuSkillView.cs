@@ -584,9 +584,9 @@ public class YanJiuSkillView : UIView<YanJiuSkillView>
 
                 if (item.HeroConfig.makeSkill != skillModel.skillResearch.t_id)
                 {
-                    diffRate = diffRate - skillModel.skillResearch.progress;
-                    if (diffRate >= 0)
+                    if (diffRate - skillModel.skillResearch.progress >= 0)
                     {
+                        diffRate = diffRate - skillModel.skillResearch.progress;
                         removeList.Add(item.HeroId);
                     }
                 }
