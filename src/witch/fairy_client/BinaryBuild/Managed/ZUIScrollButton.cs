@@ -33,7 +33,7 @@ public class ZUIScrollButton : MonoBehaviour
         float fScale;
         float fOffset;
         float horiPosition;
-        fScale = mContentTrans.sizeDelta.x / mOwnerTrans.sizeDelta.x;
+        fScale = mContentTrans.rect.width / mOwnerTrans.rect.width;
         if (fScale <= 1f)
         {
             return;
@@ -57,7 +57,7 @@ public class ZUIScrollButton : MonoBehaviour
         float fScale;
         float horiPosition;
         float fOffset;
-        fScale = mContentTrans.sizeDelta.x / mOwnerTrans.sizeDelta.x;
+        fScale = mContentTrans.rect.width / mOwnerTrans.rect.width;
         if (fScale <= 1f)
         {
             return;
@@ -81,7 +81,7 @@ public class ZUIScrollButton : MonoBehaviour
         float fScale;
         float fOffset;
         float verPosition;
-        fScale = mContentTrans.sizeDelta.y / mOwnerTrans.sizeDelta.y;
+        fScale = mContentTrans.rect.height / mOwnerTrans.rect.height;
         if (fScale <= 1f)
         {
             return;
@@ -105,7 +105,7 @@ public class ZUIScrollButton : MonoBehaviour
         float fScale;
         float verPosition;
         float fOffset;
-        fScale = mContentTrans.sizeDelta.y / mOwnerTrans.sizeDelta.y;
+        fScale = mContentTrans.rect.height / mOwnerTrans.rect.height;
         if (fScale <= 1f)
         {
             return;
