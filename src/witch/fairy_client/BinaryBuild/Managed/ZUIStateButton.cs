@@ -93,6 +93,10 @@ public class ZUIStateButton : MonoBehaviour
         {
             return;
         }
+        if (mStates.ContainsKey(mCurrentStateID) && mStates[mCurrentStateID].Pic != null)
+        {
+            mStates[mCurrentStateID].Pic.enabled = false;
+        }
         mCurrentStateID = stateId;
         if (mStates[mCurrentStateID].Pic != null)
         {
