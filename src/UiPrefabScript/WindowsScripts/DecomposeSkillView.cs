@@ -593,6 +593,7 @@ public class DecomposeSkillView : UIView<DecomposeSkillView>
 			if (i < heroCellList.Count)
 			{
 				item = heroCellList[i];
+				item.gameObject.SetActive(true);
 			}
 			else
 			{
@@ -611,13 +612,19 @@ public class DecomposeSkillView : UIView<DecomposeSkillView>
 			}
 
 		}
-		if (ui_HerosCardsContent.childCount > 0)
+		for (int j = heroList.Count; j < heroCellList.Count; j++)
+		{
+			heroCellList[j].IsCheck = false;
+			heroCellList[j].gameObject.SetActive(false);
+		}
+		if (heroList.Count > 0)
 		{
 			ui_HerosCardsContent.GetComponent<ZUIGridLayoutGroup>().SetLayoutAndClose();
 			ui_HerosCardsContent.GetComponent<ZUIContentSizeFitter>().SetLayoutAndClose();
 
-			Vector3 lastItemPosition = ui_HerosCardsContent.GetChild(ui_HerosCardsContent.childCount - 1).localPosition;
-			Vector2 lastItemSize = ui_HerosCardsContent.GetChild(ui_HerosCardsContent.childCount - 1).gameObject.GetComponent<RectTransform>().sizeDelta;
+			Transform lastItem = heroCellList[heroList.Count - 1].gameObject.transform;
+			Vector3 lastItemPosition = lastItem.localPosition;
+			Vector2 lastItemSize = lastItem.gameObject.GetComponent<RectTransform>().sizeDelta;
 			ui_HerosCardsContent.GetComponent<RectTransform>().sizeDelta = new Vector2(lastItemPosition.x + lastItemSize.x * 0.5f, ui_HerosCardsContent.GetComponent<RectTransform>().sizeDelta.y);
 		}
 
