@@ -99,7 +99,7 @@ public class HeroCardCellComponent : ComponentEx
             ui_ZhengbingText.gameObject.SetActive(true);
             ui_ZhengbingText.gameObject.GetComponent<Text>().text = BeanFactory.getLanguageContent(10068);
             ui_SoldierNumText.text = curHeroInfo.heroSD.military.ToString();
-            ui_Numbg.fillAmount = (float)curHeroInfo.heroSD.military / (float)curHeroInfo.heroSD.military;
+            ui_Numbg.fillAmount = (float)curHeroInfo.heroSD.military / (float)ToolsEx.getSoldierLimit(curHeroInfo.Level, curHeroInfo.city);
             ui_CityNameBg.gameObject.SetActive(true);
         }
         else//如果不在阵上：显示兵营进度
