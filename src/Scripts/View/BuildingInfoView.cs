@@ -144,6 +144,7 @@ public class BuildingInfoView : UIView<BuildingInfoView>
 
         stopAllTimer();
         Singleton<TimeInfoMgr>.instance.StopTimer(removetimeId);
+        RenderTexture.ReleaseTemporary(ui_modelRawImage.texture as RenderTexture);
     }
 
     protected override void AddListener()

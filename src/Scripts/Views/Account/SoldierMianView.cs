@@ -197,6 +197,8 @@ public class SoldierMianView : UIView<SoldierMianView>
     public void onCloseClick()
     {
         //clear rendertexture from mem.
+        RenderTexture.ReleaseTemporary(renderTextureHou1);
+        RenderTexture.ReleaseTemporary(renderTextureHou2);
         renderTextureHou1 = null;
         renderTextureHou2 = null;
         Singleton<SceneManagerEx>.instance.PopScene();
