@@ -75,7 +75,8 @@ public class TroopInfoCellComponent : ComponentEx
         var type = RegionMapManager.instance.GetMapElementTypeById(curCityTroopItem.city.elementType);
         if (type == EnumMapElementType.FenJiDi || type == EnumMapElementType.ZhuJiDi)
         {
-            if (curIndex > SingletonEx<DataMgr>.instance.getCityBuff(curCityTroopItem.city.uId).troopsCount - 1)
+            Message.CityBuff buff = SingletonEx<DataMgr>.instance.getCityBuff(curCityTroopItem.city.uId);
+            if (curIndex > (buff != null ? buff.troopsCount : 0) - 1)
             {
                 isUnlock = false;
                 ui_TroopInfoButton.interactable = false;
