@@ -377,7 +377,7 @@ public class ModelAssetManager:SingletonBehaviour<ModelAssetManager>
         var releaseDeg = DeviceProfiler.CurrDeviceLevel != DeviceProfiler.DeviceLevel.LOW ? 40 : 30;
 
         //释放最大外形数量
-        var releaseCount = Mathf.Min(0, modelAssets.Count - releaseDeg);
+        var releaseCount = Mathf.Max(0, modelAssets.Count - releaseDeg);
         foreach (var m in modelAssets)
         {
             if (m.Value == null)
@@ -392,7 +392,7 @@ public class ModelAssetManager:SingletonBehaviour<ModelAssetManager>
             m.Value.lifeValue -= 1;
         }
 
-        releaseCount = Mathf.Min(0, charTexAssets.Count - releaseDeg);
+        releaseCount = Mathf.Max(0, charTexAssets.Count - releaseDeg);
         foreach (var m in charTexAssets)
         {
             if (m.Value == null)
