@@ -40,7 +40,7 @@ public class ConnectingService : BaseWindowBehavior
 
 		if (isShowing) {
 			if (autoHide) {
-				passedTime += Time.fixedDeltaTime;
+				passedTime += Time.unscaledDeltaTime;
 				if (passedTime >= outTime) {
 					SingletonEx<CommonCtr>.instance.view.AddNotify (BeanFactory.getLanguageContent (Convert.ToInt16 (StrFixedLanguage.lang_4515)), Color.red);
 					hide ();
