@@ -11,9 +11,9 @@ namespace GameTests
 	/// market open).</summary>
 	public class CityTests
 	{
-		private static GameSession OpenBuildings(string replies = "Replies/7-J17.json")
+		private static GameSession OpenBuildings(params string[] more)
 		{
-			GameSession game = new GameSession(replies);
+			GameSession game = new GameSession(new[] { "Replies/7-J17.json" }.Concat(more).ToArray());
 			game.LogIn("Tester");
 			game.Click("BaseButton");
 			game.WaitFor("CityOverviewView");
@@ -23,7 +23,8 @@ namespace GameTests
 		}
 
 		/// <summary>J17 + redeem (J20): the city's screen shows its queued upgrade and resources; redemption sends the resources chosen
-		/// on the sliders once they reach the amount (short of it, only a notice; past it, the slider stops) and hides its button.</summary>
+		/// on the sliders once they reach the amount (short of it, only a notice; past it, the slider stops; a slider moved again is
+		/// limited by the others' amounts) and hides its button.</summary>
 		[Fact]
 		public void J17_CityShowsQueueAndRedeems()
 		{
@@ -40,15 +41,31 @@ namespace GameTests
 				game.WaitFor("TextNotify \"所选资源未达到赎回数量\"");
 				game.Slide("SliderPanel/Slider#3", 250);
 				game.WaitFor("TextNotify \"已达到赎回所需数量\"");
+				game.Slide("SliderPanel/Slider", 250);	// a slider moved back counts the others' 200, not its own 300 twice
+				game.Slide("SliderPanel/Slider#3", 250);
+				game.WaitFor("ContentText \"已选资源  <color=white>500</color>/500\"");
 				game.Click("OkButton");
-				game.WaitFor("ResNumText \"200<color=#32FFFE>/800</color>\"");
+				game.WaitFor("ResNumText \"250<color=#32FFFE>/800</color>\"");
 				game.Frames(10);	// the popup takes its buttons once it has opened (0.25 s)
 				game.Click("okButton");
 				ReqShuhui req = game.WaitForRequests<ReqShuhui>().Single();
 				Assert.Equal(EnumShuhuiType.resource, req.type);
-				Assert.Equal(new[] { 300, 0, 200, 0 }, req.dataList.Select(d => d.num));
+				Assert.Equal(new[] { 250, 0, 250, 0 }, req.dataList.Select(d => d.num));
 				game.Frames(10);
 				Assert.DoesNotContain("ShuhuiBtn", game.Screen());
+			}
+		}
+
+		/// <summary>J17 before the city's buffs have come (Replies/J17-nobuffs.json): the lower panel shows the city's own durability
+		/// and the overview its troops, with no forward slots.</summary>
+		[Fact]
+		public void J17_CityWithoutBuffs()
+		{
+			using (GameSession game = OpenBuildings("Replies/J17-nobuffs.json"))
+			{
+				game.WaitFor("NaijiuNum \"耐久 3000/3000\"");
+				game.Click("ZonglanButton");
+				game.WaitFor("BianzhiNumText \"前锋<color=white>  0</color>\"");
 			}
 		}
 

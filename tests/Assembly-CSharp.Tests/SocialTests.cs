@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Message;
 using Xunit;
 
@@ -41,7 +42,7 @@ namespace GameTests
 		}
 
 		/// <summary>J32: the world channel shows the two pushed lines, oldest first; an empty line is not sent; a typed line is sent
-		/// on the world channel and the server's echo shows as the player's own; Alice's shared report opens its detail and closes back to
+		/// on the world channel and the server's echo shows as the player's own (a line of digits as it is); Alice's shared report opens its detail and closes back to
 		/// chat; a union member's line on the union tab is sent on the union channel.</summary>
 		[Fact]
 		public void J32_ChatShowsTheChannelAndSendsTheTypedLine()
@@ -61,6 +62,7 @@ namespace GameTests
 			game.Click("SendBtn");
 			screen = game.WaitFor("WordTxt \"hi there\"", 60);
 			Assert.Contains("UserName \"我\"", screen);
+			Assert.Contains("WordTxt \"20218\"", screen);	// a player's line of digits is shown as typed, not as a language text
 			ReqSendChatData sent = game.Requests<ReqSendChatData>().Single();
 			Assert.Equal("hi there", sent.wordStrDate);
 			Assert.Equal(ChannelType.world, sent.channelType);
@@ -252,7 +254,8 @@ namespace GameTests
 		}
 
 		/// <summary>J41: the world button asks ReqCheckChronicle and the chronicle window shows the galaxy chronicles of the reply with
-		/// t_chronicle's names, goals, progress and reward, the second one locked behind the first; and the stars of t_starDes.</summary>
+		/// t_chronicle's names, goals, progress and reward, the second one locked behind the first; and the stars of t_starDes, once
+		/// however often the reply comes.</summary>
 		[Fact]
 		public void J41_ChronicleShowsProgressAndLock()
 		{
@@ -265,7 +268,8 @@ namespace GameTests
 			Assert.Contains("ProgressText \"30%\"", screen);
 			Assert.Contains("AwardNum \"5\"", screen);
 			Assert.Contains("lockCondition \"完成【星际开拓】后开启\"", screen);
-			Assert.Contains("ChronicleTitleText \"天璇\"", screen);
+			game.Frames(30);
+			Assert.Single(Regex.Matches(game.Screen(), "ChronicleTitleText \"天璇\""));	// the second reply redraws, not adds
 			Close("ChronicleView/BackButton", "ChronicleView");
 		}
 	}
