@@ -152,6 +152,7 @@ public class BuildingCellComp : ComponentEx
         ui_BuildingShengjiBg.gameObject.SetActive(true);
         ui_TimeText.gameObject.SetActive(true);
 
+        Singleton<TimeInfoMgr>.instance.StopTimer(timeId);
         timeId = Singleton<TimeInfoMgr>.instance.AddTimer(1.0f, updateCell, remainTime);
     }
 
