@@ -70,7 +70,8 @@ namespace GameTests
 		}
 
 		/// <summary>J19 + J18: the tree lists the three buildings; the main city's details offer no removal (a main base building), its
-		/// upgrade is sent and shows its countdown, ticking in the tree too; the steel works' upgrade costs more than the player has, so only a notice shows.</summary>
+		/// upgrade is sent and shows its countdown, ticking in the tree too, once however often the upgrade is announced; the steel
+		/// works' upgrade costs more than the player has, so only a notice shows.</summary>
 		[Fact]
 		public void J18_J19_TreeAndUpgrade()
 		{
@@ -87,15 +88,18 @@ namespace GameTests
 				Assert.Equal(1, req.cityId);
 				Assert.Equal(60001, req.buildTechId);
 				Assert.Equal(CityBuildHandleType.cityBuildUpgrade, req.type);
-				Assert.Contains("NextLvText \"Lv. 2\"", game.WaitFor("ShengjiText \"立即完成\""));
+				string upgrading = game.WaitFor("ShengjiText \"立即完成\"");
+				Assert.Contains("NextLvText \"Lv. 2\"", upgrading);
+				Assert.Equal(10, Regex.Matches(upgrading, "TimeCell\\(Clone\\)").Count);	// the upgrade is announced twice: one set of cells
 				game.Click("BackButton");
 				game.Frames(30);
-				string cell = "UpgradeImage\\s+BuildingShengjiBg\\s+TimeText \"(00:\\d\\d:\\d\\d)\"\\s+lockImage\\s+LineItem";	// the main city, the tree's last cell
-				string left = Regex.Match(game.Screen(), cell).Groups[1].Value;
-				Assert.StartsWith("00:09:5", left);
-				game.Frames(60);
-				string later = Regex.Match(game.Screen(), cell).Groups[1].Value;
-				Assert.True(later != "" && string.CompareOrdinal(later, left) < 0, left + " then " + later);
+				string cell = "UpgradeImage\\s+BuildingShengjiBg\\s+TimeText \"00:(\\d\\d):(\\d\\d)\"\\s+lockImage\\s+LineItem";	// the main city, the tree's last cell
+				Match left = Regex.Match(game.Screen(), cell);
+				Assert.Equal("09", left.Groups[1].Value);
+				game.Frames(90);
+				Match later = Regex.Match(game.Screen(), cell);
+				int ticked = int.Parse(left.Groups[1].Value) * 60 + int.Parse(left.Groups[2].Value) - int.Parse(later.Groups[1].Value) * 60 - int.Parse(later.Groups[2].Value);
+				Assert.InRange(ticked, 2, 4);	// 3 s, one countdown
 				game.Click("60501/BuildingButton");
 				Assert.Contains("ResNum \"<color=#FF0707>5000</color> /1200\"", game.WaitFor("TitleText \"钛钢厂\""));
 				game.Click("ShengjiButton");
