@@ -43,6 +43,7 @@ namespace UnityEngine
     {
         public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; }
         public static RenderTexture GetTemporary(int width, int height, int depthBuffer, RenderTextureFormat format, RenderTextureReadWrite readWrite) => new RenderTexture(width, height, depthBuffer);
+        public static void ReleaseTemporary(RenderTexture temp) { }
     }
     public partial class Sprite : Object
     {
@@ -109,11 +110,12 @@ namespace UnityEngine
     public partial class ScriptableObject : Object { }
     public partial class AnimationClip : Object
     {
-        internal readonly List<AnimationEvent> events = new List<AnimationEvent>();
+        readonly List<AnimationEvent> m_events = new List<AnimationEvent>();
+        public AnimationEvent[] events { get => m_events.ToArray(); set { m_events.Clear(); m_events.AddRange(value); } }
         public float length { get; set; } = 1f;
         public float frameRate { get; set; } = 30f;
         public WrapMode wrapMode { get; set; }
-        public void AddEvent(AnimationEvent e) => events.Add(e);
+        public void AddEvent(AnimationEvent e) => m_events.Add(e);
     }
     public partial class AnimationEvent
     {
