@@ -5,15 +5,15 @@ using Xunit;
 
 namespace GameTests
 {
-	/// <summary>Issue 7: city buildings, interior affairs, soldiers and army (J17–J23), each from a fresh login with Replies/7-J17.json
+	/// <summary>City buildings, interior affairs, soldiers and army (J17–J23), each from a fresh login with Replies/city-J17.json
 	/// (main base with three buildings, a warehouse upgrade queued, two troops with a cost limit of 6, three soldier types, occupied
-	/// with an hour left to redeem with resources) or Replies/7-J20.json (free to relocate: 600 tokens, no queue, not occupied; black
+	/// with an hour left to redeem with resources) or Replies/city-J20.json (free to relocate: 600 tokens, no queue, not occupied; black
 	/// market open).</summary>
 	public class CityTests
 	{
 		private static GameSession OpenBuildings(params string[] more)
 		{
-			GameSession game = new GameSession(new[] { "Replies/7-J17.json" }.Concat(more).ToArray());
+			GameSession game = new GameSession(new[] { "Replies/city-J17.json" }.Concat(more).ToArray());
 			game.LogIn("Tester");
 			game.Click("BaseButton");
 			game.WaitFor("CityOverviewView");
@@ -56,12 +56,12 @@ namespace GameTests
 			}
 		}
 
-		/// <summary>J17 before the city's buffs have come (Replies/J17-nobuffs.json): the lower panel shows the city's own durability
+		/// <summary>J17 before the city's buffs have come (Replies/city-J17-nobuffs.json): the lower panel shows the city's own durability
 		/// and the overview its troops, with no forward slots.</summary>
 		[Fact]
 		public void J17_CityWithoutBuffs()
 		{
-			using (GameSession game = OpenBuildings("Replies/J17-nobuffs.json"))
+			using (GameSession game = OpenBuildings("Replies/city-J17-nobuffs.json"))
 			{
 				game.WaitFor("NaijiuNum \"耐久 3000/3000\"");
 				game.Click("ZonglanButton");
@@ -113,7 +113,7 @@ namespace GameTests
 		[Fact]
 		public void J20_TaxAndRelocate()
 		{
-			using (GameSession game = new GameSession("Replies/7-J20.json"))
+			using (GameSession game = new GameSession("Replies/city-J20.json"))
 			{
 				game.LogIn("Tester");
 				game.Click("InteriorButton");
@@ -203,7 +203,7 @@ namespace GameTests
 		[Fact]
 		public void J22_SoldierTypesUpgrade()
 		{
-			using (GameSession game = new GameSession("Replies/7-J17.json"))
+			using (GameSession game = new GameSession("Replies/city-J17.json"))
 			{
 				game.LogIn("Tester");
 				game.Click("ArmsButton");

@@ -13,7 +13,7 @@ namespace GameTests
 		[Fact]
 		public void NewPlayerIsGuidedStepByStepOverTheHud()
 		{
-			using (var game = new GameSession("Replies/login.json", "Replies/11-J55.json"))
+			using (var game = new GameSession("Replies/login.json", "Replies/system-J55.json"))
 			{
 				game.LogIn("Tester");
 				Assert.Contains("GuideStep5(Clone)", game.WaitFor("Tap here to show more functions"));

@@ -4,13 +4,13 @@ using Xunit;
 
 namespace GameTests
 {
-	/// <summary>Issue 8's hero jobs from the start, the server stand-in answering from Replies/login.json, 8-player.json (the player's
-	/// four heroes, recruit packs, skills) and the job's 8-*.json.</summary>
+	/// <summary>The hero jobs from the start, the server stand-in answering from Replies/login.json, hero-player.json (the player's
+	/// four heroes, recruit packs, skills) and the job's hero-*.json.</summary>
 	public class HeroTests
 	{
 		private static GameSession LoggedIn(params string[] replies)
 		{
-			var game = new GameSession(new[] { "Replies/login.json", "Replies/8-player.json" }.Concat(replies).ToArray());
+			var game = new GameSession(new[] { "Replies/login.json", "Replies/hero-player.json" }.Concat(replies).ToArray());
 			game.LogIn("Tester");
 			return game;
 		}
@@ -20,7 +20,7 @@ namespace GameTests
 		[Fact]
 		public void J24_J25_HeroListShowsTheHeroesAndLockSendsTheChosenHero()
 		{
-			using (var game = LoggedIn("Replies/8-J25.json"))
+			using (var game = LoggedIn("Replies/hero-J25.json"))
 			{
 				game.Click("HerosButton");
 				string list = game.WaitFor("HeroCardItem(Clone)");
@@ -43,7 +43,7 @@ namespace GameTests
 		[Fact]
 		public void J26_RecruitSendsTheChosenPackAndAutoDecomposes()
 		{
-			using (var game = LoggedIn("Replies/8-J26.json"))
+			using (var game = LoggedIn("Replies/hero-J26.json"))
 			{
 				game.Click("RecruitButton");
 				Assert.Contains("MultMoneyTxt \"400\"", game.WaitFor("BagCell(Clone)"));
@@ -82,7 +82,7 @@ namespace GameTests
 		[Fact]
 		public void J28_DecomposeSendsTheChosenHero()
 		{
-			using (var game = LoggedIn("Replies/8-J28.json"))
+			using (var game = LoggedIn("Replies/hero-J28.json"))
 			{
 				game.Click("HerosButton");
 				game.WaitFor("HeroCardItem(Clone)");
@@ -123,7 +123,7 @@ namespace GameTests
 		[Fact]
 		public void J29_ObtainSkillExpSendsTheSelectedHeroes()
 		{
-			using (var game = LoggedIn("Replies/8-J26.json"))
+			using (var game = LoggedIn("Replies/hero-J26.json"))
 			{
 				game.Click("HerosButton");
 				game.WaitFor("HeroCardItem(Clone)");
@@ -150,7 +150,7 @@ namespace GameTests
 		[Fact]
 		public void J30_ResearchNeedsHeroesAndStudySendsTheChosenSkill()
 		{
-			using (var game = LoggedIn("Replies/8-J30.json"))
+			using (var game = LoggedIn("Replies/hero-J30.json"))
 			{
 				game.Click("HerosButton");
 				game.WaitFor("HeroCardItem(Clone)");

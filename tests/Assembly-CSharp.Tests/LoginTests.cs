@@ -5,7 +5,7 @@ using Xunit;
 
 namespace GameTests
 {
-	/// <summary>Issue 4's jobs from the start, with the server stand-in answering from Replies/*.json (J02, J03, J04, J06).</summary>
+	/// <summary>The login jobs from the start, with the server stand-in answering from Replies/*.json (J02, J03, J04, J06).</summary>
 	public class LoginTests
 	{
 		/// <summary>J02: an empty account gets the code's prompt and sends nothing; a typed account logs in to the main city, whose HUD
@@ -13,7 +13,7 @@ namespace GameTests
 		[Fact]
 		public void J02_TypedAccountLogsInToTheMainCity()
 		{
-			using (var game = new GameSession("Replies/login.json", "Replies/4-J02.json"))
+			using (var game = new GameSession("Replies/login.json", "Replies/login-J02.json"))
 			{
 				game.WaitFor("ButtonEnterGame");
 				game.Type("InputFieldName", "");
@@ -55,7 +55,7 @@ namespace GameTests
 		[Fact]
 		public void J04_NewPlayerPicksAStarAndANameAndEntersTheMainCity()
 		{
-			using (var game = new GameSession("Replies/login.json", "Replies/4-J04.json"))
+			using (var game = new GameSession("Replies/login.json", "Replies/login-J04.json"))
 			{
 				game.WaitFor("ButtonEnterGame");
 				game.Type("InputFieldName", "Newbie");
@@ -82,7 +82,7 @@ namespace GameTests
 		[Fact]
 		public void J06_QueueCanBeLeftAndADroppedRequestIsSentAgainAfterReconnect()
 		{
-			using (var game = new GameSession("Replies/login.json", "Replies/4-J06.json"))
+			using (var game = new GameSession("Replies/login.json", "Replies/login-J06.json"))
 			{
 				game.WaitFor("ButtonEnterGame");
 				game.Type("InputFieldName", "Tester");

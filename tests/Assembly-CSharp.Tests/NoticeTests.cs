@@ -15,7 +15,7 @@ namespace GameTests
 		[Fact]
 		public void LoginNoticeButtonListsTheNoticesOfTheLanguageAndShowsTheFirst()
 		{
-			using (GameSession game = new GameSession("Replies/login.json", "Replies/18-J44.json"))
+			using (GameSession game = new GameSession("Replies/login.json", "Replies/notice-J44.json"))
 			{
 				File.WriteAllText(Path.Combine(game.Served, "notice.json"), NoticeFile);
 				game.WaitFor("TextServer \"星际一区\"");

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace GameTests
 {
-	/// <summary>Issue 10's battle replay (J37) from the start, the server stand-in answering from Replies/login.json and 10-J37.json.</summary>
+	/// <summary>The battle replay (J37) from the start, the server stand-in answering from Replies/login.json and replay-J37.json.</summary>
 	public class ReplayTests
 	{
 		/// <summary>J37: the HUD's battlefield button lists the reports; report 501's replay button plays its two rounds: each hit shows
@@ -12,7 +12,7 @@ namespace GameTests
 		[Fact]
 		public void J37_ReplayPlaysTheReportsHitsAndEndsWithItsWinner()
 		{
-			using (var game = new GameSession("Replies/login.json", "Replies/10-J37.json"))
+			using (var game = new GameSession("Replies/login.json", "Replies/replay-J37.json"))
 			{
 				game.LogIn("Tester");
 				game.Click("BattlefieldButton");

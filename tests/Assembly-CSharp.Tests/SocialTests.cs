@@ -6,11 +6,11 @@ using Xunit;
 
 namespace GameTests
 {
-	/// <summary>One logged-in game for issue 9's social jobs; each test starts and ends in the main city.</summary>
+	/// <summary>One logged-in game for the social jobs; each test starts and ends in the main city.</summary>
 	public sealed class SocialGame : IDisposable
 	{
-		public readonly GameSession Game = new GameSession("Replies/login.json", "Replies/9-player.json", "Replies/9-social.json", "Replies/9-J32.json",
-			"Replies/9-J33.json", "Replies/9-J34.json", "Replies/9-J35.json", "Replies/9-J36.json", "Replies/9-J38.json", "Replies/9-J39.json", "Replies/9-J40.json", "Replies/9-J41.json");
+		public readonly GameSession Game = new GameSession("Replies/login.json", "Replies/social-player.json", "Replies/social.json", "Replies/social-J32.json",
+			"Replies/social-J33.json", "Replies/social-J34.json", "Replies/social-J35.json", "Replies/social-J36.json", "Replies/social-J38.json", "Replies/social-J39.json", "Replies/social-J40.json", "Replies/social-J41.json");
 
 		public SocialGame()
 		{
@@ -23,7 +23,7 @@ namespace GameTests
 		}
 	}
 
-	/// <summary>Issue 9's jobs from the main city HUD (J32–J36, J38–J41), against Replies/9-*.json.</summary>
+	/// <summary>The social jobs from the main city HUD (J32–J36, J38–J41), against Replies/social-*.json.</summary>
 	public class SocialTests : IClassFixture<SocialGame>
 	{
 		private readonly GameSession game;
@@ -78,7 +78,7 @@ namespace GameTests
 			game.WaitFor("ChatView", 30);
 			Close("ChatPanel", "ChatView");
 
-			using (var member = new GameSession("Replies/login.json", "Replies/12-J52-member.json", "Replies/9-social.json"))
+			using (var member = new GameSession("Replies/login.json", "Replies/union-J52-member.json", "Replies/social.json"))
 			{
 				member.LogIn("Tester");
 				member.Click("ChatButton");

@@ -5,11 +5,11 @@ using Xunit;
 
 namespace GameTests
 {
-	/// <summary>One logged-in game for issue 11's HUD jobs; each test starts and ends in the main city.</summary>
+	/// <summary>One logged-in game for the HUD's system jobs; each test starts and ends in the main city.</summary>
 	public sealed class CityGame : IDisposable
 	{
-		public readonly GameSession Game = new GameSession("Replies/login.json", "Replies/11-J42.json", "Replies/11-J43.json",
-			"Replies/11-J47.json", "Replies/11-J56.json");
+		public readonly GameSession Game = new GameSession("Replies/login.json", "Replies/system-J42.json", "Replies/system-J43.json",
+			"Replies/system-J47.json", "Replies/system-J56.json");
 
 		public CityGame()
 		{
@@ -22,7 +22,7 @@ namespace GameTests
 		}
 	}
 
-	/// <summary>Issue 11's jobs opened from the main city HUD (J42, J43, J45, J46, J47, J56, J60), against Replies/11-*.json.</summary>
+	/// <summary>The system jobs opened from the main city HUD (J42, J43, J45, J46, J47, J56, J60), against Replies/system-*.json.</summary>
 	public class SystemJobsTests : IClassFixture<CityGame>
 	{
 		private readonly GameSession game;
@@ -228,7 +228,7 @@ namespace GameTests
 		[Fact]
 		public void J48_StoreShowsPacksAndGoods_BuyingOrdersTheChosenPack()
 		{
-			using (var game = new GameSession("Replies/login.json", "Replies/11-J48.json"))
+			using (var game = new GameSession("Replies/login.json", "Replies/system-J48.json"))
 			{
 				game.LogIn("Tester");
 				game.Click("RechargeButton");
@@ -277,7 +277,7 @@ namespace GameTests
 		[Fact]
 		public void J57_ResCommentOpensTheRatingDialog()
 		{
-			using (var game = new GameSession(UnityEngine.RuntimePlatform.IPhonePlayer, "Replies/login.json", "Replies/18-J57.json"))
+			using (var game = new GameSession(UnityEngine.RuntimePlatform.IPhonePlayer, "Replies/login.json", "Replies/system-J57.json"))
 			{
 				game.LogIn("Tester");
 				Assert.Contains("TextContent \"提示\"", game.WaitFor("PanelComment"));

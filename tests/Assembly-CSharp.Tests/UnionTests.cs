@@ -4,7 +4,7 @@ using Xunit;
 
 namespace GameTests
 {
-	/// <summary>Issue 12's union jobs from the main city HUD, against Replies/12-*.json.</summary>
+	/// <summary>The union jobs from the main city HUD, against Replies/union-*.json.</summary>
 	public class UnionTests
 	{
 		/// <summary>J49: a player without a union: the union button opens the join screen; the union list shows the two unions of
@@ -13,7 +13,7 @@ namespace GameTests
 		[Fact]
 		public void J49_JoinListApplyAndCreate()
 		{
-			using (var game = new GameSession("Replies/login.json", "Replies/9-player.json", "Replies/12-J49.json"))
+			using (var game = new GameSession("Replies/login.json", "Replies/social-player.json", "Replies/union-J49.json"))
 			{
 				game.LogIn("Tester");
 				game.Click("UnionButton");
@@ -52,7 +52,7 @@ namespace GameTests
 		[Fact]
 		public void J50_UnionHomeShowsInfoLogAndDonates()
 		{
-			using (var game = new GameSession("Replies/login.json", "Replies/9-player.json", "Replies/12-member.json", "Replies/12-J50.json"))
+			using (var game = new GameSession("Replies/login.json", "Replies/social-player.json", "Replies/union-member.json", "Replies/union-J50.json"))
 			{
 				game.LogIn("Tester");
 				game.Click("UnionButton");
@@ -90,7 +90,7 @@ namespace GameTests
 		[Fact]
 		public void J51_MembersInOrderAndKickOne()
 		{
-			using (var game = new GameSession("Replies/login.json", "Replies/9-player.json", "Replies/12-member.json", "Replies/12-J50.json", "Replies/12-J51.json"))
+			using (var game = new GameSession("Replies/login.json", "Replies/social-player.json", "Replies/union-member.json", "Replies/union-J50.json", "Replies/union-J51.json"))
 			{
 				game.LogIn("Tester");
 				game.Click("UnionButton");
@@ -122,7 +122,7 @@ namespace GameTests
 		[Fact]
 		public void J54_DiplomacyRelationsAndSearchByName()
 		{
-			using (var game = new GameSession("Replies/login.json", "Replies/9-player.json", "Replies/12-member.json", "Replies/12-J50.json", "Replies/12-J54.json"))
+			using (var game = new GameSession("Replies/login.json", "Replies/social-player.json", "Replies/union-member.json", "Replies/union-J50.json", "Replies/union-J54.json"))
 			{
 				game.LogIn("Tester");
 				game.Click("UnionButton");
@@ -152,7 +152,7 @@ namespace GameTests
 		[Fact]
 		public void J52_ManagementApplicationsInvitesDisbandAndQuit()
 		{
-			using (var game = new GameSession("Replies/login.json", "Replies/9-player.json", "Replies/12-member.json", "Replies/12-J50.json", "Replies/12-J52.json"))
+			using (var game = new GameSession("Replies/login.json", "Replies/social-player.json", "Replies/union-member.json", "Replies/union-J50.json", "Replies/union-J52.json"))
 			{
 				game.LogIn("Tester");
 				game.Click("UnionButton");
@@ -190,7 +190,7 @@ namespace GameTests
 				game.Click("UnionButton");
 				game.WaitFor("JoinUnionView");
 			}
-			using (var game = new GameSession("Replies/login.json", "Replies/9-player.json", "Replies/12-member.json", "Replies/12-J50.json", "Replies/12-J52.json", "Replies/12-J52-member.json"))
+			using (var game = new GameSession("Replies/login.json", "Replies/social-player.json", "Replies/union-member.json", "Replies/union-J50.json", "Replies/union-J52.json", "Replies/union-J52-member.json"))
 			{
 				game.LogIn("Tester");
 				game.Click("UnionButton");
@@ -216,7 +216,7 @@ namespace GameTests
 		[Fact]
 		public void J53_TerritoryByTypeAndOccupiedPlayers()
 		{
-			using (var game = new GameSession("Replies/login.json", "Replies/9-player.json", "Replies/12-member.json", "Replies/12-J50.json", "Replies/12-J53.json"))
+			using (var game = new GameSession("Replies/login.json", "Replies/social-player.json", "Replies/union-member.json", "Replies/union-J50.json", "Replies/union-J53.json"))
 			{
 				game.LogIn("Tester");
 				game.Click("UnionButton");

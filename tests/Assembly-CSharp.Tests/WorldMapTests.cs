@@ -5,11 +5,11 @@ using Xunit;
 
 namespace GameTests
 {
-	/// <summary>One logged-in game for issue 6's map jobs (Replies/login.json + Replies/6-map.json + Replies/6-more.json); each test
+	/// <summary>One logged-in game for the map jobs (Replies/login.json + Replies/map.json + Replies/map-more.json); each test
 	/// leaves tiles the others do not look at.</summary>
 	public sealed class WorldMapGame : IDisposable
 	{
-		public readonly GameSession Game = new GameSession("Replies/login.json", "Replies/6-map.json", "Replies/6-more.json");
+		public readonly GameSession Game = new GameSession("Replies/login.json", "Replies/map.json", "Replies/map-more.json");
 		public readonly string City;
 
 		public WorldMapGame()
@@ -20,7 +20,7 @@ namespace GameTests
 		public void Dispose() => Game.Dispose();
 	}
 
-	/// <summary>Issue 6: main city HUD (J07), region map (J08), tile menu (J09), galaxy map (J10), give up a tile (J12), bookmarks (J14).</summary>
+	/// <summary>Main city HUD (J07), region map (J08), tile menu (J09), galaxy map (J10), give up a tile (J12), bookmarks (J14).</summary>
 	public class WorldMapTests : IClassFixture<WorldMapGame>
 	{
 		private readonly GameSession game;
@@ -162,10 +162,10 @@ namespace GameTests
 		}
 	}
 
-	/// <summary>A logged-in second leader of union 7 with two bases and two troops (Replies/6-forces.json over the map of WorldMapGame).</summary>
+	/// <summary>A logged-in second leader of union 7 with two bases and two troops (Replies/map-forces.json over the map of WorldMapGame).</summary>
 	public sealed class WorldMapForcesGame : IDisposable
 	{
-		public readonly GameSession Game = new GameSession("Replies/login.json", "Replies/6-map.json", "Replies/6-forces.json");
+		public readonly GameSession Game = new GameSession("Replies/login.json", "Replies/map.json", "Replies/map-forces.json");
 
 		public WorldMapForcesGame()
 		{
@@ -176,7 +176,7 @@ namespace GameTests
 		public void Dispose() => Game.Dispose();
 	}
 
-	/// <summary>Issue 6 with the player's own forces: marches (J11), map buildings (J13), union map marks (J15), city overview (J16).</summary>
+	/// <summary>The map with the player's own forces: marches (J11), map buildings (J13), union map marks (J15), city overview (J16).</summary>
 	public class WorldMapForcesTests : IClassFixture<WorldMapForcesGame>
 	{
 		private readonly GameSession game;
