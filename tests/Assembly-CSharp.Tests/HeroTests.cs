@@ -119,11 +119,12 @@ namespace GameTests
 		}
 
 		/// <summary>J29: a hero dragged from the list is chosen; auto-select finds no 1-star hero (refused); with the 3-star filter it
-		/// adds the two 3-star heroes, whose decomposition with the dragged one for skill exp is paid in coins.</summary>
+		/// adds the two 3-star heroes but not the one that has learned a second skill (Replies/hero-J29.json); their decomposition
+		/// with the dragged one for skill exp is paid in coins.</summary>
 		[Fact]
 		public void J29_ObtainSkillExpSendsTheSelectedHeroes()
 		{
-			using (var game = LoggedIn("Replies/hero-J26.json"))
+			using (var game = LoggedIn("Replies/hero-J26.json", "Replies/hero-J29.json"))
 			{
 				game.Click("HerosButton");
 				game.WaitFor("HeroCardItem(Clone)");
