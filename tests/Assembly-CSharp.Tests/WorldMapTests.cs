@@ -32,7 +32,8 @@ namespace GameTests
 			game = fixture.Game;
 		}
 
-		/// <summary>J07: the HUD shows the player of ResPlayerInfo, and the resources of the resourseNotice that follows login.</summary>
+		/// <summary>J07: the HUD shows the player of ResPlayerInfo, and the resources of the resourseNotice that follows login; the
+		/// switch between the player and the resources works again after it has closed the function panel.</summary>
 		[Fact]
 		public void J07_HudShowsPlayerAndNoticedResources()
 		{
@@ -40,6 +41,14 @@ namespace GameTests
 			Assert.Contains("NameText \"<color=#96ebf8>名字</color>  <color=#e3fffe>Tester</color> \"", hud);
 			Assert.Contains("<color=#e3fffe>710</color> <color=#e3fffe>/6000</color>", hud);
 			Assert.Contains("LocationNum \"10,12\"", hud);
+			game.Click("DisplayButton");
+			game.Frames(20);
+			game.Click("SwitchInfoButton");	// closes the function panel and shows the resources instead of the player
+			game.Frames(30);
+			Assert.DoesNotContain("PlayInfoPanel", game.Screen());
+			game.Click("SwitchInfoButton");	// enabled again after its half second, as the function panel's button is
+			game.Frames(5);
+			Assert.Contains("PlayInfoPanel", game.Screen());
 		}
 
 		/// <summary>J08: the map around the main city asks the server for its tiles and shows the cities and buildings sent.</summary>
