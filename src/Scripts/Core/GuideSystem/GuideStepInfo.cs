@@ -424,7 +424,6 @@ public class GuideStepInfo : MonoBehaviour
 				txtDialog.rectTransform ().sizeDelta = new Vector2 (320, 115);
 			}
 		}
-        Image imgD = imgDialog != null ? imgDialog.GetComponent<Image>() : null;
         Transform imgArrow = (Transform)transform.FindChild("PanelContent/PanelBG/ImageArrow");
         if(imgArrow==null)
         {
