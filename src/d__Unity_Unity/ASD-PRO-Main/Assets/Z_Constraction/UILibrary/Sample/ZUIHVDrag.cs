@@ -95,14 +95,7 @@ public class ZUIHVDrag : MonoBehaviour,IDragHandler,IBeginDragHandler,IEndDragHa
 
     public void OnEndDrag(PointerEventData eventData)
     {
-        if (isVertical)
-        {
-            mVerticalScroll.OnEndDrag(eventData);
-        }
-        else
-        {
-            mVerticalScroll.OnEndDrag(eventData);
-        }
+        mVerticalScroll.OnEndDrag(eventData);
     }
 
     private void doVerticalDrag()
