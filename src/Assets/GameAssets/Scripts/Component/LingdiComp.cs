@@ -74,8 +74,7 @@ public class LingdiComp : ComponentEx {
 			totalDurability = baseDurability + addDurability;
 
 
-		}else if(((ln.t_id > 120000 && ln.t_id <= 120008) || (ln.t_id > 130000 && ln.t_id <= 130008)) && DataMgr.instance.getStarCityByCoord(mapTileInfo.starId, mapTileInfo.coord) != null) {
-			City city = DataMgr.instance.getStarCityByCoord(mapTileInfo.starId, mapTileInfo.coord);
+		}else if(((ln.t_id > 120000 && ln.t_id <= 120008) || (ln.t_id > 130000 && ln.t_id <= 130008)) && DataMgr.instance.getStarCityByCoord(mapTileInfo.starId, mapTileInfo.coord) is City city) {
 			CityBuff cityBuf = DataMgr.instance.getCityBuff(city.uId);
 
 			baseDurability = cityBuf.cityDurability;
