@@ -93,7 +93,7 @@ public class DiscreteDataList
     /// <returns></returns>
     public static int GetEliteGateChanllenge()
     {
-        DiscreteData data = GetDiscreteDataByID(1050);
+        DiscreteData data = GetDiscreteDataByID(1051);
         if (!CheckData(data)) return 3;
         return data.data[0];
     }
