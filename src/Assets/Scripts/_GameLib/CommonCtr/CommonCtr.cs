@@ -395,6 +395,7 @@ public class CommonCtr : Controller<CommonCtr>
             ts.localScale = new Vector3(1f, 1f, 1f);
             ts.rotation = Quaternion.identity;
             ts.localPosition = localPos;
+            view.showTouchView(onClicked);
         }
     }
 

@@ -940,7 +940,7 @@ public class CommonView : UIView<CommonView>
 
     #region 展示打击感
 
-    private void showTouchView(OnNotifyEvent onClick)
+    public void showTouchView(OnNotifyEvent onClick)
     {
         mOnClicked = onClick;
         SetTipPanelVisible(ui_touchView.gameObject, true);
