@@ -37,6 +37,8 @@ public class UseGoldView : ComponentEx
         Singleton<TimeInfoMgr>.instance.StopTimer(m_timer);
         this.remainTime = remainTime - 2;
         ui_priceText.text = costGold.ToString();
+        ui_useGoldDes.text = BeanFactory.getLanguageContent(System.Convert.ToInt32(desc));
+        ui_useGoldButtonText.text = BeanFactory.getLanguageContent(System.Convert.ToInt32(btnText));
         mOnClicked = onClick;
         m_timer = Singleton<TimeInfoMgr>.instance.AddTimer(1, delegate()
         {
