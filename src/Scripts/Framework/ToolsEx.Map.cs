@@ -182,10 +182,10 @@ public static partial class ToolsEx
 		return prestigeCountLimit(3, 4, 5);
 	}
 
-	/// <summary>当前声望可拥有的要塞数 (同 MapBuild: 第一个需 t_anything 1, 每多一个加 2, 最多 7)</summary>
+	/// <summary>当前声望可拥有的要塞数 (同 MapBuild: 第一个需 t_anything 1, 每多一个加 2, 最多 6)</summary>
 	public static int getYaosaiLimit()
 	{
-		return prestigeCountLimit(1, 2, 7);
+		return prestigeCountLimit(1, 2, 6);
 	}
 
 	private static int prestigeCountLimit(int firstId, int perId, int maxId)

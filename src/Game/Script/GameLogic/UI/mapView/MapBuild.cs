@@ -149,7 +149,7 @@ public class MapBuild : ComponentEx
     {
         get
         {
-            return BeanFactory.getAnythingBean(7).value;
+            return BeanFactory.getAnythingBean(6).value;
         }
     }
 
