@@ -19,8 +19,8 @@ public class CountDownTxtCoroutine
         mCoolDownTxt.enabled = true;
         mCallBack = callBack;
 
-        mCoroutineID = CoroutineManager.Singleton.startCoroutine(onCoroutine());
         IsRunning = true;
+        mCoroutineID = CoroutineManager.Singleton.startCoroutine(onCoroutine());
     }
 
     private IEnumerator onCoroutine()
