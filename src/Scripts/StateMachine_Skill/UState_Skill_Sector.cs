@@ -61,7 +61,8 @@ public class UState_Skill_Sector : UState_SkillBase
     public override void ExitState()
     {
         base.ExitState();
-
+        mRole.mAttacker.EndAttack();
+        mUnit.BroadcastEvent(EventMSG_Key.Unit_Skill_End, null);
     }
 
     public override void HandleContinueState_FSM(UStateContinue _predata)
@@ -96,6 +97,7 @@ public class UState_Skill_Sector : UState_SkillBase
         else if ("e" == _str2)
         {
             //结束攻击阶段
+            mRole.mAttacker.EndAttack();
         }
     }
 
