@@ -5,5 +5,5 @@ public enum eventID
 {
 	stepbegin = (int)GuideEventId.OnStepBegin,
 	FenXiangJieGuo = (int)EventId.WeiXinShareRes,
-	FunctionOpen = 5300001,
+	FunctionOpen = 5300002,
 }
